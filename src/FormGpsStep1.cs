@@ -47,7 +47,7 @@ namespace LanriMex {
                     XmlDocument xmlDocument = new XmlDocument();
                     // With no resolver, external DTDs and entities are not fetched while loading.
                     xmlDocument.XmlResolver = null;
-                    xmlDocument.Load("C:\\Northwind Devices, Inc.\\GPS\\GPS_LOGGER_PROGRAMS\\GpsProgram.xml");
+                    xmlDocument.Load("C:\\Northwind Labs\\GPS\\GPS_LOGGER_PROGRAMS\\GpsProgram.xml");
                     // The terrain buttons share a group, so at most one applies. If none is
                     // checked, the stored terrain is kept.
                     if (this.OpenField.Checked) xmlDocument.DocumentElement.ChildNodes[0].ChildNodes[0].ChildNodes[0].Value = "OpenField/LowBrush";
@@ -80,7 +80,7 @@ namespace LanriMex {
                     string timestamp = xmlDocument.DocumentElement.ChildNodes[0].ChildNodes[8].Value;
                     // The file is saved before the next step opens, so that step reads these
                     // choices.
-                    xmlDocument.Save("C:\\Northwind Devices, Inc.\\GPS\\GPS_LOGGER_PROGRAMS\\GpsProgram.xml");
+                    xmlDocument.Save("C:\\Northwind Labs\\GPS\\GPS_LOGGER_PROGRAMS\\GpsProgram.xml");
                     // Model W501 gets its own next form. Every other model goes to step 2.
                     if (this.Model.Text == "W501") {
                         Form formW501 = new FormW501();
@@ -127,13 +127,13 @@ namespace LanriMex {
         private void FormGpsStep1_Load(object sender, EventArgs e) {
             XmlDocument xmlDocument = new XmlDocument();
             xmlDocument.XmlResolver = null;
-            xmlDocument.Load("C:\\Northwind Devices, Inc.\\GPS\\GPS_LOGGER_PROGRAMS\\GpsProgram.xml");
+            xmlDocument.Load("C:\\Northwind Labs\\GPS\\GPS_LOGGER_PROGRAMS\\GpsProgram.xml");
             if (xmlDocument.DocumentElement.ChildNodes[0].ChildNodes[8].ChildNodes[0].Value != "New Logger Program") {
                 XmlDocument xmlDocument1 = new XmlDocument();
                 xmlDocument1.XmlResolver = null;
                 // The program name in node 8 picks the file. For example, "Elk" loads
                 // GpsProgramElk.xml.
-                xmlDocument1.Load("C:\\Northwind Devices, Inc.\\GPS\\GPS_LOGGER_PROGRAMS\\GpsProgram" + xmlDocument.DocumentElement.ChildNodes[0].ChildNodes[8].ChildNodes[0].Value + ".xml");
+                xmlDocument1.Load("C:\\Northwind Labs\\GPS\\GPS_LOGGER_PROGRAMS\\GpsProgram" + xmlDocument.DocumentElement.ChildNodes[0].ChildNodes[8].ChildNodes[0].Value + ".xml");
                 xmlDocument.DocumentElement.ChildNodes[0].ChildNodes[0].ChildNodes[0].Value = xmlDocument1.DocumentElement.ChildNodes[0].ChildNodes[0].ChildNodes[0].Value;
                 xmlDocument.DocumentElement.ChildNodes[0].ChildNodes[1].ChildNodes[0].Value = xmlDocument1.DocumentElement.ChildNodes[0].ChildNodes[1].ChildNodes[0].Value;
                 xmlDocument.DocumentElement.ChildNodes[0].ChildNodes[2].ChildNodes[0].Value = xmlDocument1.DocumentElement.ChildNodes[0].ChildNodes[2].ChildNodes[0].Value;
@@ -184,7 +184,7 @@ namespace LanriMex {
                 this.OpenField.Checked = true;
                 this.MortHrs6.Checked = true;
             }
-            xmlDocument.Save("C:\\Northwind Devices, Inc.\\GPS\\GPS_LOGGER_PROGRAMS\\GpsProgram.xml");
+            xmlDocument.Save("C:\\Northwind Labs\\GPS\\GPS_LOGGER_PROGRAMS\\GpsProgram.xml");
         }
 
         /// <summary>

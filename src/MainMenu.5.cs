@@ -398,7 +398,7 @@ namespace LanriMex
                 if (GrantRegistryPermissions("Software") == true)
                 {
                     // Get user's last port from registry:
-                    RegistryKey AppRootRegKey = Registry.CurrentUser.OpenSubKey("Software", true).CreateSubKey("Advanced Telemetry Systems, Inc").CreateSubKey(m_sAppText).CreateSubKey("Settings");
+                    RegistryKey AppRootRegKey = Registry.CurrentUser.OpenSubKey("Software", true).CreateSubKey("GarvaRio, Inc").CreateSubKey(m_sAppText).CreateSubKey("Settings");
                     // ComPort holds a 1-based position in the port list. A missing value converts
                     // to 0, meaning no saved choice.
                     foundport = Convert.ToInt32(AppRootRegKey.GetValue("ComPort"));

@@ -60,7 +60,7 @@ namespace LanriMex
                 // straight away, and each conversion opens the file again. When the dialog is
                 // cancelled, fileName stays empty. The open then fails, and the empty-name check
                 // below keeps the error box from showing.
-                var filereader = new StreamReader("C:\\Northwind Tracking, Inc.\\GPS\\" + fileName + ".txt");
+                var filereader = new StreamReader("C:\\Northwind Labs\\GPS\\" + fileName + ".txt");
                 filereader.Close();
             }
             catch (Exception ex)
@@ -79,7 +79,7 @@ namespace LanriMex
             // is not caught here.
             if (!eof && conversionType == 5) // 5 is convert to Google Earth
             {
-                var infile = new StreamReader("C:\\Northwind Tracking, Inc.\\GPS\\" + fileName + ".txt");
+                var infile = new StreamReader("C:\\Northwind Labs\\GPS\\" + fileName + ".txt");
                 line = "";
                 // The first line is read and thrown away, so it is treated as a header. An input
                 // file with no lines at all still produces a KML file that holds only the header
@@ -95,7 +95,7 @@ namespace LanriMex
                 // are not zero-padded, so two different times can produce the same name. The
                 // second argument, false, overwrites any existing file with that name.
                 var outfile = new StreamWriter(
-                    "C:\\Northwind Tracking, Inc.\\GPS\\O" + fileName.Substring(1, 6)
+                    "C:\\Northwind Labs\\GPS\\O" + fileName.Substring(1, 6)
                     + Convert.ToString(DateTime.Now.DayOfYear) + "-" + Convert.ToString(DateTime.Now.Hour) +
                     Convert.ToString(DateTime.Now.Minute) + ".kml", false, System.Text.Encoding.ASCII);
 
@@ -367,7 +367,7 @@ namespace LanriMex
             {
                 // The first line is read and skipped as a header, in the same way as the
                 // calendar-date branch.
-                var infile = new StreamReader("C:\\Northwind Tracking, Inc.\\GPS\\" + fileName + ".txt");
+                var infile = new StreamReader("C:\\Northwind Labs\\GPS\\" + fileName + ".txt");
                 line = "";
 
                 line = infile.ReadLine();
@@ -381,7 +381,7 @@ namespace LanriMex
                 // conversions can overwrite each other's output within the same minute.
                 var outfile = new StreamWriter(
 
-                    "C:\\Northwind Tracking, Inc.\\GPS\\O" + fileName.Substring(1, 6) +
+                    "C:\\Northwind Labs\\GPS\\O" + fileName.Substring(1, 6) +
                     Convert.ToString(DateTime.Now.DayOfYear) + "-" + Convert.ToString(DateTime.Now.Hour) +
                     Convert.ToString(DateTime.Now.Minute) + ".kml", false, System.Text.Encoding.ASCII);
 
@@ -615,7 +615,7 @@ namespace LanriMex
             // coordinate tuples are written one after another inside one coordinates element.
             if (!eof && conversionType == 3) // 3 is convert to Google Earth
             {
-                var infile = new StreamReader("C:\\Northwind Tracking, Inc.\\GPS\\" + fileName + ".txt");
+                var infile = new StreamReader("C:\\Northwind Labs\\GPS\\" + fileName + ".txt");
                 line = "";
                 // The first line is read and skipped as a header, in the same way as the placemark
                 // branches.
@@ -625,7 +625,7 @@ namespace LanriMex
                     eof = true;
                 }
                 var outfile = new StreamWriter(
-                    "C:\\Northwind Tracking, Inc.\\GPS\\O" + fileName.Substring(1, 6)
+                    "C:\\Northwind Labs\\GPS\\O" + fileName.Substring(1, 6)
                     + Convert.ToString(DateTime.Now.DayOfYear) + "-" + Convert.ToString(DateTime.Now.Hour) +
                     Convert.ToString(DateTime.Now.Minute) + ".kml", false, System.Text.Encoding.ASCII);
 
@@ -774,7 +774,7 @@ namespace LanriMex
             // assumed to be comma-separated already.
             if (!eof && conversionType == 2) // 2 is full conversion
             {
-                var infile = new StreamReader("C:\\Northwind Tracking, Inc.\\GPS\\" + fileName + ".txt");
+                var infile = new StreamReader("C:\\Northwind Labs\\GPS\\" + fileName + ".txt");
                 line = "";
                 output = "";
                 // The first line is read and skipped as a header. Only a null line ends this loop.
@@ -787,7 +787,7 @@ namespace LanriMex
                 // The output name depends only on the day of year, hour and minute. Running again
                 // within the same minute overwrites the earlier output.
                 var outfile = new StreamWriter(
-                    "C:\\Northwind Tracking, Inc.\\GPS\\OUTPUT" + Convert.ToString(DateTime.Now.DayOfYear) +
+                    "C:\\Northwind Labs\\GPS\\OUTPUT" + Convert.ToString(DateTime.Now.DayOfYear) +
                     "-" + Convert.ToString(DateTime.Now.Hour) + Convert.ToString(DateTime.Now.Minute) + ".txt", false, System.Text.Encoding.ASCII);
                 // The header lists the fields of each copied line, except that the fix lines
                 // themselves start with year and day of year.
@@ -819,7 +819,7 @@ namespace LanriMex
             // column 7 onward.
             if (!eof && conversionType == 1) // 1 is convert to yy,month,day
             {
-                var infile = new StreamReader("C:\\Northwind Tracking, Inc.\\GPS\\" + fileName + ".txt");
+                var infile = new StreamReader("C:\\Northwind Labs\\GPS\\" + fileName + ".txt");
                 line = "";
                 output = "";
 
@@ -835,7 +835,7 @@ namespace LanriMex
                 }
 
                 var outfile = new StreamWriter(
-                    "C:\\Northwind Tracking, Inc.\\GPS\\OUTPUT" + Convert.ToString(DateTime.Now.DayOfYear) +
+                    "C:\\Northwind Labs\\GPS\\OUTPUT" + Convert.ToString(DateTime.Now.DayOfYear) +
                     "-" + Convert.ToString(DateTime.Now.Hour) + Convert.ToString(DateTime.Now.Minute) + ".txt", false, System.Text.Encoding.ASCII);
                 outfile.Write(
                     "Year,Month,Day,Hour,Minute,Status,Activity,Temperature,BlockNumber,Latitude,Longitude,HDOP,NumSats,FixTime,2D/3D");

@@ -727,7 +727,7 @@ namespace LanriMex
 					// The name uses unpadded day-of-year, hour and minute, so day 45 at 09:05
 					// gives "G45-95.txt". An existing file with the same name is overwritten, and
 					// the folder must already exist or the constructor throws.
-					StreamWriter ts = new StreamWriter(@"C:\Fabrikam Data\GPS\" + "G" + temp + System.Convert.ToString(System.DateTime.Now.DayOfYear) + "-" + System.Convert.ToString(System.DateTime.Now.Hour) + System.Convert.ToString(System.DateTime.Now.Minute) + ".txt", false, System.Text.Encoding.ASCII);
+					StreamWriter ts = new StreamWriter(@"C:\Northwind Labs\GPS\" + "G" + temp + System.Convert.ToString(System.DateTime.Now.DayOfYear) + "-" + System.Convert.ToString(System.DateTime.Now.Hour) + System.Convert.ToString(System.DateTime.Now.Minute) + ".txt", false, System.Text.Encoding.ASCII);
 
 					
 					ts.Write("total # messages, message #, #sv visible, sv#, snr \r\n");

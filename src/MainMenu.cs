@@ -66,15 +66,15 @@ namespace LanriMex
         private void MainMenu_Load(object sender, System.EventArgs e)
 		{
             // get paths
-            DirectoryInfo gpsDir = new DirectoryInfo("C:/Example Tracking Co/GPS");
+            DirectoryInfo gpsDir = new DirectoryInfo("C:/Northwind Labs/GPS");
 			if(gpsDir.Exists == false)
 			{
 				gpsDir.Create();
-                DirectoryInfo logDir = new DirectoryInfo("C:/Example Tracking Co/GPS/GPS_LOGGER_PROGRAMS");
+                DirectoryInfo logDir = new DirectoryInfo("C:/Northwind Labs/GPS/GPS_LOGGER_PROGRAMS");
 				logDir.Create();
 				// A null encoding writes UTF-8; the file gets one LoggerID entry so the selector
 				// always has a default item.
-				xtw = new XmlTextWriter( "C:\\Example Tracking Co\\GPS\\GPS_LOGGER_PROGRAMS\\GpsLoggerList.xml", null );
+				xtw = new XmlTextWriter( "C:\\Northwind Labs\\GPS\\GPS_LOGGER_PROGRAMS\\GpsLoggerList.xml", null );
 	
 				xtw.WriteStartDocument();
 				xtw.WriteStartElement( "LoggerList" );
@@ -88,11 +88,11 @@ namespace LanriMex
 			}
 			else
 			{
-				DirectoryInfo logDir = new DirectoryInfo("C:/Example Tracking Co/GPS/GPS_LOGGER_PROGRAMS");
+				DirectoryInfo logDir = new DirectoryInfo("C:/Northwind Labs/GPS/GPS_LOGGER_PROGRAMS");
 				if(logDir.Exists == false)
 				{
 					logDir.Create();
-					xtw = new XmlTextWriter( "C:\\Example Tracking Co\\GPS\\GPS_LOGGER_PROGRAMS\\GpsLoggerList.xml", null );
+					xtw = new XmlTextWriter( "C:\\Northwind Labs\\GPS\\GPS_LOGGER_PROGRAMS\\GpsLoggerList.xml", null );
 	
 					xtw.WriteStartDocument();
 					xtw.WriteStartElement( "LoggerList" );
@@ -120,7 +120,7 @@ namespace LanriMex
 			doc.XmlResolver = null;
 			// Fails if the logger folder exists but GpsLoggerList.xml does not, because the list
 			// file is only written when a folder has just been created.
-			doc.Load( "C:\\Example Tracking Co\\GPS\\GPS_LOGGER_PROGRAMS\\GpsLoggerList.xml" );
+			doc.Load( "C:\\Northwind Labs\\GPS\\GPS_LOGGER_PROGRAMS\\GpsLoggerList.xml" );
 		
 			
 			for( int i = 0; i < doc.DocumentElement.ChildNodes.Count; i++ )
