@@ -60,6 +60,7 @@ namespace LanriMex
 			this.DownloadData.TabIndex = 1;
 			this.DownloadData.Text = "Download";
 			this.DownloadData.UseVisualStyleBackColor = false;
+			this.DownloadData.Click += new System.EventHandler(this.DownloadData_Click);
 			// 
 			// RemoteDownload
 			// 
@@ -71,6 +72,7 @@ namespace LanriMex
 			this.RemoteDownload.TabIndex = 2;
 			this.RemoteDownload.Text = "RemoteDownload";
 			this.RemoteDownload.UseVisualStyleBackColor = false;
+			this.RemoteDownload.Click += new System.EventHandler(this.RemoteDownload_Click);
 			// 
 			// EraseData
 			// 
@@ -94,6 +96,7 @@ namespace LanriMex
 			this.convertData.TabIndex = 4;
 			this.convertData.Text = "Convert";
 			this.convertData.UseVisualStyleBackColor = false;
+			this.convertData.Click += new System.EventHandler(this.convertData_Click);
 			// 
 			// Diagnostics
 			// 
