@@ -31,6 +31,10 @@ namespace LanriMex {
             this.Reset.Visible = remote;
             if (remote) {
                 this.Text = "Remote Download";
+                this.formatBox.Height = 95;
+                this.startBox.Top = 120;
+                this.Reset.Top = this.OK.Top = this.Cancel.Top = 265;
+                this.ClientSize = new Size(460, 310);
             } else {
                 this.OK.Top = this.Cancel.Top = 155;
                 this.ClientSize = new Size(460, 200);
