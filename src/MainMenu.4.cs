@@ -1003,7 +1003,7 @@ namespace LanriMex
                                                                 if (format == 2) {
                                                                     LatStr = "";
                                                                     degr = System.Convert.ToInt16(System.Math.Floor(System.Math.Abs(realLat)));
-                                                                    if (System.Convert.ToInt32(realLat) == 0) {
+                                                                    if (System.Convert.ToInt32(realLat * 1000000) == 0) {
                                                                         TempString += "0";
                                                                         LatStr += "0";
                                                                     }else{

@@ -673,7 +673,7 @@ namespace LanriMex
 															// six-digit fraction. LatOutput keeps the same value
 															// with a decimal point for the KML file; it gets '-'
 															// but no '+'.
-															if(Convert.ToInt32(Lat) == 0)
+															if(Convert.ToInt32(Lat * 1000000f) == 0)
 															{
 																finalData = finalData+"0";
 																LatOutput = LatOutput+"0";
@@ -801,7 +801,7 @@ namespace LanriMex
 															LongOutput = "";
 															Deg = Convert.ToInt16(Math.Floor((double)Math.Abs(Lon)));
 															// A longitude of zero is checked in millionths,
-															// while the latitude zero test uses whole degrees.
+															// as for the latitude.
 															if(Convert.ToInt32(Lon * 1000000f) == 0)
 															{
 																finalData = finalData+"0";
@@ -1663,7 +1663,7 @@ namespace LanriMex
 														{
 															LatOutput = "";
 															Deg = Convert.ToInt16(Math.Floor((double)Math.Abs(Lat)));
-															if(Convert.ToInt32(Lat) == 0)
+															if(Convert.ToInt32(Lat * 1000000f) == 0)
 															{
 																finalData = finalData+"0";
 																LatOutput = LatOutput+"0";
