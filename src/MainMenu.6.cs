@@ -255,8 +255,8 @@ namespace LanriMex
                                 output = output + "<altitude>" + altitude.ToString() + "</altitude>\r\n";
                                 output = output + "<tilt>" + (0).ToString() + "</tilt>\r\n";
                                 output = output + "<heading>" + (0).ToString() + "</heading>\r\n";
-                                // This altitudeMode text is written exactly as it is given here.
-                                output = output + "<altitudeMode>relativeToGrowd</altitudeMode>\r\n";
+                                // The camera altitude is taken relative to the ground.
+                                output = output + "<altitudeMode>relativeToGround</altitudeMode>\r\n";
                                 output = output + "</Camera>\r\n";
                             }
 
@@ -515,7 +515,7 @@ namespace LanriMex
                                 output = output + "<altitude>" + altitude.ToString() + "</altitude>\r\n";
                                 output = output + "<tilt>" + (0).ToString() + "</tilt>\r\n";
                                 output = output + "<heading>" + (0).ToString() + "</heading>\r\n";
-                                output = output + "<altitudeMode>relativeToGrowd</altitudeMode>\r\n";
+                                output = output + "<altitudeMode>relativeToGround</altitudeMode>\r\n";
                                 output = output + "</Camera>\r\n";
                             }
 
