@@ -8,7 +8,8 @@ namespace LanriMex {
     /// <summary>
     /// First wizard step. Settings sit at fixed child positions of the first child of the document
     /// element: 0 terrain, 1 time zone, 2 VHF on time, 3 VHF off time, 4 mortality, 8 program name,
-    /// 9 mortality hours. Reordering the XML breaks every read and write here.
+    /// mortality hours at 9 for W500 and at 10 for W501 (where 9 is the light detector). Reordering
+    /// the XML breaks every read and write here.
     /// </summary>
     public class FormGpsStep1 : Form {
         /// <summary>
@@ -64,18 +65,19 @@ namespace LanriMex {
                         xmlDocument.DocumentElement.ChildNodes[0].ChildNodes[2].ChildNodes[0].Value = "00:00";
                         xmlDocument.DocumentElement.ChildNodes[0].ChildNodes[3].ChildNodes[0].Value = "00:00";
                     }
-                    // When mortality is off, nodes 4 and 9 are not written and keep their earlier
-                    // values.
+                    // When mortality is off, node 4 and the hours node are not written and keep
+                    // their earlier values. The hours go where the model's reader takes them.
+                    int mortNode = this.Model.Text == "W501" ? 10 : 9;
                     if (this.UseMortality.Checked) {
                         // "Yes" is written first. A checked pulse-rate box then replaces it.
                         xmlDocument.DocumentElement.ChildNodes[0].ChildNodes[4].ChildNodes[0].Value = "Yes";
                         if (this.mortSlow.Checked) xmlDocument.DocumentElement.ChildNodes[0].ChildNodes[4].ChildNodes[0].Value = "Yes slow";
                         if (this.mortFast.Checked) xmlDocument.DocumentElement.ChildNodes[0].ChildNodes[4].ChildNodes[0].Value = "Yes fast";
-                        if (this.MortHrs4.Checked) xmlDocument.DocumentElement.ChildNodes[0].ChildNodes[9].ChildNodes[0].Value = "04";
-                        if (this.MortHrs6.Checked) xmlDocument.DocumentElement.ChildNodes[0].ChildNodes[9].ChildNodes[0].Value = "06";
-                        if (this.MortHrs8.Checked) xmlDocument.DocumentElement.ChildNodes[0].ChildNodes[9].ChildNodes[0].Value = "08";
-                        if (this.MortHrs10.Checked) xmlDocument.DocumentElement.ChildNodes[0].ChildNodes[9].ChildNodes[0].Value = "10";
-                        if (this.MortHrs12.Checked) xmlDocument.DocumentElement.ChildNodes[0].ChildNodes[9].ChildNodes[0].Value = "12";
+                        if (this.MortHrs4.Checked) xmlDocument.DocumentElement.ChildNodes[0].ChildNodes[mortNode].ChildNodes[0].Value = "04";
+                        if (this.MortHrs6.Checked) xmlDocument.DocumentElement.ChildNodes[0].ChildNodes[mortNode].ChildNodes[0].Value = "06";
+                        if (this.MortHrs8.Checked) xmlDocument.DocumentElement.ChildNodes[0].ChildNodes[mortNode].ChildNodes[0].Value = "08";
+                        if (this.MortHrs10.Checked) xmlDocument.DocumentElement.ChildNodes[0].ChildNodes[mortNode].ChildNodes[0].Value = "10";
+                        if (this.MortHrs12.Checked) xmlDocument.DocumentElement.ChildNodes[0].ChildNodes[mortNode].ChildNodes[0].Value = "12";
                     }
                     string timestamp = xmlDocument.DocumentElement.ChildNodes[0].ChildNodes[8].Value;
                     // The file is saved before the next step opens, so that step reads these
@@ -171,13 +173,19 @@ namespace LanriMex {
                     this.TimeOn.Text = xmlDocument1.DocumentElement.ChildNodes[0].ChildNodes[2].ChildNodes[0].Value;
                     this.TimeOff.Text = xmlDocument1.DocumentElement.ChildNodes[0].ChildNodes[3].ChildNodes[0].Value;
                 }
-                if (xmlDocument1.DocumentElement.ChildNodes[0].ChildNodes[4].ChildNodes[0].Value == "Yes") {
+                // W501 programs store "Yes slow" or "Yes fast". Setting Checked in code does not
+                // raise Click, so UseMortality_Click is called to show the hour (and W501 rate)
+                // options, as for On24 above.
+                int mortNode = this.Model.Text == "W501" ? 10 : 9;
+                if (xmlDocument1.DocumentElement.ChildNodes[0].ChildNodes[4].ChildNodes[0].Value.StartsWith("Yes")) {
                     this.UseMortality.Checked = true;
-                    if (xmlDocument1.DocumentElement.ChildNodes[0].ChildNodes[9].ChildNodes[0].Value == "04") this.MortHrs4.Checked = true;
-                    if (xmlDocument1.DocumentElement.ChildNodes[0].ChildNodes[9].ChildNodes[0].Value == "06") this.MortHrs6.Checked = true;
-                    if (xmlDocument1.DocumentElement.ChildNodes[0].ChildNodes[9].ChildNodes[0].Value == "08") this.MortHrs8.Checked = true;
-                    if (xmlDocument1.DocumentElement.ChildNodes[0].ChildNodes[9].ChildNodes[0].Value == "10") this.MortHrs10.Checked = true;
-                    if (xmlDocument1.DocumentElement.ChildNodes[0].ChildNodes[9].ChildNodes[0].Value == "12") this.MortHrs12.Checked = true;
+                    this.UseMortality_Click(this.UseMortality, EventArgs.Empty);
+                    if (xmlDocument1.DocumentElement.ChildNodes[0].ChildNodes[4].ChildNodes[0].Value == "Yes fast") { this.mortFast.Checked = true; this.mortSlow.Checked = false; }
+                    if (xmlDocument1.DocumentElement.ChildNodes[0].ChildNodes[mortNode].ChildNodes[0].Value == "04") this.MortHrs4.Checked = true;
+                    if (xmlDocument1.DocumentElement.ChildNodes[0].ChildNodes[mortNode].ChildNodes[0].Value == "06") this.MortHrs6.Checked = true;
+                    if (xmlDocument1.DocumentElement.ChildNodes[0].ChildNodes[mortNode].ChildNodes[0].Value == "08") this.MortHrs8.Checked = true;
+                    if (xmlDocument1.DocumentElement.ChildNodes[0].ChildNodes[mortNode].ChildNodes[0].Value == "10") this.MortHrs10.Checked = true;
+                    if (xmlDocument1.DocumentElement.ChildNodes[0].ChildNodes[mortNode].ChildNodes[0].Value == "12") this.MortHrs12.Checked = true;
                 }
             } else {
                 // New-program defaults are open-field terrain and a 6-hour mortality option.

@@ -624,9 +624,9 @@ namespace LanriMex
                                                                                     line += Convert.ToString(n - 48);
                                                                                     // lightDetector still holds its text from the
                                                                                     // options file, because only the sent character was
-                                                                                    // mapped. The three echoed digits must equal that
-                                                                                    // text exactly.
-                                                                                    if (line == lightDetector)
+                                                                                    // mapped. The three echoed digits must equal the
+                                                                                    // character sent for it and the "00" after it.
+                                                                                    if (line == (lightDetector == "No" ? "0" : "1") + "00")
                                                                                     {
                                                                                         try
                                                                                         {
@@ -1674,7 +1674,6 @@ namespace LanriMex
                             xtw.WriteElementString("TimeZone", doc1.DocumentElement.ChildNodes[0].ChildNodes[1].ChildNodes[0].Value);
                             xtw.WriteElementString("VhfTimeOn", doc1.DocumentElement.ChildNodes[0].ChildNodes[2].ChildNodes[0].Value);
                             xtw.WriteElementString("VhfTimeOff", doc1.DocumentElement.ChildNodes[0].ChildNodes[3].ChildNodes[0].Value);
-                            xtw.WriteElementString("Frequency", frequency.Substring(0, 3) + "." + frequency.Substring(3, 3));
                             xtw.WriteElementString("Mortality", doc1.DocumentElement.ChildNodes[0].ChildNodes[4].ChildNodes[0].Value);
                             xtw.WriteElementString("Frequency", frequency.Substring(0, 3) + "." + frequency.Substring(3, 3));
                             xtw.WriteElementString("Activity", doc1.DocumentElement.ChildNodes[0].ChildNodes[6].ChildNodes[0].Value);

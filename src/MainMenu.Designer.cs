@@ -49,6 +49,7 @@ namespace LanriMex
 			this.ProgramGpsCollar.TabIndex = 0;
 			this.ProgramGpsCollar.Text = "Program";
 			this.ProgramGpsCollar.UseVisualStyleBackColor = false;
+			this.ProgramGpsCollar.Click += new System.EventHandler(this.ProgramGpsCollar_Click);
 			// 
 			// DownloadData
 			// 
