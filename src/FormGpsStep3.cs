@@ -299,6 +299,7 @@ namespace LanriMex {
             ComponentResourceManager componentResourceManager = new ComponentResourceManager(typeof(FormGpsStep3));
             this.components = new Container();
             this.toolTip = new ToolTip(this.components);
+            this.toolTip.ShowAlways = true;
             this.label20 = new Label();
             this.Help1 = new Button();
             this.fixBoxes = new CheckBox[96];
