@@ -65,8 +65,8 @@ namespace LanriMex {
                         xmlDocument.DocumentElement.ChildNodes[0].ChildNodes[2].ChildNodes[0].Value = "00:00";
                         xmlDocument.DocumentElement.ChildNodes[0].ChildNodes[3].ChildNodes[0].Value = "00:00";
                     }
-                    // When mortality is off, node 4 and the hours node are not written and keep
-                    // their earlier values. The hours go where the model's reader takes them.
+                    // When mortality is off, node 4 is set to "No" (a reprogrammed file may hold
+                    // "Yes"). The hours go where the model's reader takes them.
                     int mortNode = this.Model.Text == "W501" ? 10 : 9;
                     if (this.UseMortality.Checked) {
                         // "Yes" is written first. A checked pulse-rate box then replaces it.
@@ -78,7 +78,7 @@ namespace LanriMex {
                         if (this.MortHrs8.Checked) xmlDocument.DocumentElement.ChildNodes[0].ChildNodes[mortNode].ChildNodes[0].Value = "08";
                         if (this.MortHrs10.Checked) xmlDocument.DocumentElement.ChildNodes[0].ChildNodes[mortNode].ChildNodes[0].Value = "10";
                         if (this.MortHrs12.Checked) xmlDocument.DocumentElement.ChildNodes[0].ChildNodes[mortNode].ChildNodes[0].Value = "12";
-                    }
+                    } else xmlDocument.DocumentElement.ChildNodes[0].ChildNodes[4].ChildNodes[0].Value = "No";
                     string timestamp = xmlDocument.DocumentElement.ChildNodes[0].ChildNodes[8].Value;
                     // The file is saved before the next step opens, so that step reads these
                     // choices.

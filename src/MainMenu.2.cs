@@ -2377,7 +2377,7 @@ namespace LanriMex
                                                                 }
                                                                 else
                                                                 {
-                                                                    vhfMessage = "The vhf signal will not beep this hour. It is scheduled to beep from " + vhfOnHour.ToString() + "hours until " + vhfOffHour.ToString() + " hours.";
+                                                                    vhfMessage = "The vhf signal will not beep this hour. It is scheduled to beep from " + vhfOnHour.ToString() + " hours until " + vhfOffHour.ToString() + " hours.";
                                                                 }
                                                                 if (vhfOnHour == 0 && vhfOffHour == 0)
                                                                 {
