@@ -35,18 +35,20 @@ rm -f -- "$dev"
 
 socat_pid=""
 hold_pid=""
+pty=""
 cleanup() {
     trap - TERM INT EXIT
     [ -n "$hold_pid" ] && kill "$hold_pid" 2>/dev/null
     [ -n "$socat_pid" ] && kill "$socat_pid" 2>/dev/null
     [ -n "$socat_pid" ] && wait "$socat_pid" 2>/dev/null
     [ -n "$hold_pid" ] && wait "$hold_pid" 2>/dev/null
-    [ -L "$dev" ] && rm -f -- "$dev"
+    # Remove the link only while it is still ours (a later run may have replaced it).
+    [ -n "$pty" ] && [ -L "$dev" ] && [ "$(readlink -- "$dev")" = "$pty" ] && rm -f -- "$dev"
 }
 trap 'cleanup; exit 0' TERM INT
 trap cleanup EXIT
 
-socat PTY,link="$dev",raw,echo=0 EXEC:"mono $exe $data" &
+socat PTY,link="$dev",unlink-close=0,raw,echo=0 EXEC:"mono $exe $data" &
 socat_pid=$!
 
 for _ in $(seq 1 200); do
@@ -58,6 +60,7 @@ if [ ! -e "$dev" ]; then
     echo "collar.sh: socat did not make $dev" >&2
     exit 1
 fi
+pty="$(readlink -- "$dev")"
 # Keep one fd of the slave open for socat's lifetime: with no slave fd open, socat's read of
 # the master gets EIO and it would exit when the host program closes the port. (A background
 # child is not a session leader, so the tty does not become its controlling terminal.)
