@@ -28,6 +28,7 @@ namespace LanriMex.Tests
 		public readonly string DataFile;
 		public MainMenu Menu;
 		Process collar;
+		volatile Control pump;
 		readonly ConcurrentQueue<Form> opened = new ConcurrentQueue<Form>();
 		readonly HashSet<Form> seen = new HashSet<Form>();
 		readonly ManualResetEvent ended = new ManualResetEvent(false);
@@ -64,7 +65,7 @@ namespace LanriMex.Tests
 
 		void StartCollar()
 		{
-			collar = Process.Start(new ProcessStartInfo("setsid", "bash \"" + Path.Combine(Root, "stubs", "collar.sh") + "\" \"" + DataFile + "\" /dev/ttyUSB0")
+			collar = Process.Start(new ProcessStartInfo("bash", "\"" + Path.Combine(Root, "stubs", "collar.sh") + "\" \"" + DataFile + "\" /dev/ttyUSB0")
 			{
 				UseShellExecute = false,
 				RedirectStandardOutput = true,
@@ -77,16 +78,12 @@ namespace LanriMex.Tests
 		void Run()
 		{
 			Environment.CurrentDirectory = Dir;
-			System.Windows.Forms.Timer watch = new System.Windows.Forms.Timer();
-			watch.Interval = 50;
-			watch.Tick += delegate
-			{
-				foreach (Form f in Application.OpenForms)
-				{
-					if (f != Menu && f.Visible && seen.Add(f)) opened.Enqueue(f);
-				}
-			};
-			watch.Start();
+			// A hidden control of the program's thread, through which the test reaches it from
+			// the start, before the main menu exists, to after it has closed.
+			Control p = new Control();
+			p.CreateControl();
+			IntPtr created = p.Handle;
+			pump = p;
 			try
 			{
 				Menu = new MainMenu();
@@ -94,7 +91,6 @@ namespace LanriMex.Tests
 			}
 			finally
 			{
-				watch.Dispose();
 				ended.Set();
 			}
 		}
@@ -105,7 +101,18 @@ namespace LanriMex.Tests
 		public Dialog Next(int seconds = 60)
 		{
 			Form f = null;
-			Until(() => opened.TryDequeue(out f), seconds);
+			Until(() =>
+			{
+				Get(() =>
+				{
+					foreach (Form o in Application.OpenForms)
+					{
+						if (o != Menu && o.Visible && seen.Add(o)) opened.Enqueue(o);
+					}
+					return 0;
+				});
+				return opened.TryDequeue(out f);
+			}, seconds);
 			return new Dialog(this, f);
 		}
 
@@ -114,13 +121,14 @@ namespace LanriMex.Tests
 		/// </summary>
 		public void Do(Action a)
 		{
-			while (Menu == null || !Menu.IsHandleCreated) Thread.Sleep(20);
-			Menu.BeginInvoke(a);
+			while (pump == null) Thread.Sleep(20);
+			pump.BeginInvoke(a);
 		}
 
 		public T Get<T>(Func<T> f)
 		{
-			return (T)Menu.Invoke(f);
+			while (pump == null) Thread.Sleep(20);
+			return (T)pump.Invoke(f);
 		}
 
 		public T Field<T>(string name)
@@ -187,7 +195,7 @@ namespace LanriMex.Tests
 
 		public void Dispose()
 		{
-			if (Menu != null)
+			if (!Ended)
 			{
 				Do(() =>
 				{
@@ -201,7 +209,7 @@ namespace LanriMex.Tests
 			ended.WaitOne(60000);
 			if (collar != null)
 			{
-				Process.Start("kill", "-TERM -- -" + collar.Id).WaitForExit();
+				Process.Start("kill", "-TERM " + collar.Id).WaitForExit();
 				collar.WaitForExit(10000);
 			}
 			try { Directory.Delete(Dir, true); } catch (IOException) { }
@@ -220,16 +228,14 @@ namespace LanriMex.Tests
 	/// </summary>
 	public sealed class Dialog
 	{
-		readonly Session session;
 		public readonly Form Form;
 		public readonly string Caption;
 		public readonly string Message;
 
 		public Dialog(Session s, Form f)
 		{
-			session = s;
 			Form = f;
-			Caption = s.Get(() => f.Text);
+			Caption = (string)f.Invoke(new Func<string>(() => f.Text));
 			FieldInfo text = f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
 			Message = text == null ? null : (string)text.GetValue(f);
 		}
@@ -244,17 +250,17 @@ namespace LanriMex.Tests
 		/// </summary>
 		public void Do(Action a)
 		{
-			session.Get(() => { a(); return 0; });
+			Form.Invoke(a);
 		}
 
 		public void Click(string button)
 		{
-			session.Do(() => Control<Button>(button).PerformClick());
+			Form.BeginInvoke(new Action(() => Control<Button>(button).PerformClick()));
 		}
 
 		public void Reply(DialogResult answer)
 		{
-			session.Do(() => Form.DialogResult = answer);
+			Form.BeginInvoke(new Action(() => Form.DialogResult = answer));
 		}
 	}
 
