@@ -121,13 +121,13 @@ namespace LanriMex.Tests
 		/// </summary>
 		public void Do(Action a)
 		{
-			while (pump == null) Thread.Sleep(20);
+			Until(() => pump != null, 60);
 			pump.BeginInvoke(a);
 		}
 
 		public T Get<T>(Func<T> f)
 		{
-			while (pump == null) Thread.Sleep(20);
+			Until(() => pump != null, 60);
 			return (T)pump.Invoke(f);
 		}
 
@@ -195,7 +195,9 @@ namespace LanriMex.Tests
 
 		public void Dispose()
 		{
-			if (!Ended)
+			// Asked again until the program's loop ends: a close posted while a modal form is
+			// still closing can be lost.
+			for (int i = 0; i < 30 && !Ended; i++)
 			{
 				Do(() =>
 				{
@@ -205,8 +207,8 @@ namespace LanriMex.Tests
 					}
 					Menu.Close();
 				});
+				ended.WaitOne(2000);
 			}
-			ended.WaitOne(60000);
 			if (collar != null)
 			{
 				Process.Start("kill", "-TERM " + collar.Id).WaitForExit();
