@@ -196,7 +196,7 @@ namespace LanriMex.Tests
 		public void Dispose()
 		{
 			// Asked again until the program's loop ends: a close posted while a modal form is
-			// still closing can be lost.
+			// still closing can be lost, and so can the quit it posts, once the menu is closed.
 			for (int i = 0; i < 30 && !Ended; i++)
 			{
 				Do(() =>
@@ -205,7 +205,8 @@ namespace LanriMex.Tests
 					{
 						if (f != Menu) f.DialogResult = DialogResult.Cancel;
 					}
-					Menu.Close();
+					if (!Menu.IsDisposed) Menu.Close();
+					else Application.ExitThread();
 				});
 				ended.WaitOne(2000);
 			}
