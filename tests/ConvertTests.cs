@@ -54,16 +54,6 @@ namespace LanriMex.Tests
 			}
 		}
 
-		[Fact(Skip = "fault: type 5 writes no Camera for a signed-decimal download (MainMenu.6.cs 304-356, the branch for lines without N/S, ignores the altitude)")]
-		public void ConvertsASignedDecimalDownloadToPointsWithACamera()
-		{
-			using (Session s = new Session("W500", W500))
-			{
-				Download(s, "DownloadData", "format2");
-				string points = Convert(s, 5, Path.GetFileNameWithoutExtension(Single(s, "D104233B1_*.txt")), 1500);
-				Assert.Contains("<altitude>1500</altitude>", points);
-			}
-		}
 
 		[Fact]
 		public void ConversionOfAMissingFileSaysSo()

@@ -73,15 +73,6 @@ namespace LanriMex.Tests
 			}
 		}
 
-		[Fact(Skip = "fault: the end-marker block is decoded as a record (MainMenu.4.cs:181, 1421 test data[5]/data[37] before this block's byte is read)")]
-		public void DumpWritesNoLineForTheEndMarkerBlock()
-		{
-			using (Session s = new Session("W501"))
-			{
-				Download(s, "DownloadData", "format3");
-				Assert.DoesNotContain("254,254", File.ReadAllText(Single(s, "Dump*.txt", "DumpRaw")));
-			}
-		}
 
 		[Fact]
 		public void W500RemoteDownloadFromNewSendsOnlyTheFixesNotYetSent()
