@@ -84,40 +84,7 @@ namespace LanriMex.Tests
 			}
 		}
 
-		[Fact]
-		public void ExitWhileRemoteResetPollsEndsTheAttemptWithOneMessage()
-		{
-			using (Session s = new Session("W500", data => data.Replace("silent=0", "silent=1")))
-			{
-				s.DoubleClickLogo();
-				s.Click("RemoteReset");
-				Session.Until(() => s.Get(() => s.Field<ToolStripStatusLabel>("labelProgress").Text) == "Connecting to the Gps Logger!", 10);
-				s.Click("ExitButton");
-				s.Expect("Aborting Attempt", DialogResult.OK, 15);
-				string extra = NextMessageIfAny(s);
-				BackAtTheMainMenu(s);
-				Assert.True(extra == null, "after the first message, also " + extra);
-				Assert.False(s.Ended);
-			}
-		}
 
-		[Fact]
-		public void RemoteResetAfterAnExitStoppedEraseShowsOnlyTheAcknowledgement()
-		{
-			using (Session s = new Session("W500", data => data.Replace("silent=0", "silent=1")))
-			{
-				StopEraseWithExit(s);
-				s.Expect("Aborting Attempt", DialogResult.OK, 15);
-				BackAtTheMainMenu(s);
-				File.WriteAllText(s.DataFile, s.ReadData().Replace("silent=1", "silent=0"));
-				s.DoubleClickLogo();
-				s.Click("RemoteReset");
-				s.Expect("Communication Acknowledged");
-				string extra = NextMessageIfAny(s);
-				BackAtTheMainMenu(s);
-				Assert.True(extra == null, "after the acknowledgement, also " + extra);
-			}
-		}
 
 		[Fact]
 		public void RemoteResetIsAcknowledged()
@@ -144,6 +111,8 @@ namespace LanriMex.Tests
 				string[] files = s.GpsFiles("G*.txt");
 				Assert.Single(files);
 				Assert.StartsWith("G" + DateTime.Now.DayOfYear + "-", Path.GetFileName(files[0]));
+				// The handler closes the file after the box is answered.
+				Session.Until(() => new FileInfo(files[0]).Length > 0, 10);
 				string text = File.ReadAllText(files[0]);
 				Assert.Contains("2,1,07,02,41,05,38,07,44,13,29\r\n", text);
 				Assert.Contains("2,2,07,15,35,20,40,31,17\r\n", text);

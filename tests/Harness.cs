@@ -195,17 +195,17 @@ namespace LanriMex.Tests
 
 		public void Dispose()
 		{
-			// Asked again until the program's loop ends: a close posted while a modal form is
-			// still closing can be lost, and so can the quit it posts, once the menu is closed.
+			// Open forms are answered first: the menu closes only when none is left over it. Asked
+			// again until the program's loop ends; a quit is posted when closing does not end it.
 			for (int i = 0; i < 30 && !Ended; i++)
 			{
+				int tries = i;
 				Do(() =>
 				{
-					foreach (Form f in new List<Form>(Application.OpenForms.Cast()))
-					{
-						if (f != Menu) f.DialogResult = DialogResult.Cancel;
-					}
-					if (!Menu.IsDisposed) Menu.Close();
+					List<Form> over = new List<Form>(Application.OpenForms.Cast()).FindAll(f => f != Menu && f.Visible);
+					foreach (Form f in over) f.DialogResult = DialogResult.Cancel;
+					if (over.Count > 0) return;
+					if (tries < 5 && !Menu.IsDisposed) Menu.Close();
 					else Application.ExitThread();
 				});
 				ended.WaitOne(2000);

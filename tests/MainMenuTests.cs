@@ -38,6 +38,7 @@ namespace LanriMex.Tests
 				Dialog help = s.Next();
 				Assert.IsType<HelpMainMenu>(help.Form);
 				help.Reply(DialogResult.Cancel);
+				Session.Until(() => s.Get(() => !help.Form.Visible && s.Menu.Enabled), 10);
 			}
 		}
 
