@@ -33,16 +33,6 @@ namespace LanriMex.Tests
 		readonly HashSet<Form> seen = new HashSet<Form>();
 		readonly ManualResetEvent ended = new ManualResetEvent(false);
 
-		static readonly BlockingCollection<Session> runs = new BlockingCollection<Session>();
-
-		static Session()
-		{
-			Thread ui = new Thread(() => { foreach (Session s in runs.GetConsumingEnumerable()) s.Run(); });
-			ui.SetApartmentState(ApartmentState.STA);
-			ui.IsBackground = true;
-			ui.Start();
-		}
-
 		/// <summary>
 		/// data edits the stand-in's data file before it starts; model picks W500 or W501.
 		/// </summary>
@@ -55,7 +45,12 @@ namespace LanriMex.Tests
 			string text = File.ReadAllText(Path.Combine(Root, "stubs", "collar.txt"));
 			File.WriteAllText(DataFile, data == null ? text : data(text));
 			StartCollar();
-			runs.Add(this);
+			// Each run has a program thread of its own, so a program that does not close holds up
+			// no later test.
+			Thread ui = new Thread(Run);
+			ui.SetApartmentState(ApartmentState.STA);
+			ui.IsBackground = true;
+			ui.Start();
 			Dialog start = Next();
 			Assert.Equal("Attach wildlink to computer.", start.Message);
 			start.Reply(DialogResult.OK);
@@ -197,14 +192,15 @@ namespace LanriMex.Tests
 		{
 			// Open forms are answered first: the menu closes only when none is left over it. Asked
 			// again until the program's loop ends; a quit is posted when closing does not end it.
-			for (int i = 0; i < 30 && !Ended; i++)
+			for (int i = 0; i < 10 && !Ended; i++)
 			{
 				int tries = i;
 				Do(() =>
 				{
 					List<Form> over = new List<Form>(Application.OpenForms.Cast()).FindAll(f => f != Menu && f.Visible);
 					foreach (Form f in over) f.DialogResult = DialogResult.Cancel;
-					if (over.Count > 0) return;
+					// A disabled menu is still under a modal loop that is ending: closing it then is lost.
+					if (over.Count > 0 || !Menu.Enabled) return;
 					if (tries < 5 && !Menu.IsDisposed) Menu.Close();
 					else Application.ExitThread();
 				});
