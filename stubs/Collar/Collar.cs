@@ -21,6 +21,8 @@
 //   activity=14          activity reading now
 //   mortality=0          1 = the collar is in mortality
 //   silent=0             1 = the collar never answers anything
+//   reply=               when set, the collar answers every wake with this text alone
+//                        (F wrong port, E device error, A data stored, ...)
 //   sent=0               stored fixes a remote download has already sent (start choice 1
 //                        sends only the fixes after these)
 //   start=2025-03-01 12:00   when logging started (device time): the time of the model marker
@@ -339,7 +341,8 @@ namespace CollarStandIn
                         continue;
                     }
                     Log("<- " + Show(b));
-                    Dispatch(b);
+                    if (st.Get("reply", "") != "") Reply(st.Get("reply", ""));
+                    else Dispatch(b);
                 }
                 catch (Exception e) when (!(e is EndOfStreamException))
                 {
