@@ -25,6 +25,10 @@
 //                        (F wrong port, E device error, A data stored, ...)
 //   sent=0               stored fixes a remote download has already sent (start choice 1
 //                        sends only the fixes after these)
+//   cut=0                N > 0: a download (C, B, D) sends half of block N, then nothing more
+//                        (a link lost mid-download)
+//   endinlast=0          1: a download's last block of records carries the end marker (bytes
+//                        58-60 = 0xFE) in place of a block of 64 x 0xFE
 //   start=2025-03-01 12:00   when logging started (device time): the time of the model marker
 //                        record; programming sets it to the clock it is given
 //   sat=PRN,SNR          one line per satellite in view (GSV sentences for the gps job)
@@ -554,6 +558,11 @@ namespace CollarStandIn
                 b[63] = recs[i][8];
                 blocks.Add(b);
             }
+            if (st.GetInt("endinlast", 0) != 0 && blocks.Count > 0)
+            {
+                for (int i = 57; i < 60; i++) blocks[blocks.Count - 1][i] = 0xFE;
+                return blocks;
+            }
             var end = new byte[64];
             for (int i = 0; i < 64; i++) end[i] = 0xFE;
             blocks.Add(end);
@@ -715,6 +724,14 @@ namespace CollarStandIn
             for (int i = 0; i < blocks.Count; i++)
             {
                 byte[] b = blocks[i];
+                if (i + 1 == st.GetInt("cut", 0))
+                {
+                    var half = new byte[32];
+                    Array.Copy(b, half, 32);
+                    link.Send(half);
+                    Abort("download cut in block " + (i + 1));
+                    return;
+                }
                 link.Send(b);
                 string want = cmd == 'C' ? "00" : b[62].ToString(CultureInfo.InvariantCulture) + b[63].ToString(CultureInfo.InvariantCulture);
                 if (!Ack(want, "block " + (i + 1) + " of " + blocks.Count)) return;
