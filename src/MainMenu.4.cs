@@ -1846,7 +1846,8 @@ namespace LanriMex
                                         for (i = 1; i < blockSize + 5; i++)
                                         {
                                             // A read failure leaves the handler at once, after
-                                            // closing the data file and the port.
+                                            // closing the data file, the KML with its end tags,
+                                            // and the port.
                                             try
                                             {
                                                 data[i] = 0;
@@ -1855,6 +1856,11 @@ namespace LanriMex
                                             catch (Exception)
                                             {
                                                 MessageBox.Show("Error Downloading from Gps Logger " + loggerId, "Timeout Error");
+                                                KmlText = "</Folder>\r\n";
+                                                KmlText += "</Document>\r\n";
+                                                KmlText += "</kml>\r\n";
+                                                KmlFile.Write(KmlText);
+                                                KmlFile.Close();
                                                 DataDump.Close();
                                                 temp = true;
                                                 labelProgress.Text = "";

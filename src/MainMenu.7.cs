@@ -379,8 +379,8 @@ namespace LanriMex
 								try
 								{
 									// Reads 64 bytes, Z[1] through Z[64]. Z[0] is never used. Any
-									// read failure closes the text file and the port and leaves
-									// the method directly.
+									// read failure closes the KML with its end tags, the text
+									// file and the port and leaves the method directly.
 									for(k=1;k<XTINC+5;k++)
 									{
 										Z[k] = 0;
@@ -391,6 +391,11 @@ namespace LanriMex
 										{
 											MessageBox.Show("Error Downloading from Gps Logger " + tempData ,"Timeout Error");
 									  		done = true;
+											FullData = "</Folder>\r\n";
+											FullData = FullData+ "</Document>\r\n";
+											FullData = FullData+ "</kml>\r\n";
+											xml.Write(FullData);
+											xml.Close();
 									  		sw.Close();
 									  		labelProgress.Text = "";
 								            this.status.Visible = false;
@@ -1432,6 +1437,11 @@ namespace LanriMex
 										{
 											MessageBox.Show("Error Downloading from Gps Logger " + tempData ,"Timeout Error");
 									  		done = true;
+											FullData = "</Folder>\r\n";
+											FullData = FullData+ "</Document>\r\n";
+											FullData = FullData+ "</kml>\r\n";
+											xml.Write(FullData);
+											xml.Close();
 									  		sw.Close();
 									  		labelProgress.Text = "";
 								            this.status.Visible = false;

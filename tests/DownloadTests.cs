@@ -161,6 +161,19 @@ namespace LanriMex.Tests
 			}
 		}
 
+		[Fact]
+		public void W500DownloadCutShortStillClosesItsKml()
+		{
+			using (Session s = new Session("W500", t => W500(t).TrimEnd('\n') + "\ncut=3\n"))
+			{
+				Choose(s, "DownloadData", "format2");
+				Assert.Equal("Error Downloading from Gps Logger 104233", Answer(s, "Timeout Error"));
+				string kml = File.ReadAllText(Single(s, "D104233*.kml"));
+				Assert.Contains("<Placemark>", kml);
+				Assert.EndsWith("</kml>\r\n", kml);
+			}
+		}
+
 		/// <summary>Clicks a download button and answers its Download dialog with the given choices.</summary>
 		internal static void Choose(Session s, string button, params string[] choices)
 		{
