@@ -1273,9 +1273,10 @@ namespace LanriMex
                                                 }
 
                                                 // The final block closes the folder, document and
-                                                // kml elements before closing the file. A KML file
-                                                // without them is not well-formed XML.
-                                                if (temp == true)
+                                                // kml elements before closing the file, once its
+                                                // second record is done. A KML file without them is
+                                                // not well-formed XML.
+                                                if (temp == true && j >= 2)
                                                 {
                                                     try
                                                     {
@@ -2329,7 +2330,7 @@ namespace LanriMex
                                                         }
                                                     }
                                                 }
-                                                if (temp == true)
+                                                if (temp == true && j >= 2)
                                                 {
                                                     try
                                                     {

@@ -1071,10 +1071,10 @@ namespace LanriMex
 												}
 											}	//end of timeslot for loop
 											
-											// After the last block, the KML is closed with its
-											// closing tags. Errors while closing it are ignored so
-											// the text file is still closed.
-											if(done)
+											// After the last block's second record, the KML is
+											// closed with its closing tags. Errors while closing it
+											// are ignored so the text file is still closed.
+											if(done && r >= 1)
 											{
 												try {
 													FullData = "</Folder>\r\n";
@@ -2010,7 +2010,7 @@ namespace LanriMex
 												}
 											}	//end of timeslot for loop
 											
-											if(done)
+											if(done && r >= 1)
 											{
 												try {
 													FullData = "</Folder>\r\n";

@@ -174,6 +174,20 @@ namespace LanriMex.Tests
 			}
 		}
 
+		[Theory]
+		[InlineData("W501", "DownloadData")]
+		[InlineData("W500", "DownloadData")]
+		[InlineData("W500", "RemoteDownload")]
+		[InlineData("W501", "RemoteDownload")]
+		public void ALastBlockHoldingTwoFixesEndsTheDownloadWithBothPlacemarks(string model, string button)
+		{
+			using (Session s = new Session(model, t => (model == "W500" ? W500(t) : t).TrimEnd('\n') + "\nendinlast=1\nfix=2025-03-02 16:00,192,45.499000,-75.098000,125,1.3,6,30,3,9,12,0.5\n"))
+			{
+				Assert.Contains("Download Complete.", button == "DownloadData" ? Download(s, button, "format2") : Download(s, button, "format2", "startAll"));
+				Assert.Equal(6, File.ReadAllText(Single(s, "D104233*.kml")).Split(new[] { "<Placemark>" }, StringSplitOptions.None).Length - 1);
+			}
+		}
+
 		/// <summary>Clicks a download button and answers its Download dialog with the given choices.</summary>
 		internal static void Choose(Session s, string button, params string[] choices)
 		{
