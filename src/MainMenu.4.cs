@@ -177,8 +177,10 @@ namespace LanriMex
                                             // A dump block holds two 32-byte records, bytes 1 to
                                             // 32 and 33 to 64. A record whose status byte (5 or
                                             // 37) reads 254 produces no text for the fields tested
-                                            // against it.
-                                            if ((i == 1 && data[5] != 254) || (i == 33 && data[37] != 254))
+                                            // against it. Bytes 1 to 4 arrive before it, so they
+                                            // are tested on the record's own byte 1 (or 33),
+                                            // which is 254 too in the end block.
+                                            if ((i == 1 && data[1] != 254) || (i == 33 && data[33] != 254))
                                             {
                                                 // Byte 1 packs the year as value/10 + 25 and the
                                                 // hundreds digit of the day of year as value%10,
@@ -186,17 +188,17 @@ namespace LanriMex
                                                 // "26,345,".
                                                 TempString += System.Convert.ToString(dataByte / 10 + 25) + "," + System.Convert.ToString(dataByte % 10);
                                             }
-                                            if ((i == 2 && data[5] != 254) || (i == 34 && data[37] != 254))
+                                            if ((i == 2 && data[1] != 254) || (i == 34 && data[33] != 254))
                                             {
                                                 if (dataByte < 10) { TempString += "0"; }
                                                 TempString += System.Convert.ToString(dataByte) + ",";
                                             }
-                                            if ((i == 3 && data[5] != 254) || (i == 35 && data[37] != 254))
+                                            if ((i == 3 && data[1] != 254) || (i == 35 && data[33] != 254))
                                             {
                                                 if (dataByte < 10) { TempString += "0"; }
                                                 TempString += System.Convert.ToString(dataByte) + ",";
                                             }
-                                            if ((i == 4 && data[5] != 254) || (i == 36 && data[37] != 254))
+                                            if ((i == 4 && data[1] != 254) || (i == 36 && data[33] != 254))
                                             {
                                                 if (dataByte < 10) { TempString += "0"; }
                                                 TempString += System.Convert.ToString(dataByte) + ",";
@@ -1419,21 +1421,21 @@ namespace LanriMex
                                             data[i] = gpsCom.ReadByte();
                                             dataByte = System.Convert.ToByte(data[i]);
 
-                                            if ((i == 1 && data[5] != 254) || (i == 33 && data[37] != 254))
+                                            if ((i == 1 && data[1] != 254) || (i == 33 && data[33] != 254))
                                             {
                                                 TempString += System.Convert.ToString(dataByte / 10 + 25) + "," + System.Convert.ToString(dataByte % 10);
                                             }
-                                            if ((i == 2 && data[5] != 254) || (i == 34 && data[37] != 254))
+                                            if ((i == 2 && data[1] != 254) || (i == 34 && data[33] != 254))
                                             {
                                                 // ToString("00") pads to two digits, the same output
                                                 // as the manual "0" prefix in the W501 dump.
                                                 TempString += dataByte.ToString("00") + ",";
                                             }
-                                            if ((i == 3 && data[5] != 254) || (i == 35 && data[37] != 254))
+                                            if ((i == 3 && data[1] != 254) || (i == 35 && data[33] != 254))
                                             {
                                                 TempString += dataByte.ToString("00") + ",";
                                             }
-                                            if ((i == 4 && data[5] != 254) || (i == 36 && data[37] != 254))
+                                            if ((i == 4 && data[1] != 254) || (i == 36 && data[33] != 254))
                                             {
                                                 TempString += dataByte.ToString("00") + ",";
                                             }
