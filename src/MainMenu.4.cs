@@ -137,15 +137,15 @@ namespace LanriMex
 
                                 #region Dump
 
-                                // File names use day of year, hour and minute without padding: day
-                                // 45 at 9:05 gives "Dump45-95.txt". The false argument overwrites
-                                // a file of the same name. The folder must already exist, because
-                                // StreamWriter does not create directories and throws
-                                // DirectoryNotFoundException.
-                                StreamWriter DataDump = new StreamWriter("C:\\Northwind Labs\\GPS\\" + "Dump" + System.Convert.ToString(DateTime.Now.DayOfYear) + "-" + System.Convert.ToString(DateTime.Now.Hour) + System.Convert.ToString(DateTime.Now.Minute) + ".txt", false, ASCIIEncoding.ASCII);
+                                // File names use day of year, the unpadded hour and a two-digit
+                                // minute: day 45 at 9:05 gives "Dump45-905.txt". The false
+                                // argument overwrites a file of the same name. The folder must
+                                // already exist, because StreamWriter does not create directories
+                                // and throws DirectoryNotFoundException.
+                                StreamWriter DataDump = new StreamWriter("C:\\Northwind Labs\\GPS\\" + "Dump" + System.Convert.ToString(DateTime.Now.DayOfYear) + "-" + System.Convert.ToString(DateTime.Now.Hour) + DateTime.Now.Minute.ToString("00") + ".txt", false, ASCIIEncoding.ASCII);
                                 // Raw copy of the same bytes, each as a decimal number followed by
                                 // a comma, kept beside the decoded file.
-                                StreamWriter MagDataDump = new StreamWriter("C:\\Northwind Labs\\GPS\\" + "DumpRaw" + System.Convert.ToString(DateTime.Now.DayOfYear) + "-" + System.Convert.ToString(DateTime.Now.Hour) + System.Convert.ToString(DateTime.Now.Minute) + ".txt", false, ASCIIEncoding.ASCII);
+                                StreamWriter MagDataDump = new StreamWriter("C:\\Northwind Labs\\GPS\\" + "DumpRaw" + System.Convert.ToString(DateTime.Now.DayOfYear) + "-" + System.Convert.ToString(DateTime.Now.Hour) + DateTime.Now.Minute.ToString("00") + ".txt", false, ASCIIEncoding.ASCII);
 
                                 // temp ends the block loop. It is set by the end marker or by a
                                 // timeout.
@@ -708,10 +708,10 @@ namespace LanriMex
 
                                 // Data file name: "D", the logger id, "B", blockCount, "_", then
                                 // day-hourminute. Id 123456 on day 45 at 9:05 gives
-                                // "D123456B1_45-95.txt". The KML file drops the "B" part:
-                                // "D12345645-95.kml".
-                                StreamWriter DataDump = new StreamWriter("C:\\Northwind Labs\\GPS\\" + "D" + loggerId + "B" + System.Convert.ToString(blockCount) + "_" + System.Convert.ToString(DateTime.Now.DayOfYear) + "-" + System.Convert.ToString(DateTime.Now.Hour) + System.Convert.ToString(DateTime.Now.Minute) + ".txt", false, ASCIIEncoding.ASCII);
-                                StreamWriter KmlFile = new StreamWriter("C:\\Northwind Labs\\GPS\\" + "D" + loggerId + System.Convert.ToString(DateTime.Now.DayOfYear) + "-" + System.Convert.ToString(DateTime.Now.Hour) + System.Convert.ToString(DateTime.Now.Minute) + ".kml", false, ASCIIEncoding.ASCII);
+                                // "D123456B1_45-905.txt". The KML file drops the "B" part:
+                                // "D12345645-905.kml".
+                                StreamWriter DataDump = new StreamWriter("C:\\Northwind Labs\\GPS\\" + "D" + loggerId + "B" + System.Convert.ToString(blockCount) + "_" + System.Convert.ToString(DateTime.Now.DayOfYear) + "-" + System.Convert.ToString(DateTime.Now.Hour) + DateTime.Now.Minute.ToString("00") + ".txt", false, ASCIIEncoding.ASCII);
+                                StreamWriter KmlFile = new StreamWriter("C:\\Northwind Labs\\GPS\\" + "D" + loggerId + System.Convert.ToString(DateTime.Now.DayOfYear) + "-" + System.Convert.ToString(DateTime.Now.Hour) + DateTime.Now.Minute.ToString("00") + ".kml", false, ASCIIEncoding.ASCII);
 
                                 // All KML text written is ASCII, so ASCIIEncoding produces bytes
                                 // that match the UTF-8 declared here.
@@ -1400,7 +1400,7 @@ namespace LanriMex
 
                                 #region Dump
                                 // The W500 dump writes only the decoded file, with no raw copy.
-                                StreamWriter DataDump = new StreamWriter("C:\\Northwind Labs\\GPS\\" + "Dump" + System.Convert.ToString(DateTime.Now.DayOfYear) + "-" + System.Convert.ToString(DateTime.Now.Hour) + System.Convert.ToString(DateTime.Now.Minute) + ".txt", false, ASCIIEncoding.ASCII);
+                                StreamWriter DataDump = new StreamWriter("C:\\Northwind Labs\\GPS\\" + "Dump" + System.Convert.ToString(DateTime.Now.DayOfYear) + "-" + System.Convert.ToString(DateTime.Now.Hour) + DateTime.Now.Minute.ToString("00") + ".txt", false, ASCIIEncoding.ASCII);
 
                                 while (!temp)
                                 {
@@ -1809,8 +1809,8 @@ namespace LanriMex
                                 recordLength = 30;
                                 blockSize = 60;
 
-                                StreamWriter DataDump = new StreamWriter("C:\\Northwind Labs\\GPS\\" + "D" + loggerId + "B" + System.Convert.ToString(blockCount) + "_" + System.Convert.ToString(DateTime.Now.DayOfYear) + "-" + System.Convert.ToString(DateTime.Now.Hour) + System.Convert.ToString(DateTime.Now.Minute) + ".txt", false, ASCIIEncoding.ASCII);
-                                StreamWriter KmlFile = new StreamWriter("C:\\Northwind Labs\\GPS\\" + "D" + loggerId + System.Convert.ToString(DateTime.Now.DayOfYear) + "-" + System.Convert.ToString(DateTime.Now.Hour) + System.Convert.ToString(DateTime.Now.Minute) + ".kml", false, ASCIIEncoding.ASCII);
+                                StreamWriter DataDump = new StreamWriter("C:\\Northwind Labs\\GPS\\" + "D" + loggerId + "B" + System.Convert.ToString(blockCount) + "_" + System.Convert.ToString(DateTime.Now.DayOfYear) + "-" + System.Convert.ToString(DateTime.Now.Hour) + DateTime.Now.Minute.ToString("00") + ".txt", false, ASCIIEncoding.ASCII);
+                                StreamWriter KmlFile = new StreamWriter("C:\\Northwind Labs\\GPS\\" + "D" + loggerId + System.Convert.ToString(DateTime.Now.DayOfYear) + "-" + System.Convert.ToString(DateTime.Now.Hour) + DateTime.Now.Minute.ToString("00") + ".kml", false, ASCIIEncoding.ASCII);
 
                                 KmlText = "<?xml version=\"1.0\" encoding=\"UTF-8\"?>\r\n";
                                 KmlText += "<kml xmlns=\"http://www.opengis.net/kml/2.2\">\r\n";

@@ -332,13 +332,13 @@ namespace LanriMex
 							YLINC = 30;
 							XTINC = 60;
 
-							// File names use the day of year and an unpadded hour and minute. Two
-							// runs within the same minute write the same name, and the false
-							// argument overwrites the earlier file.
-							StreamWriter sw = new StreamWriter(@"C:\Northwind Labs\GPS\"+"D"+tempData+"B"+Convert.ToString(X)+"_"+Convert.ToString(DateTime.Now.DayOfYear)+"-"+Convert.ToString(DateTime.Now.Hour)+Convert.ToString(DateTime.Now.Minute)+".txt",false,System.Text.Encoding.ASCII);
+							// File names use the day of year, an unpadded hour and a two-digit
+							// minute. Two runs within the same minute write the same name, and
+							// the false argument overwrites the earlier file.
+							StreamWriter sw = new StreamWriter(@"C:\Northwind Labs\GPS\"+"D"+tempData+"B"+Convert.ToString(X)+"_"+Convert.ToString(DateTime.Now.DayOfYear)+"-"+Convert.ToString(DateTime.Now.Hour)+DateTime.Now.Minute.ToString("00")+".txt",false,System.Text.Encoding.ASCII);
 							// The KML name has no "B" and block-choice part, unlike the text file,
 							// so it depends only on the serial number and the time.
-							StreamWriter xml = new StreamWriter(@"C:\Northwind Labs\GPS\"+"D"+tempData+Convert.ToString(DateTime.Now.DayOfYear)+"-"+Convert.ToString(DateTime.Now.Hour)+Convert.ToString(DateTime.Now.Minute)+".kml",false,System.Text.Encoding.ASCII);
+							StreamWriter xml = new StreamWriter(@"C:\Northwind Labs\GPS\"+"D"+tempData+Convert.ToString(DateTime.Now.DayOfYear)+"-"+Convert.ToString(DateTime.Now.Hour)+DateTime.Now.Minute.ToString("00")+".kml",false,System.Text.Encoding.ASCII);
 						    // The KML header and shared point style are written once. Each fix
 						    // later adds one Placemark that refers to the style as "#bendigo".
 						    FullData = "<?xml version=\"1.0\" encoding=\"UTF-8\"?>\r\n";
@@ -1388,8 +1388,8 @@ namespace LanriMex
 							YLINC = 30;
 							XTINC = 60;
 
-							StreamWriter sw = new StreamWriter(@"C:\Northwind Labs\GPS\"+"D"+tempData+"B"+Convert.ToString(X)+"_"+Convert.ToString(DateTime.Now.DayOfYear)+"-"+Convert.ToString(DateTime.Now.Hour)+Convert.ToString(DateTime.Now.Minute)+".txt",false,System.Text.Encoding.ASCII);
-							StreamWriter xml = new StreamWriter(@"C:\Northwind Labs\GPS\"+"D"+tempData+Convert.ToString(DateTime.Now.DayOfYear)+"-"+Convert.ToString(DateTime.Now.Hour)+Convert.ToString(DateTime.Now.Minute)+".kml",false,System.Text.Encoding.ASCII);
+							StreamWriter sw = new StreamWriter(@"C:\Northwind Labs\GPS\"+"D"+tempData+"B"+Convert.ToString(X)+"_"+Convert.ToString(DateTime.Now.DayOfYear)+"-"+Convert.ToString(DateTime.Now.Hour)+DateTime.Now.Minute.ToString("00")+".txt",false,System.Text.Encoding.ASCII);
+							StreamWriter xml = new StreamWriter(@"C:\Northwind Labs\GPS\"+"D"+tempData+Convert.ToString(DateTime.Now.DayOfYear)+"-"+Convert.ToString(DateTime.Now.Hour)+DateTime.Now.Minute.ToString("00")+".kml",false,System.Text.Encoding.ASCII);
 						    FullData = "<?xml version=\"1.0\" encoding=\"UTF-8\"?>\r\n";
 						    FullData = FullData+ "<kml xmlns=\"http://www.opengis.net/kml/2.2\">\r\n";
 						    FullData = FullData+ "<Document>\r\n";
