@@ -649,10 +649,8 @@ namespace LanriMex
                     line = "";
                     // After a line is converted, output holds that line's tuple, so prevLine is
                     // non-empty exactly when an earlier line in this loop has written a tuple.
-                    // That lets the comma separator go before every tuple except the first. A line
-                    // that is skipped resets output to an empty string. If a fix then follows, the
-                    // next tuple gets no leading comma, and it joins straight onto the tuple
-                    // written before it.
+                    // That lets the space separator go before every tuple except the first. A line
+                    // that is skipped leaves output as it is.
                     prevLine = output;
                     line = infile.ReadLine();
                     if (line == null || line == "")
@@ -691,7 +689,7 @@ namespace LanriMex
                         {
                             if (prevLine != "")
                             {
-                                output = output + ",";
+                                output = output + " ";
                             }
 
                             int dot = line.Substring(40, 10).IndexOf(".");
@@ -746,7 +744,7 @@ namespace LanriMex
                             // field one column left so the sign is kept.
                             if (prevLine != "")
                             {
-                                output = output + ",";
+                                output = output + " ";
                             }
                             if (line.Substring(39, 1) == "-")
                             {

@@ -19,10 +19,10 @@ namespace LanriMex.Tests
 				Near(Lat, Minutes(fix[9], fix[10]));
 				Near(Lon, Minutes(fix[11], fix[12]));
 
-				string[] track = Between(Convert(s, 3, file), "<coordinates>", "</coordinates>").Split(',');
-				Assert.Equal(5 * 3, track.Length);
-				Near(Lon, track[0]);
-				Near(Lat, track[1]);
+				string[] track = Tuples(Convert(s, 3, file));
+				Assert.Equal(5, track.Length);
+				Near(Lon, track[0].Split(',')[0]);
+				Near(Lat, track[0].Split(',')[1]);
 
 				string points = Convert(s, 5, file + ".txt", 1500);
 				Assert.Contains("yr:25 month:", points);
@@ -34,7 +34,7 @@ namespace LanriMex.Tests
 		}
 
 		[Fact]
-		public void ConvertsASignedDecimalDownloadToFixLinesAndJulianDayPoints()
+		public void ConvertsASignedDecimalDownloadToFixLinesATrackAndJulianDayPoints()
 		{
 			using (Session s = new Session("W500", W500))
 			{
@@ -51,6 +51,10 @@ namespace LanriMex.Tests
 				string[] point = Between(points, "<coordinates>", "</coordinates>").Split(',');
 				Near(Lon, point[0]);
 				Near(Lat, point[1]);
+
+				string[] track = Tuples(Convert(s, 3, name));
+				Assert.Equal(5, track.Length);
+				Near(Lon, track[0].Split(',')[0]);
 			}
 		}
 
@@ -64,6 +68,14 @@ namespace LanriMex.Tests
 				Assert.Equal("File Name error.", Answer(s, "Error"));
 				Assert.Empty(s.GpsFiles("O*"));
 			}
+		}
+
+		/// <summary>The coordinate tuples of a track, which KML separates by white space.</summary>
+		static string[] Tuples(string kml)
+		{
+			string[] track = Between(kml, "<coordinates>", "</coordinates>").Split(new[] { ' ', '\r', '\n', '\t' }, System.StringSplitOptions.RemoveEmptyEntries);
+			Assert.All(track, t => Assert.Equal(3, t.Split(',').Length));
+			return track;
 		}
 
 		static void Choose(Session s, int type, string file, int altitude)
