@@ -30,6 +30,7 @@ namespace LanriMex.Tests
 				Near(Lat, Between(points, "<latitude>", "</latitude>"));
 				Near(Lon, Between(points, "<longitude>", "</longitude>"));
 				Assert.Contains("<altitude>1500</altitude>", points);
+				Assert.Contains("<altitudeMode>relativeToGround</altitudeMode>", points);
 			}
 		}
 
