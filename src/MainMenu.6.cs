@@ -46,9 +46,8 @@ namespace LanriMex
                 // this call is outside the try below. An altitude of 0 means no Camera element is
                 // written for the placemarks.
                 altitude = Convert.ToUInt64(menu.GetAltitude());
-
-                menu.Dispose();
             }
+            menu.Dispose();
 
             // eof is reused here as a "skip all conversions" flag. It is set true when the input
             // file cannot be opened, and it is later set true at the end of each conversion.
