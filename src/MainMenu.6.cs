@@ -90,13 +90,13 @@ namespace LanriMex
                 }
                 // The output name is built from characters 1 to 6 of the input name, so fileName
                 // must be at least 7 characters long or Substring throws. For example, an input
-                // name "A123456xyz" on day 45 at 9:05 gives "O12345645-95.kml". Hour and minute
-                // are not zero-padded, so two different times can produce the same name. The
-                // second argument, false, overwrites any existing file with that name.
+                // name "A123456xyz" on day 45 at 9:05 gives "O12345645-905.kml". The minute is
+                // zero-padded, so two different times give different names. The second argument,
+                // false, overwrites any existing file with that name.
                 var outfile = new StreamWriter(
                     "C:\\Northwind Labs\\GPS\\O" + fileName.Substring(1, 6)
                     + Convert.ToString(DateTime.Now.DayOfYear) + "-" + Convert.ToString(DateTime.Now.Hour) +
-                    Convert.ToString(DateTime.Now.Minute) + ".kml", false, System.Text.Encoding.ASCII);
+                    DateTime.Now.Minute.ToString("00") + ".kml", false, System.Text.Encoding.ASCII);
 
                 // The header declares UTF-8 while the writer uses ASCII. This matches only because
                 // every character written here is ASCII.
@@ -382,7 +382,7 @@ namespace LanriMex
 
                     "C:\\Northwind Labs\\GPS\\O" + fileName.Substring(1, 6) +
                     Convert.ToString(DateTime.Now.DayOfYear) + "-" + Convert.ToString(DateTime.Now.Hour) +
-                    Convert.ToString(DateTime.Now.Minute) + ".kml", false, System.Text.Encoding.ASCII);
+                    DateTime.Now.Minute.ToString("00") + ".kml", false, System.Text.Encoding.ASCII);
 
                 output = "<?xml version=\"1.0\" encoding=\"UTF-8\"?>\r\n";
                 output = output + "<kml xmlns=\"http://www.opengis.net/kml/2.2\">\r\n";
@@ -626,7 +626,7 @@ namespace LanriMex
                 var outfile = new StreamWriter(
                     "C:\\Northwind Labs\\GPS\\O" + fileName.Substring(1, 6)
                     + Convert.ToString(DateTime.Now.DayOfYear) + "-" + Convert.ToString(DateTime.Now.Hour) +
-                    Convert.ToString(DateTime.Now.Minute) + ".kml", false, System.Text.Encoding.ASCII);
+                    DateTime.Now.Minute.ToString("00") + ".kml", false, System.Text.Encoding.ASCII);
 
                 // This header uses a different XML declaration and KML namespace from the
                 // placemark branches.
@@ -785,7 +785,7 @@ namespace LanriMex
                 // within the same minute overwrites the earlier output.
                 var outfile = new StreamWriter(
                     "C:\\Northwind Labs\\GPS\\OUTPUT" + Convert.ToString(DateTime.Now.DayOfYear) +
-                    "-" + Convert.ToString(DateTime.Now.Hour) + Convert.ToString(DateTime.Now.Minute) + ".txt", false, System.Text.Encoding.ASCII);
+                    "-" + Convert.ToString(DateTime.Now.Hour) + DateTime.Now.Minute.ToString("00") + ".txt", false, System.Text.Encoding.ASCII);
                 // The header lists the fields of each copied line, except that the fix lines
                 // themselves start with year and day of year.
                 outfile.Write("Year,JulianDay,Hour,Minute,Status,Activity,Temperature,Latitude,Longitude,HDOP,NumSats,FixTime,2D/3D");
@@ -833,7 +833,7 @@ namespace LanriMex
 
                 var outfile = new StreamWriter(
                     "C:\\Northwind Labs\\GPS\\OUTPUT" + Convert.ToString(DateTime.Now.DayOfYear) +
-                    "-" + Convert.ToString(DateTime.Now.Hour) + Convert.ToString(DateTime.Now.Minute) + ".txt", false, System.Text.Encoding.ASCII);
+                    "-" + Convert.ToString(DateTime.Now.Hour) + DateTime.Now.Minute.ToString("00") + ".txt", false, System.Text.Encoding.ASCII);
                 outfile.Write(
                     "Year,Month,Day,Hour,Minute,Status,Activity,Temperature,BlockNumber,Latitude,Longitude,HDOP,NumSats,FixTime,2D/3D");
                 outfile.Write("\r\n");
