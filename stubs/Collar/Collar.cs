@@ -23,6 +23,8 @@
 //   silent=0             1 = the collar never answers anything
 //   reply=               when set, the collar answers every wake with this text alone
 //                        (F wrong port, E device error, A data stored, ...)
+//   keep=                a program key (e.g. terrain) the collar keeps at its value here
+//                        whatever the host sends, and so echoes back
 //   sent=0               stored fixes a remote download has already sent (start choice 1
 //                        sends only the fixes after these)
 //   start=2025-03-01 12:00   when logging started (device time): the time of the model marker
@@ -49,7 +51,8 @@
 //   schedule1=001,00,01,23  day of year it begins, first fix hour, interval, last fix hour
 //   schedule2=...  schedule3=...
 //   clock=2026-12-14 06:05  clock set by the last programming (device time)
-//   fixsched=YYDDDHHMM   W500 fix schedule, one line per fix as uploaded (YY as sent)
+//   fixsched=YYDDDHHMM   W500 fix schedule, one line per fix as uploaded (YY as sent); the
+//                        last block may be filled out after its fixes with 0x45, which is no fix
 
 using System;
 using System.Collections.Generic;
@@ -764,6 +767,7 @@ namespace CollarStandIn
 
         void StoreOptions(string o, int light, int remote, int mortTime)
         {
+            string keep = st.Get("keep", ""), kept = st.Get(keep, "");
             st.Set("vhf_on", o.Substring(0, 2));
             st.Set("vhf_off", o.Substring(2, 2));
             st.Set("terrain", o.Substring(4, 2));
@@ -773,6 +777,7 @@ namespace CollarStandIn
             st.Set("light", o.Substring(light, 1));
             st.Set("remote", o.Substring(remote, 1));
             st.Set("mortality_time", o.Substring(mortTime, 1));
+            if (keep != "") st.Set(keep, kept);
         }
 
         /// <summary>
@@ -858,7 +863,7 @@ namespace CollarStandIn
                 int sum = 0;
                 for (int i = 0; i < 60; i++) sum += b[i];
                 for (int i = 0; i < 60; i += 4)
-                    sched.Add(b[i].ToString("000") + b[i + 1].ToString("00") + b[i + 2].ToString("00") + b[i + 3].ToString("00"));
+                    if (b[i] != 0x45) sched.Add(b[i].ToString("000") + b[i + 1].ToString("00") + b[i + 2].ToString("00") + b[i + 3].ToString("00"));
                 count++;
                 link.Send(new byte[] { (byte)(sum >> 8), (byte)sum });
             }
