@@ -147,9 +147,10 @@ namespace LanriMex
 
                             i = 0;
                             // The W501 handshake uses codes 10 for no reply, 11 for ID read, 12
-                            // for data stored, 13 for ID failure and 14 for stopped. The handshake
-                            // string is "HHH". The reply codes have the same meanings as for W500,
-                            // without the other-equipment codes.
+                            // for data stored, 13 for ID failure and 14 for stopped or wrong port
+                            // (15 when a timeout follows). The handshake string is "HHH". The
+                            // reply codes have the same meanings as for W500, without the
+                            // other-equipment codes.
                             while (i < 10)
                             {
                                 try
@@ -285,8 +286,7 @@ namespace LanriMex
                                         {
                                             // Each ID character is converted to a digit by
                                             // subtracting '0'. A timeout here still lets the
-                                            // frequency read run, and that read can reset the
-                                            // result to 11.
+                                            // frequency read run, but the result stays 13.
                                             gpscollarID = Convert.ToString(mainPort.ReadChar() - 48);
                                             gpscollarID += Convert.ToString(mainPort.ReadChar() - 48);
                                             gpscollarID += Convert.ToString(mainPort.ReadChar() - 48);
@@ -306,7 +306,7 @@ namespace LanriMex
                                             frequency += Convert.ToString(mainPort.ReadChar() - 48);
                                             frequency += Convert.ToString(mainPort.ReadChar() - 48);
                                             frequency += Convert.ToString(mainPort.ReadChar() - 48);
-                                            i = 11;
+                                            if (i != 13) i = 11;
                                         }
                                         catch (TimeoutException)
                                         {
@@ -345,8 +345,11 @@ namespace LanriMex
                                 }
                                 mainPort.Close();
                             }
-                            if (i == 15)
+                            if (i == 14 || i == 15)
                             {
+                                labelProgress.Text = "";
+                                status.Visible = false;
+                                opengpscom = false;
                                 MessageBox.Show("Communication Attempt Ended", "Aborting Attempt");
                                 FrmTryAgain MyMessageForm = new FrmTryAgain();
                                 MyMessageForm.ShowDialog();
@@ -639,6 +642,25 @@ namespace LanriMex
                                                                                             {
                                                                                                 passed = true;
                                                                                             }
+                                                                                            else
+                                                                                            {
+                                                                                                passed = false;
+                                                                                                labelProgress.Text = "";
+                                                                                                status.Visible = false;
+                                                                                                MessageBox.Show("Error on Program Options", "Error");
+                                                                                                mainPort.Close();
+                                                                                                if (MessageBox.Show("Would you like to run a diagnostic?", "Diagnostics", MessageBoxButtons.YesNo) == DialogResult.Yes)
+                                                                                                {
+                                                                                                    dialogdiagon = true;
+                                                                                                    Diagnostics_Click(sender, e);
+                                                                                                }
+                                                                                                FrmTryAgain MyMessageForm = new FrmTryAgain();
+                                                                                                MyMessageForm.ShowDialog();
+                                                                                                if (MyMessageForm.DialogResult == DialogResult.Yes)
+                                                                                                {
+                                                                                                    tryAgain = true;
+                                                                                                }
+                                                                                            }
                                                                                         }
                                                                                         catch (TimeoutException ex)
                                                                                         {
@@ -664,6 +686,25 @@ namespace LanriMex
                                                                                             Console.WriteLine(ex);
                                                                                         }
                                                                                     }
+                                                                                    else
+                                                                                    {
+                                                                                        passed = false;
+                                                                                        labelProgress.Text = "";
+                                                                                        status.Visible = false;
+                                                                                        MessageBox.Show("Error on Program Options", "Error");
+                                                                                        mainPort.Close();
+                                                                                        if (MessageBox.Show("Would you like to run a diagnostic?", "Diagnostics", MessageBoxButtons.YesNo) == DialogResult.Yes)
+                                                                                        {
+                                                                                            dialogdiagon = true;
+                                                                                            Diagnostics_Click(sender, e);
+                                                                                        }
+                                                                                        FrmTryAgain MyMessageForm = new FrmTryAgain();
+                                                                                        MyMessageForm.ShowDialog();
+                                                                                        if (MyMessageForm.DialogResult == DialogResult.Yes)
+                                                                                        {
+                                                                                            tryAgain = true;
+                                                                                        }
+                                                                                    }
                                                                                 }
                                                                                 catch (TimeoutException ex)
                                                                                 {
@@ -684,6 +725,25 @@ namespace LanriMex
                                                                                         tryAgain = true;
                                                                                     }
                                                                                     Console.WriteLine(ex);
+                                                                                }
+                                                                            }
+                                                                            else
+                                                                            {
+                                                                                passed = false;
+                                                                                labelProgress.Text = "";
+                                                                                status.Visible = false;
+                                                                                MessageBox.Show("Error on Program Options", "Error");
+                                                                                mainPort.Close();
+                                                                                if (MessageBox.Show("Would you like to run a diagnostic?", "Diagnostics", MessageBoxButtons.YesNo) == DialogResult.Yes)
+                                                                                {
+                                                                                    dialogdiagon = true;
+                                                                                    Diagnostics_Click(sender, e);
+                                                                                }
+                                                                                FrmTryAgain MyMessageForm = new FrmTryAgain();
+                                                                                MyMessageForm.ShowDialog();
+                                                                                if (MyMessageForm.DialogResult == DialogResult.Yes)
+                                                                                {
+                                                                                    tryAgain = true;
                                                                                 }
                                                                             }
                                                                         }
@@ -708,6 +768,25 @@ namespace LanriMex
                                                                             Console.WriteLine(ex);
                                                                         }
                                                                     }
+                                                                    else
+                                                                    {
+                                                                        passed = false;
+                                                                        labelProgress.Text = "";
+                                                                        status.Visible = false;
+                                                                        MessageBox.Show("Error on Program Options", "Error");
+                                                                        mainPort.Close();
+                                                                        if (MessageBox.Show("Would you like to run a diagnostic?", "Diagnostics", MessageBoxButtons.YesNo) == DialogResult.Yes)
+                                                                        {
+                                                                            dialogdiagon = true;
+                                                                            Diagnostics_Click(sender, e);
+                                                                        }
+                                                                        FrmTryAgain MyMessageForm = new FrmTryAgain();
+                                                                        MyMessageForm.ShowDialog();
+                                                                        if (MyMessageForm.DialogResult == DialogResult.Yes)
+                                                                        {
+                                                                            tryAgain = true;
+                                                                        }
+                                                                    }
                                                                 }
                                                                 catch (TimeoutException ex)
                                                                 {
@@ -728,6 +807,25 @@ namespace LanriMex
                                                                         tryAgain = true;
                                                                     }
                                                                     Console.WriteLine(ex);
+                                                                }
+                                                            }
+                                                            else
+                                                            {
+                                                                passed = false;
+                                                                labelProgress.Text = "";
+                                                                status.Visible = false;
+                                                                MessageBox.Show("Error on Program Options", "Error");
+                                                                mainPort.Close();
+                                                                if (MessageBox.Show("Would you like to run a diagnostic?", "Diagnostics", MessageBoxButtons.YesNo) == DialogResult.Yes)
+                                                                {
+                                                                    dialogdiagon = true;
+                                                                    Diagnostics_Click(sender, e);
+                                                                }
+                                                                FrmTryAgain MyMessageForm = new FrmTryAgain();
+                                                                MyMessageForm.ShowDialog();
+                                                                if (MyMessageForm.DialogResult == DialogResult.Yes)
+                                                                {
+                                                                    tryAgain = true;
                                                                 }
                                                             }
                                                         }
@@ -837,7 +935,8 @@ namespace LanriMex
                                 }
 
                                 // The clock is sent only after a full option echo. passed stays
-                                // true only when the final mortality time character matched.
+                                // true only when every echo matched; a mismatch or timeout clears
+                                // it and closes the port.
                                 if (passed == true)
                                 {
                                     if (dontmatter > 50)
@@ -1307,7 +1406,8 @@ namespace LanriMex
                         // The handshake loop runs until ten read timeouts, or until a reply sets i
                         // to a code of 11 or more. After the loop, i tells what happened: 10 no
                         // reply, 110 ID read, 120 data stored, 130 ID read failed, 140 stopped by
-                        // the user or wrong port, 910-912 other equipment.
+                        // the user or wrong port (141 when a timeout follows), 910-912 other
+                        // equipment.
                         while (i < 10)
                         {
                             try
@@ -1570,8 +1670,7 @@ namespace LanriMex
                                     catch (TimeoutException)
                                     {
                                         // A timeout on the ID still falls through to the frequency
-                                        // read. That read can then reset i, so a frequency read
-                                        // that completes can overwrite this failure code with 110.
+                                        // read, which keeps this failure code.
                                         i = 130;
                                     }
                                     try
@@ -1585,7 +1684,7 @@ namespace LanriMex
 
                                         // Success is set only after all twelve ID and frequency
                                         // characters have arrived.
-                                        i = 110;
+                                        if (i != 130) i = 110;
                                     }
                                     catch (TimeoutException)
                                     {
@@ -1640,10 +1739,13 @@ namespace LanriMex
                             labelProgress.Text = "";
                             status.Visible = false;
                         }
-                        if (i == 150)
+                        if (i == 140 || i == 141)
                         {
                             MessageBox.Show("Communication Attempt Ended", "Aborting Attempt");
                             gpsCom.Close();
+                            labelProgress.Text = "";
+                            status.Visible = false;
+                            opengpscom = false;
                         }
                         if (i == 120)
                         {
@@ -2052,10 +2154,18 @@ namespace LanriMex
                                                                                         // The last echo is compared as a character, not a
                                                                                         // digit. Its string form must be one of the
                                                                                         // mortality time characters, including "A" and "C".
-                                                                                        line = Convert.ToString(gpsCom.ReadChar());
+                                                                                        line = Convert.ToString((char)gpsCom.ReadChar());
                                                                                         if (line == "0" || line == "4" || line == "6" || line == "8" || line == "A" || line == "C")
                                                                                         {
                                                                                             passed = true;
+                                                                                        }
+                                                                                        else
+                                                                                        {
+                                                                                            passed = false;
+                                                                                            labelProgress.Text = "";
+                                                                                            status.Visible = false;
+                                                                                            MessageBox.Show("Error on Program Options", "Error");
+                                                                                            gpsCom.Close();
                                                                                         }
                                                                                     }
                                                                                     catch (TimeoutException)
@@ -2067,6 +2177,14 @@ namespace LanriMex
                                                                                         gpsCom.Close();
                                                                                     }
                                                                                 }
+                                                                                else
+                                                                                {
+                                                                                    passed = false;
+                                                                                    labelProgress.Text = "";
+                                                                                    status.Visible = false;
+                                                                                    MessageBox.Show("Error on Program Options", "Error");
+                                                                                    gpsCom.Close();
+                                                                                }
                                                                             }
                                                                             catch (TimeoutException)
                                                                             {
@@ -2076,6 +2194,14 @@ namespace LanriMex
                                                                                 MessageBox.Show("Error on Program Options", "Error");
                                                                                 gpsCom.Close();
                                                                             }
+                                                                        }
+                                                                        else
+                                                                        {
+                                                                            passed = false;
+                                                                            labelProgress.Text = "";
+                                                                            status.Visible = false;
+                                                                            MessageBox.Show("Error on Program Options", "Error");
+                                                                            gpsCom.Close();
                                                                         }
                                                                     }
                                                                     catch (TimeoutException)
@@ -2087,6 +2213,14 @@ namespace LanriMex
                                                                         gpsCom.Close();
                                                                     }
                                                                 }
+                                                                else
+                                                                {
+                                                                    passed = false;
+                                                                    labelProgress.Text = "";
+                                                                    status.Visible = false;
+                                                                    MessageBox.Show("Error on Program Options", "Error");
+                                                                    gpsCom.Close();
+                                                                }
                                                             }
                                                             catch (TimeoutException)
                                                             {
@@ -2096,6 +2230,14 @@ namespace LanriMex
                                                                 MessageBox.Show("Error on Program Options", "Error");
                                                                 gpsCom.Close();
                                                             }
+                                                        }
+                                                        else
+                                                        {
+                                                            passed = false;
+                                                            labelProgress.Text = "";
+                                                            status.Visible = false;
+                                                            MessageBox.Show("Error on Program Options", "Error");
+                                                            gpsCom.Close();
                                                         }
                                                     }
                                                     catch (TimeoutException)
@@ -2227,8 +2369,8 @@ namespace LanriMex
                                         blockIndex++;
                                         // A block holds 15 fixes, which is 60 data bytes. When the
                                         // 15th fix is stored, the block is sent with its checksum.
-                                        // Fixes left over after the last full block stay in b and
-                                        // are never sent in a block of their own.
+                                        // Fixes left over after the last full block are sent in
+                                        // one more block after the loop.
                                         if (blockIndex > 14)
                                         {
                                             blockIndex = 0;
@@ -2301,6 +2443,44 @@ namespace LanriMex
                                         this.Refresh();
                                         if (progressBar.Value < 100) progressBar.PerformStep();
                                         if (progressBar.Value >= 100) progressBar.Value = 0;
+                                    }
+                                }
+
+                                // The fixes left over after the last full block go out in one
+                                // more block, its unused places filled with 0x45 as in the
+                                // closing block below.
+                                if (uploaded == true && blockIndex > 0)
+                                {
+                                    for (fixIndex = blockIndex * 4; fixIndex < 60; fixIndex++)
+                                    {
+                                        b[fixIndex] = 0x45;
+                                        leaptime += 0x45;
+                                    }
+                                    b[61] = Convert.ToByte(leaptime % 256);
+                                    b[60] = Convert.ToByte(leaptime / 256);
+                                    b[62] = 0;
+                                    b[63] = 0;
+                                    try
+                                    {
+                                        gpsCom.Write(b, 0, 64);
+                                        echoSum = gpsCom.ReadByte() * 256;
+                                        echoSum += gpsCom.ReadByte();
+                                        if (leaptime != echoSum)
+                                        {
+                                            MessageBox.Show("Error in Programming Gps Logger!", "Unknown Error");
+                                            uploaded = false;
+                                            gpsCom.Close();
+                                            labelProgress.Text = "";
+                                            status.Visible = false;
+                                        }
+                                    }
+                                    catch (TimeoutException)
+                                    {
+                                        MessageBox.Show("Error in Programming Gps Logger!", "Timeout Error");
+                                        uploaded = false;
+                                        gpsCom.Close();
+                                        labelProgress.Text = "";
+                                        status.Visible = false;
                                     }
                                 }
 
