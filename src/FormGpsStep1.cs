@@ -23,9 +23,9 @@ namespace LanriMex {
         }
 
         private void Next_Click(object sender, EventArgs e) {
-            // A time zone is always required. Both VHF times are required unless On24 is checked.
-            // One hour option is required when mortality is on.
-            if (this.TimeZoneBox.Text == "" || (!this.On24.Checked && (this.TimeOff.Text == "" || this.TimeOn.Text == "")) || (this.UseMortality.Checked && !this.MortHrs12.Checked && !this.MortHrs10.Checked && !this.MortHrs8.Checked && !this.MortHrs6.Checked && !this.MortHrs4.Checked))
+            // A time zone is always required. Both VHF times, starting with a two-digit hour, are
+            // required unless On24 is checked. One hour option is required when mortality is on.
+            if (this.TimeZoneBox.Text == "" || (!this.On24.Checked && (this.TimeOff.Text.Length < 2 || !short.TryParse(this.TimeOff.Text.Substring(0, 2), out _) || this.TimeOn.Text.Length < 2 || !short.TryParse(this.TimeOn.Text.Substring(0, 2), out _))) || (this.UseMortality.Checked && !this.MortHrs12.Checked && !this.MortHrs10.Checked && !this.MortHrs8.Checked && !this.MortHrs6.Checked && !this.MortHrs4.Checked))
             {
                 MessageBox.Show("Choose a Time Zone or Vhf Settings or Mort Time.", "Error");
             }
@@ -37,8 +37,7 @@ namespace LanriMex {
                 } else {
                     // Hours come from the first two characters of each time, wrapping past
                     // midnight. For on "22:00" and off "02:00", 2 - 22 = -20, which becomes 2 + 24
-                    // - 22 = 4. Equal times give 0 and are rejected below. Typed text that is
-                    // shorter or not numeric throws.
+                    // - 22 = 4. Equal times give 0 and are rejected below.
                     num = Convert.ToInt16(this.TimeOff.Text.Substring(0, 2)) - Convert.ToInt16(this.TimeOn.Text.Substring(0, 2));
                     if (num < 0) num = Convert.ToInt16(this.TimeOff.Text.Substring(0, 2)) + 24 - Convert.ToInt16(this.TimeOn.Text.Substring(0, 2));
                 }
@@ -91,7 +90,7 @@ namespace LanriMex {
                         // Result protocol: OK means the user went back, so this form is shown
                         // again. No and Yes are passed on to this form's caller and both forms
                         // close.
-                        if (formW501.DialogResult == DialogResult.OK) this.Visible = true;
+                        if (formW501.DialogResult == DialogResult.OK) { this.Visible = true; formW501.Dispose(); }
                         if (formW501.DialogResult == DialogResult.No) {
                             this.DialogResult = DialogResult.No;
                             formW501.Dispose();
@@ -105,7 +104,7 @@ namespace LanriMex {
                         Form formGpsStep2 = new FormGpsStep2(this.Program.Text);
                         this.Visible = false;
                         formGpsStep2.ShowDialog();
-                        if (formGpsStep2.DialogResult == DialogResult.OK) this.Visible = true;
+                        if (formGpsStep2.DialogResult == DialogResult.OK) { this.Visible = true; formGpsStep2.Dispose(); }
                         if (formGpsStep2.DialogResult == DialogResult.No) {
                             this.DialogResult = DialogResult.No;
                             formGpsStep2.Dispose();
