@@ -149,7 +149,13 @@ namespace LanriMex.Tests
 			{
 				s.Click("ProgramGpsCollar");
 				Dialog step1 = s.Next();
-				step1.Do(() => step1.Control<ComboBox>("TimeZoneBox").Text = MinusSeven);
+				step1.Do(() =>
+				{
+					step1.Control<ComboBox>("TimeZoneBox").Text = MinusSeven;
+					Tap(step1.Control<CheckBox>("UseMortality"));
+					Tap(step1.Control<CheckBox>("mortFast"));
+					step1.Control<RadioButton>("MortHrs10").Checked = true;
+				});
 				Tap24Hours(step1);
 				step1.Click("Next");
 				Dialog options = s.Next();
@@ -165,6 +171,8 @@ namespace LanriMex.Tests
 				Assert.IsType<FormGpsStep1>(step1.Form);
 				Assert.Equal(MinusSeven, s.Get(() => step1.Control<ComboBox>("TimeZoneBox").Text));
 				Assert.True(s.Get(() => step1.Control<CheckBox>("On24").Checked));
+				Assert.True(s.Get(() => step1.Control<CheckBox>("UseMortality").Checked && step1.Control<CheckBox>("mortFast").Checked && step1.Control<CheckBox>("mortFast").Visible));
+				Assert.True(s.Get(() => step1.Control<RadioButton>("MortHrs10").Checked && step1.Control<RadioButton>("MortHrs10").Visible));
 				step1.Click("Next");
 				options = s.Next();
 				Assert.IsType<FormW501>(options.Form);
@@ -236,6 +244,96 @@ namespace LanriMex.Tests
 				step3.Do(() => step3.Control<Button>("NextMonth").PerformClick());
 				Assert.Equal("15\n3 fixes", s.Get(() => Array.Find(step3.Control<Label[]>("dayCells"), c => c.Text.StartsWith("15")).Text));
 				step3.Click("Cancel");
+				AtMainMenu(s);
+			}
+		}
+
+		[Theory]
+		[InlineData("W501")]
+		[InlineData("W500")]
+		public void AnOptionEchoThatDiffersEndsTheAttemptWithoutSettingTheClock(string model)
+		{
+			// The collar keeps its own terrain (78) and echoes it for the open field (3C) sent.
+			using (Session s = new Session(model, data => NoFixes(data) + "keep=terrain\n"))
+			{
+				if (model == "W501") ProgramW501(s);
+				else ProgramW500(s);
+
+				Assert.Equal("Error on Program Options", s.Expect("Error"));
+				if (model == "W501")
+				{
+					s.Expect("Diagnostics", DialogResult.No);
+					Dialog again = s.Next();
+					Assert.IsType<FrmTryAgain>(again.Form);
+					again.Reply(DialogResult.No);
+				}
+				AtMainMenu(s);
+				Assert.Throws<TimeoutException>(() => s.Next(3));
+				string data = s.ReadData();
+				Assert.Equal("2025-03-01 12:00", Value(data, "clock"));
+				Assert.DoesNotMatch("(?m)^fixsched=", data);
+			}
+		}
+
+		[Theory]
+		[InlineData("W501")]
+		[InlineData("W500")]
+		public void AWrongPortReplyEndsTheAttemptAndLeavesThePortFree(string model)
+		{
+			using (Session s = new Session(model, data => NoFixes(data) + "reply=F\n"))
+			{
+				if (model == "W501") ProgramW501(s);
+				else ProgramW500(s);
+
+				Assert.Equal("Check the Serial Port Selection.", s.Expect("Wrong Serial Port"));
+				Assert.Equal("Communication Attempt Ended", s.Expect("Aborting Attempt"));
+				if (model == "W501")
+				{
+					Dialog again = s.Next();
+					Assert.IsType<FrmTryAgain>(again.Form);
+					again.Reply(DialogResult.No);
+				}
+				AtMainMenu(s);
+				Assert.False(s.Get(() => s.Field<StatusStrip>("status").Visible));
+				// The port was closed: the next job opens it again.
+				File.WriteAllText(s.DataFile, s.ReadData().Replace("reply=F", "reply="));
+				s.Click("addPort");
+				s.Expect("Success");
+			}
+		}
+
+		[Fact]
+		public void AW500ScheduleThatEndsInAPartBlockIsUploadedWhole()
+		{
+			using (Session s = new Session("W500", NoFixes))
+			{
+				ProgramW500(s, "d08", "d1645");
+				Assert.StartsWith("Gps Logger 104233 Programming Complete! ", s.Expect("Upload Successful"));
+				Session.Until(() => s.Get(() => s.Field<ComboBox>("gpsCollarID").Items.Contains("104233")), 10);
+				// Ten years of two fixes: one block of 15 and a last block of 5.
+				MatchCollection fixes = Regex.Matches(s.ReadData(), "(?m)^fixsched=(\\d{9})$");
+				Assert.Equal(20, fixes.Count);
+				foreach (Match fix in fixes) Assert.Contains(fix.Groups[1].Value.Substring(5), new[] { "1100", "1945" });
+			}
+		}
+
+		[Fact]
+		public void Step1WithATypedVhfTimeThatIsNoHourAsksForOne()
+		{
+			using (Session s = new Session())
+			{
+				s.Click("ProgramGpsCollar");
+				Dialog step1 = s.Next();
+				step1.Do(() =>
+				{
+					step1.Control<ComboBox>("TimeZoneBox").Text = MinusThree;
+					step1.Control<ComboBox>("TimeOn").Text = "8";
+					step1.Control<ComboBox>("TimeOff").Text = "20:00";
+				});
+				step1.Click("Next");
+				Assert.Equal("Choose a Time Zone or Vhf Settings or Mort Time.", s.Expect("Error"));
+				Assert.True(s.Get(() => step1.Form.Visible));
+				step1.Click("Previous");
 				AtMainMenu(s);
 			}
 		}
@@ -320,11 +418,25 @@ namespace LanriMex.Tests
 		}
 
 		/// <summary>
+		/// Runs the W501 wizard for a new program: zone -07, VHF on all day, the other choices
+		/// as the wizard starts them.
+		/// </summary>
+		static void ProgramW501(Session s)
+		{
+			s.Click("ProgramGpsCollar");
+			Dialog step1 = s.Next();
+			step1.Do(() => step1.Control<ComboBox>("TimeZoneBox").Text = MinusSeven);
+			Tap24Hours(step1);
+			step1.Click("Next");
+			s.Next().Click("ProgramLogger");
+		}
+
+		/// <summary>
 		/// Runs the W500 wizard: zone -03, VHF 05:00 to 20:00, open field, mortality after 4 hours,
 		/// activity the entire time, no remote download, light detector, and fixes at 08:00, 12:30
-		/// and 16:45 on the 15th of next month.
+		/// and 16:45 (or the fix boxes named) on the 15th of next month.
 		/// </summary>
-		static void ProgramW500(Session s)
+		static void ProgramW500(Session s, params string[] fixBoxes)
 		{
 			s.Click("ProgramGpsCollar");
 			Dialog step1 = s.Next();
@@ -352,7 +464,7 @@ namespace LanriMex.Tests
 			Assert.IsType<FormGpsStep3>(step3.Form);
 			step3.Do(() =>
 			{
-				foreach (string name in new[] { "d08", "d1230", "d1645" }) ((CheckBox)step3.Form.Controls.Find(name, true)[0]).Checked = true;
+				foreach (string name in fixBoxes.Length > 0 ? fixBoxes : new[] { "d08", "d1230", "d1645" }) ((CheckBox)step3.Form.Controls.Find(name, true)[0]).Checked = true;
 				step3.Control<Button>("NextMonth").PerformClick();
 				Tap(Array.Find(step3.Control<Label[]>("dayCells"), c => c.Text == "15"));
 				step3.Control<Button>("ApplyChanges").PerformClick();
