@@ -89,7 +89,7 @@ namespace LanriMex
 			else
 			{
 				DirectoryInfo logDir = new DirectoryInfo("C:/Northwind Labs/GPS/GPS_LOGGER_PROGRAMS");
-				if(logDir.Exists == false)
+				if(logDir.Exists == false || File.Exists("C:\\Northwind Labs\\GPS\\GPS_LOGGER_PROGRAMS\\GpsLoggerList.xml") == false)
 				{
 					logDir.Create();
 					xtw = new XmlTextWriter( "C:\\Northwind Labs\\GPS\\GPS_LOGGER_PROGRAMS\\GpsLoggerList.xml", null );
@@ -118,8 +118,6 @@ namespace LanriMex
 			// A null resolver keeps Load from fetching any external DTD or entity the file refers
 			// to.
 			doc.XmlResolver = null;
-			// Fails if the logger folder exists but GpsLoggerList.xml does not, because the list
-			// file is only written when a folder has just been created.
 			doc.Load( "C:\\Northwind Labs\\GPS\\GPS_LOGGER_PROGRAMS\\GpsLoggerList.xml" );
 		
 			

@@ -34,9 +34,10 @@ namespace LanriMex.Tests
 		readonly ManualResetEvent ended = new ManualResetEvent(false);
 
 		/// <summary>
-		/// data edits the stand-in's data file before it starts; model picks W500 or W501.
+		/// data edits the stand-in's data file before it starts; model picks W500 or W501; setup
+		/// prepares the working folder before the program starts.
 		/// </summary>
-		public Session(string model = "W500", Func<string, string> data = null)
+		public Session(string model = "W500", Func<string, string> data = null, Action<Session> setup = null)
 		{
 			Dir = Path.Combine(Path.GetTempPath(), "lanrimex-" + Guid.NewGuid().ToString("N").Substring(0, 8));
 			Directory.CreateDirectory(Dir);
@@ -45,6 +46,7 @@ namespace LanriMex.Tests
 			string text = File.ReadAllText(Path.Combine(Root, "stubs", "collar.txt"));
 			File.WriteAllText(DataFile, data == null ? text : data(text));
 			StartCollar();
+			if (setup != null) setup(this);
 			// Each run has a program thread of its own, so a program that does not close holds up
 			// no later test.
 			Thread ui = new Thread(Run);

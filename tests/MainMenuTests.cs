@@ -19,6 +19,16 @@ namespace LanriMex.Tests
 		}
 
 		[Fact]
+		public void StartWritesTheLoggerListAgainWhenOnlyItIsMissing()
+		{
+			using (Session s = new Session(setup: t => Directory.CreateDirectory(Path.Combine(t.Gps, "GPS_LOGGER_PROGRAMS"))))
+			{
+				Assert.Contains("<LoggerID>New Logger Program</LoggerID>", File.ReadAllText(Path.Combine(s.Gps, "GPS_LOGGER_PROGRAMS", "GpsLoggerList.xml")));
+				Assert.Equal("New Logger Program", s.Get(() => s.Field<ComboBox>("gpsCollarID").Items[0]));
+			}
+		}
+
+		[Fact]
 		public void DiagnosticsIsOfferedForTheW501Only()
 		{
 			using (Session s = new Session("W501"))
