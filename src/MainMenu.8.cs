@@ -523,7 +523,7 @@ namespace LanriMex
 								c = c * 256;
 								c += com.ReadByte();
 								string voltage;
-								voltage = Convert.ToString((4.125*c)/1024);
+								voltage = ((4.125*c)/1024).ToString("0.00############", System.Globalization.CultureInfo.InvariantCulture);
 								// Truncates to two decimals rather than rounding, by cutting two
 								// characters after the decimal point.
 								voltage = voltage.Substring(0, voltage.IndexOf(".") + 3);

@@ -1,5 +1,7 @@
 using System;
+using System.Globalization;
 using System.IO;
+using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 
@@ -136,6 +138,30 @@ namespace LanriMex.Tests
 				Assert.Contains("Blocks of data stored: 04", report);
 				Assert.Contains("Main Battery Voltage: 3.62\r\n", report);
 				Assert.Contains("Gps Test: Gps is communicating correctly but not able to get fix.", report);
+			}
+		}
+
+		/// <summary>
+		/// The voltage keeps its point and two decimals on a machine with a comma decimal culture,
+		/// and for a battery count of zero.
+		/// </summary>
+		[Theory]
+		[InlineData("de-DE", "battery=900", "Main Battery Voltage: 3.62\r\n")]
+		[InlineData("en-US", "battery=0", "Main Battery Voltage: 0.00 This is LOW!!\r\n")]
+		public void DiagnosticsShowsTheVoltageWithTwoDecimals(string culture, string battery, string line)
+		{
+			using (Session s = new Session("W501", data => data.Replace("battery=812", battery)))
+			{
+				// Set in the same call as the click: a culture set in a call of its own ends with it.
+				s.Do(() =>
+				{
+					Thread.CurrentThread.CurrentCulture = new CultureInfo(culture);
+					s.Field<Button>("Diagnostics").PerformClick();
+				});
+				s.Next().Reply(DialogResult.Yes);
+				string report = s.Expect("Diagnostics");
+				BackAtTheMainMenu(s);
+				Assert.Contains(line, report);
 			}
 		}
 
