@@ -33,6 +33,11 @@ namespace LanriMex
 			int timeouts = 0;
 			int c = 0;
             string Version = "";
+			if (SerPort.Text == "")
+			{
+				MessageBox.Show("Choose a Serial Port to use!", "Choose Port");
+				return;
+			}
 			
 			com = new SerialPort(SerPort.Text, 57600);
 			// A 100 ms read timeout with up to 10 attempts gives roughly one second of polling

@@ -33,6 +33,18 @@ namespace LanriMex.Tests
 			}
 		}
 
+		[Fact]
+		public void WildlinkTestWithNoPortChosenAsksForOne()
+		{
+			using (Session s = new Session())
+			{
+				s.Do(() => s.Field<ComboBox>("SerPort").Text = "");
+				s.Click("addPort");
+				Assert.Equal("Choose a Serial Port to use!", s.Expect("Choose Port"));
+				BackAtTheMainMenu(s);
+			}
+		}
+
 		[Theory]
 		[InlineData("W500", "Erase Complete")]
 		[InlineData("W501", "Gps Logger 104233, Erase Complete.")]
