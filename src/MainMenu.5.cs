@@ -44,7 +44,7 @@ namespace LanriMex
 							gpsCom.DtrEnable = false;
 							gpsCom.RtsEnable = false;
 							gpsCom.Handshake = System.IO.Ports.Handshake.None;
-							gpsCom.Open();
+							if (!OpenPort(gpsCom)) return;
 
                             MessageBox.Show("Please touch the magnet to the gps logger to begin the erase.", "Note");
 
@@ -226,7 +226,7 @@ namespace LanriMex
 						gpsCom.DtrEnable = false;
 						gpsCom.RtsEnable = false;
 						gpsCom.Handshake = System.IO.Ports.Handshake.None;
-						gpsCom.Open();
+						if (!OpenPort(gpsCom)) return;
 
                         MessageBox.Show("Please touch the magnet to the gps logger to begin the erase.", "Note");
 
@@ -385,6 +385,21 @@ namespace LanriMex
 			return returnValue;
 		}
 
+		/// <summary>
+		/// Opens the port, or says it cannot be opened (held by another program, or its cable
+		/// unplugged after the scan) and gives false.
+		/// </summary>
+		private static bool OpenPort(SerialPort port)
+		{
+			try {
+				port.Open();
+				return true;
+			} catch ( Exception e ) when ( e is UnauthorizedAccessException || e is IOException ) {
+				MessageBox.Show("Unable to open " + port.PortName + ": " + e.Message, "Port Error");
+			}
+			return false;
+		}
+
         public void Scan_Ports()
         {
             labelProgress.Text = "Scanning for ports...";
@@ -524,7 +539,7 @@ namespace LanriMex
 			gpsCom.DtrEnable = false;
 			gpsCom.RtsEnable = false;
 			gpsCom.Handshake = System.IO.Ports.Handshake.None;
-			gpsCom.Open();
+			if (!OpenPort(gpsCom)) return;
 			this.RemoteReset.Enabled = false;
 
 			if(thereWasAnError == true)

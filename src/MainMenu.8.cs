@@ -47,7 +47,7 @@ namespace LanriMex
 			com.DtrEnable = false;
 			com.RtsEnable = false;
 			com.Handshake = System.IO.Ports.Handshake.None;
-			com.Open();
+			if (!OpenPort(com)) return;
 			
 			while (timeouts < 10)
 			{
@@ -137,7 +137,11 @@ namespace LanriMex
 					com.RtsEnable = false;
 					com.Handshake = System.IO.Ports.Handshake.None;
 
-					com.Open();
+					if (!OpenPort(com))
+					{
+						dialogdiagon = false;
+						return;
+					}
 
 					status.Visible = true;
 					progressBar.Value = 0;
@@ -650,7 +654,11 @@ namespace LanriMex
 
 				status.Visible = true;
 				progressBar.Value = 0;
-				gpsCom.Open();
+				if (!OpenPort(gpsCom))
+				{
+					status.Visible = false;
+					return;
+				}
 				opengpscom = true;
 				status.Visible = true;
 				progressBar.Value = 0;

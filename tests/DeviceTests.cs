@@ -45,6 +45,35 @@ namespace LanriMex.Tests
 			}
 		}
 
+		/// <summary>
+		/// The chosen port is gone (a cable unplugged after the scan): the job says so, and the
+		/// program goes on with the port chosen again.
+		/// </summary>
+		[Theory]
+		[InlineData("W500", "addPort")]
+		[InlineData("W500", "EraseData")]
+		[InlineData("W501", "EraseData")]
+		[InlineData("W501", "Diagnostics")]
+		[InlineData("W500", "RemoteReset")]
+		[InlineData("W500", "gps")]
+		public void AJobOnAPortThatIsGoneSaysSoAndKeepsTheProgram(string model, string button)
+		{
+			using (Session s = new Session(model))
+			{
+				s.DoubleClickLogo();
+				s.Do(() => s.Field<ComboBox>("SerPort").Text = "/dev/ttyUSB9");
+				s.Click(button);
+				if (button == "EraseData" || button == "Diagnostics") s.Next().Reply(DialogResult.Yes);
+				Assert.StartsWith("Unable to open /dev/ttyUSB9", s.Expect("Port Error", DialogResult.OK, 20));
+				BackAtTheMainMenu(s);
+				Assert.Null(NextMessageIfAny(s));
+				Assert.False(s.Get(() => s.Field<StatusStrip>("status").Visible || s.Field<bool>("dialogdiagon")));
+				s.Do(() => s.Field<ComboBox>("SerPort").Text = "/dev/ttyUSB0");
+				s.Click("addPort");
+				s.Expect("Success");
+			}
+		}
+
 		[Theory]
 		[InlineData("W500", "Erase Complete")]
 		[InlineData("W501", "Gps Logger 104233, Erase Complete.")]
