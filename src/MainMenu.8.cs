@@ -145,6 +145,9 @@ namespace LanriMex
 
 					status.Visible = true;
 					progressBar.Value = 0;
+					// Disabled while running, as in gps_Click.
+					Diagnostics.Enabled = false;
+					gps.Enabled = false;
 					
 					while (timeouts < 2)
 					{
@@ -611,6 +614,8 @@ namespace LanriMex
 						labelProgress.Text = "";
 						status.Visible = false;
 					}
+					Diagnostics.Enabled = true;
+					gps.Enabled = true;
 				}
 				dialogdiagon = false;
 			}
@@ -662,9 +667,10 @@ namespace LanriMex
 				opengpscom = true;
 				status.Visible = true;
 				progressBar.Value = 0;
-				// Disabled while running so that a click handled inside DoEvents cannot start a
-				// second session on the same port.
+				// gps and Diagnostics are disabled while running so that a click handled inside
+				// DoEvents cannot start a second session on the same port.
 				gps.Enabled = false;
+				Diagnostics.Enabled = false;
 				while (timeouts < 10)
 				{
 					try
@@ -851,6 +857,7 @@ namespace LanriMex
 				MessageBox.Show("Communication Attempt Ended", "Aborting Attempt");
 			}
 			gps.Enabled = true;
+			Diagnostics.Enabled = true;
 		}
 	}
 }

@@ -207,6 +207,29 @@ namespace LanriMex.Tests
 		}
 
 		/// <summary>
+		/// A second click on Diagnostics or gps while the Diagnostics handshake polls starts no
+		/// second session on the port: the one report comes, and the buttons work again after it.
+		/// </summary>
+		[Theory]
+		[InlineData("Diagnostics")]
+		[InlineData("gps")]
+		public void AClickWhileDiagnosticsPollsStartsNoSecondSession(string button)
+		{
+			using (Session s = new Session("W501", data => data.Replace("silent=0", "silent=1")))
+			{
+				s.DoubleClickLogo();
+				s.Click("Diagnostics");
+				s.Next().Reply(DialogResult.Yes);
+				Session.Until(() => s.Get(() => s.Field<ToolStripStatusLabel>("labelProgress").Text) == "Swipe magnet to begin.", 10);
+				s.Click(button);
+				File.WriteAllText(s.DataFile, s.ReadData().Replace("silent=1", "silent=0"));
+				s.Expect("Diagnostics", DialogResult.OK, 40);
+				Assert.Null(NextMessageIfAny(s));
+				Assert.True(s.Get(() => s.Field<Button>("Diagnostics").Enabled && s.Field<Button>("gps").Enabled));
+			}
+		}
+
+		/// <summary>
 		/// Starts a W500 erase, answers its two questions, and clicks Exit while it polls.
 		/// </summary>
 		static void StopEraseWithExit(Session s)
