@@ -17,7 +17,7 @@ namespace LanriMex
 	{
 		/// <summary>
 		/// Both cases share x as loop counter and outcome code: 10 means no reply, 11 means the
-		/// logger answered 'G', 15 means the user stopped it, and 40 means the erase was never
+		/// logger answered 'G', 14 or 15 means the user stopped it, and 40 means the erase was never
 		/// confirmed.
 		/// </summary>
 		private void EraseData_Click(object sender, System.EventArgs e)
@@ -121,10 +121,11 @@ namespace LanriMex
                                 this.labelProgress.Text = "";
                                 status.Visible = false;
 							}
-							if(x == 15)
+							if(x == 14 || x == 15)
 							{
 								MessageBox.Show("Communication Attempt Ended","Aborting Attempt");
 								gpsCom.Close();
+								opengpscom = false;
 							}
 							if(x == 11)
 							{
@@ -289,10 +290,11 @@ namespace LanriMex
                             this.labelProgress.Text = "";
                             status.Visible = false;
 						}
-						if(x == 15)
+						if(x == 14 || x == 15)
 						{
 							MessageBox.Show("Communication Attempt Ended","Aborting Attempt");
 							gpsCom.Close();
+							opengpscom = false;
 						}
 						if(x == 11)
 						{
@@ -605,6 +607,7 @@ namespace LanriMex
 				{
 					MessageBox.Show("Communication Attempt Ended","Aborting Attempt");
 					gpsCom.Close();
+					opengpscom = false;
 				}
 			   
 			}//end if no error

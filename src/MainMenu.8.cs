@@ -600,11 +600,11 @@ namespace LanriMex
 						status.Visible = false;
 						
 					}
-					if (timeouts == 15)
+					if (timeouts == 14 || timeouts == 15)
 					{
 						MessageBox.Show("Communication Attempt Ended", "Aborting Attempt");
 						com.Close();
-						
+						opengpscom = false;
 					}
 					
 					if (timeouts == 4)

@@ -127,6 +127,37 @@ namespace LanriMex.Tests
 			}
 		}
 
+		[Fact]
+		public void ARemoteResetAfterAnEraseStoppedByExitIsOnlyAcknowledged()
+		{
+			using (Session s = new Session("W500", data => data.Replace("silent=0", "silent=1")))
+			{
+				StopEraseWithExit(s);
+				s.Expect("Aborting Attempt", DialogResult.OK, 15);
+				Assert.Null(NextMessageIfAny(s));
+				File.WriteAllText(s.DataFile, s.ReadData().Replace("silent=1", "silent=0"));
+				s.DoubleClickLogo();
+				s.Click("RemoteReset");
+				s.Expect("Communication Acknowledged");
+				Assert.Null(NextMessageIfAny(s));
+			}
+		}
+
+		[Fact]
+		public void ExitWhileRemoteResetPollsEndsTheAttemptOnce()
+		{
+			using (Session s = new Session("W500", data => data.Replace("silent=0", "silent=1")))
+			{
+				s.DoubleClickLogo();
+				s.Click("RemoteReset");
+				Session.Until(() => s.Get(() => s.Field<ToolStripStatusLabel>("labelProgress").Text) == "Connecting to the Gps Logger!", 10);
+				s.Click("ExitButton");
+				s.Expect("Aborting Attempt", DialogResult.OK, 15);
+				Assert.Null(NextMessageIfAny(s));
+				Assert.False(s.Ended);
+			}
+		}
+
 
 
 		[Fact]
