@@ -18,7 +18,10 @@ namespace LanriMex
 					rp.Demand();
 
 					Microsoft.Win32.RegistryKey key;
-						key = Microsoft.Win32.Registry.CurrentUser.OpenSubKey("Software", true).CreateSubKey("GarvaRio, Inc").CreateSubKey(m_sAppText).CreateSubKey("Settings");
+					using (Microsoft.Win32.RegistryKey software = Microsoft.Win32.Registry.CurrentUser.OpenSubKey("Software", true))
+					using (Microsoft.Win32.RegistryKey company = software.CreateSubKey("GarvaRio, Inc"))
+					using (Microsoft.Win32.RegistryKey app = company.CreateSubKey(m_sAppText))
+						key = app.CreateSubKey("Settings");
 					key.SetValue("ComPort",m_intPort.ToString());
 					key.Close();
 				}

@@ -166,7 +166,7 @@ namespace LanriMex
 												// 39 is what 'W' (87) becomes after subtracting 48,
 												// so a reply made of repeated 'W' characters is
 												// treated as having no identifier.
-												if(year == 39 && month == 39 && day == 39 && hour == 39 && min == 39 && year == 39)
+												if(year == 39 && month == 39 && day == 39 && hour == 39 && min == 39 && sec == 39)
 												{
 													// This throw reuses the timeout handler so that case
 													// shows a plain "Erase Complete" with no identifier.
@@ -415,11 +415,16 @@ namespace LanriMex
                 if (GrantRegistryPermissions("Software") == true)
                 {
                     // Get user's last port from registry:
-                    RegistryKey AppRootRegKey = Registry.CurrentUser.OpenSubKey("Software", true).CreateSubKey("GarvaRio, Inc").CreateSubKey(m_sAppText).CreateSubKey("Settings");
-                    // ComPort holds a 1-based position in the port list. A missing value converts
-                    // to 0, meaning no saved choice.
-                    foundport = Convert.ToInt32(AppRootRegKey.GetValue("ComPort"));
-                    AppRootRegKey.Close();
+                    using (RegistryKey SoftwareKey = Registry.CurrentUser.OpenSubKey("Software", true))
+                    using (RegistryKey CompanyKey = SoftwareKey.CreateSubKey("GarvaRio, Inc"))
+                    using (RegistryKey AppKey = CompanyKey.CreateSubKey(m_sAppText))
+                    using (RegistryKey AppRootRegKey = AppKey.CreateSubKey("Settings"))
+                    {
+                        // ComPort holds a 1-based position in the port list. A missing value converts
+                        // to 0, meaning no saved choice.
+                        foundport = Convert.ToInt32(AppRootRegKey.GetValue("ComPort"));
+                        AppRootRegKey.Close();
+                    }
                 }
             }
             catch (System.Exception e)
