@@ -17,7 +17,7 @@ namespace LanriMex
 	{
 		/// <summary>
 		/// Both cases share x as loop counter and outcome code: 10 means no reply, 11 means the
-		/// logger answered 'G', 15 means the user stopped it, and 40 means the erase was never
+		/// logger answered 'G', 14 or 15 means the user stopped it, and 40 means the erase was never
 		/// confirmed.
 		/// </summary>
 		private void EraseData_Click(object sender, System.EventArgs e)
@@ -44,7 +44,7 @@ namespace LanriMex
 							gpsCom.DtrEnable = false;
 							gpsCom.RtsEnable = false;
 							gpsCom.Handshake = System.IO.Ports.Handshake.None;
-							gpsCom.Open();
+							if (!OpenPort(gpsCom)) return;
 
                             MessageBox.Show("Please touch the magnet to the gps logger to begin the erase.", "Note");
 
@@ -121,10 +121,11 @@ namespace LanriMex
                                 this.labelProgress.Text = "";
                                 status.Visible = false;
 							}
-							if(x == 15)
+							if(x == 14 || x == 15)
 							{
 								MessageBox.Show("Communication Attempt Ended","Aborting Attempt");
 								gpsCom.Close();
+								opengpscom = false;
 							}
 							if(x == 11)
 							{
@@ -165,7 +166,7 @@ namespace LanriMex
 												// 39 is what 'W' (87) becomes after subtracting 48,
 												// so a reply made of repeated 'W' characters is
 												// treated as having no identifier.
-												if(year == 39 && month == 39 && day == 39 && hour == 39 && min == 39 && year == 39)
+												if(year == 39 && month == 39 && day == 39 && hour == 39 && min == 39 && sec == 39)
 												{
 													// This throw reuses the timeout handler so that case
 													// shows a plain "Erase Complete" with no identifier.
@@ -226,7 +227,7 @@ namespace LanriMex
 						gpsCom.DtrEnable = false;
 						gpsCom.RtsEnable = false;
 						gpsCom.Handshake = System.IO.Ports.Handshake.None;
-						gpsCom.Open();
+						if (!OpenPort(gpsCom)) return;
 
                         MessageBox.Show("Please touch the magnet to the gps logger to begin the erase.", "Note");
 
@@ -289,10 +290,11 @@ namespace LanriMex
                             this.labelProgress.Text = "";
                             status.Visible = false;
 						}
-						if(x == 15)
+						if(x == 14 || x == 15)
 						{
 							MessageBox.Show("Communication Attempt Ended","Aborting Attempt");
 							gpsCom.Close();
+							opengpscom = false;
 						}
 						if(x == 11)
 						{
@@ -385,6 +387,21 @@ namespace LanriMex
 			return returnValue;
 		}
 
+		/// <summary>
+		/// Opens the port, or says it cannot be opened (held by another program, or its cable
+		/// unplugged after the scan) and gives false.
+		/// </summary>
+		private static bool OpenPort(SerialPort port)
+		{
+			try {
+				port.Open();
+				return true;
+			} catch ( Exception e ) when ( e is UnauthorizedAccessException || e is IOException ) {
+				MessageBox.Show("Unable to open " + port.PortName + ": " + e.Message, "Port Error");
+			}
+			return false;
+		}
+
         public void Scan_Ports()
         {
             labelProgress.Text = "Scanning for ports...";
@@ -398,11 +415,16 @@ namespace LanriMex
                 if (GrantRegistryPermissions("Software") == true)
                 {
                     // Get user's last port from registry:
-                    RegistryKey AppRootRegKey = Registry.CurrentUser.OpenSubKey("Software", true).CreateSubKey("GarvaRio, Inc").CreateSubKey(m_sAppText).CreateSubKey("Settings");
-                    // ComPort holds a 1-based position in the port list. A missing value converts
-                    // to 0, meaning no saved choice.
-                    foundport = Convert.ToInt32(AppRootRegKey.GetValue("ComPort"));
-                    AppRootRegKey.Close();
+                    using (RegistryKey SoftwareKey = Registry.CurrentUser.OpenSubKey("Software", true))
+                    using (RegistryKey CompanyKey = SoftwareKey.CreateSubKey("GarvaRio, Inc"))
+                    using (RegistryKey AppKey = CompanyKey.CreateSubKey(m_sAppText))
+                    using (RegistryKey AppRootRegKey = AppKey.CreateSubKey("Settings"))
+                    {
+                        // ComPort holds a 1-based position in the port list. A missing value converts
+                        // to 0, meaning no saved choice.
+                        foundport = Convert.ToInt32(AppRootRegKey.GetValue("ComPort"));
+                        AppRootRegKey.Close();
+                    }
                 }
             }
             catch (System.Exception e)
@@ -524,7 +546,7 @@ namespace LanriMex
 			gpsCom.DtrEnable = false;
 			gpsCom.RtsEnable = false;
 			gpsCom.Handshake = System.IO.Ports.Handshake.None;
-			gpsCom.Open();
+			if (!OpenPort(gpsCom)) return;
 			this.RemoteReset.Enabled = false;
 
 			if(thereWasAnError == true)
@@ -590,6 +612,7 @@ namespace LanriMex
 				{
 					MessageBox.Show("Communication Attempt Ended","Aborting Attempt");
 					gpsCom.Close();
+					opengpscom = false;
 				}
 			   
 			}//end if no error

@@ -33,6 +33,11 @@ namespace LanriMex
 			int timeouts = 0;
 			int c = 0;
             string Version = "";
+			if (SerPort.Text == "")
+			{
+				MessageBox.Show("Choose a Serial Port to use!", "Choose Port");
+				return;
+			}
 			
 			com = new SerialPort(SerPort.Text, 57600);
 			// A 100 ms read timeout with up to 10 attempts gives roughly one second of polling
@@ -42,7 +47,7 @@ namespace LanriMex
 			com.DtrEnable = false;
 			com.RtsEnable = false;
 			com.Handshake = System.IO.Ports.Handshake.None;
-			com.Open();
+			if (!OpenPort(com)) return;
 			
 			while (timeouts < 10)
 			{
@@ -132,10 +137,17 @@ namespace LanriMex
 					com.RtsEnable = false;
 					com.Handshake = System.IO.Ports.Handshake.None;
 
-					com.Open();
+					if (!OpenPort(com))
+					{
+						dialogdiagon = false;
+						return;
+					}
 
 					status.Visible = true;
 					progressBar.Value = 0;
+					// Disabled while running, as in gps_Click.
+					Diagnostics.Enabled = false;
+					gps.Enabled = false;
 					
 					while (timeouts < 2)
 					{
@@ -523,7 +535,7 @@ namespace LanriMex
 								c = c * 256;
 								c += com.ReadByte();
 								string voltage;
-								voltage = Convert.ToString((4.125*c)/1024);
+								voltage = ((4.125*c)/1024).ToString("0.00############", System.Globalization.CultureInfo.InvariantCulture);
 								// Truncates to two decimals rather than rounding, by cutting two
 								// characters after the decimal point.
 								voltage = voltage.Substring(0, voltage.IndexOf(".") + 3);
@@ -588,11 +600,11 @@ namespace LanriMex
 						status.Visible = false;
 						
 					}
-					if (timeouts == 15)
+					if (timeouts == 14 || timeouts == 15)
 					{
 						MessageBox.Show("Communication Attempt Ended", "Aborting Attempt");
 						com.Close();
-						
+						opengpscom = false;
 					}
 					
 					if (timeouts == 4)
@@ -602,6 +614,8 @@ namespace LanriMex
 						labelProgress.Text = "";
 						status.Visible = false;
 					}
+					Diagnostics.Enabled = true;
+					gps.Enabled = true;
 				}
 				dialogdiagon = false;
 			}
@@ -645,13 +659,18 @@ namespace LanriMex
 
 				status.Visible = true;
 				progressBar.Value = 0;
-				gpsCom.Open();
+				if (!OpenPort(gpsCom))
+				{
+					status.Visible = false;
+					return;
+				}
 				opengpscom = true;
 				status.Visible = true;
 				progressBar.Value = 0;
-				// Disabled while running so that a click handled inside DoEvents cannot start a
-				// second session on the same port.
+				// gps and Diagnostics are disabled while running so that a click handled inside
+				// DoEvents cannot start a second session on the same port.
 				gps.Enabled = false;
+				Diagnostics.Enabled = false;
 				while (timeouts < 10)
 				{
 					try
@@ -838,6 +857,7 @@ namespace LanriMex
 				MessageBox.Show("Communication Attempt Ended", "Aborting Attempt");
 			}
 			gps.Enabled = true;
+			Diagnostics.Enabled = true;
 		}
 	}
 }

@@ -1,5 +1,7 @@
 using System;
+using System.Globalization;
 using System.IO;
+using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 
@@ -28,6 +30,47 @@ namespace LanriMex.Tests
 				string message = s.Expect("Communication Error");
 				BackAtTheMainMenu(s);
 				Assert.Equal("No Response from wildlink", message);
+			}
+		}
+
+		[Fact]
+		public void WildlinkTestWithNoPortChosenAsksForOne()
+		{
+			using (Session s = new Session())
+			{
+				s.Do(() => s.Field<ComboBox>("SerPort").Text = "");
+				s.Click("addPort");
+				Assert.Equal("Choose a Serial Port to use!", s.Expect("Choose Port"));
+				BackAtTheMainMenu(s);
+			}
+		}
+
+		/// <summary>
+		/// The chosen port is gone (a cable unplugged after the scan): the job says so, and the
+		/// program goes on with the port chosen again.
+		/// </summary>
+		[Theory]
+		[InlineData("W500", "addPort")]
+		[InlineData("W500", "EraseData")]
+		[InlineData("W501", "EraseData")]
+		[InlineData("W501", "Diagnostics")]
+		[InlineData("W500", "RemoteReset")]
+		[InlineData("W500", "gps")]
+		public void AJobOnAPortThatIsGoneSaysSoAndKeepsTheProgram(string model, string button)
+		{
+			using (Session s = new Session(model))
+			{
+				s.DoubleClickLogo();
+				s.Do(() => s.Field<ComboBox>("SerPort").Text = "/dev/ttyUSB9");
+				s.Click(button);
+				if (button == "EraseData" || button == "Diagnostics") s.Next().Reply(DialogResult.Yes);
+				Assert.StartsWith("Unable to open /dev/ttyUSB9", s.Expect("Port Error", DialogResult.OK, 20));
+				BackAtTheMainMenu(s);
+				Assert.Null(NextMessageIfAny(s));
+				Assert.False(s.Get(() => s.Field<StatusStrip>("status").Visible || s.Field<bool>("dialogdiagon")));
+				s.Do(() => s.Field<ComboBox>("SerPort").Text = "/dev/ttyUSB0");
+				s.Click("addPort");
+				s.Expect("Success");
 			}
 		}
 
@@ -84,6 +127,37 @@ namespace LanriMex.Tests
 			}
 		}
 
+		[Fact]
+		public void ARemoteResetAfterAnEraseStoppedByExitIsOnlyAcknowledged()
+		{
+			using (Session s = new Session("W500", data => data.Replace("silent=0", "silent=1")))
+			{
+				StopEraseWithExit(s);
+				s.Expect("Aborting Attempt", DialogResult.OK, 15);
+				Assert.Null(NextMessageIfAny(s));
+				File.WriteAllText(s.DataFile, s.ReadData().Replace("silent=1", "silent=0"));
+				s.DoubleClickLogo();
+				s.Click("RemoteReset");
+				s.Expect("Communication Acknowledged");
+				Assert.Null(NextMessageIfAny(s));
+			}
+		}
+
+		[Fact]
+		public void ExitWhileRemoteResetPollsEndsTheAttemptOnce()
+		{
+			using (Session s = new Session("W500", data => data.Replace("silent=0", "silent=1")))
+			{
+				s.DoubleClickLogo();
+				s.Click("RemoteReset");
+				Session.Until(() => s.Get(() => s.Field<ToolStripStatusLabel>("labelProgress").Text) == "Connecting to the Gps Logger!", 10);
+				s.Click("ExitButton");
+				s.Expect("Aborting Attempt", DialogResult.OK, 15);
+				Assert.Null(NextMessageIfAny(s));
+				Assert.False(s.Ended);
+			}
+		}
+
 
 
 		[Fact]
@@ -136,6 +210,53 @@ namespace LanriMex.Tests
 				Assert.Contains("Blocks of data stored: 04", report);
 				Assert.Contains("Main Battery Voltage: 3.62\r\n", report);
 				Assert.Contains("Gps Test: Gps is communicating correctly but not able to get fix.", report);
+			}
+		}
+
+		/// <summary>
+		/// The voltage keeps its point and two decimals on a machine with a comma decimal culture,
+		/// and for a battery count of zero.
+		/// </summary>
+		[Theory]
+		[InlineData("de-DE", "battery=900", "Main Battery Voltage: 3.62\r\n")]
+		[InlineData("en-US", "battery=0", "Main Battery Voltage: 0.00 This is LOW!!\r\n")]
+		public void DiagnosticsShowsTheVoltageWithTwoDecimals(string culture, string battery, string line)
+		{
+			using (Session s = new Session("W501", data => data.Replace("battery=812", battery)))
+			{
+				// Set in the same call as the click: a culture set in a call of its own ends with it.
+				s.Do(() =>
+				{
+					Thread.CurrentThread.CurrentCulture = new CultureInfo(culture);
+					s.Field<Button>("Diagnostics").PerformClick();
+				});
+				s.Next().Reply(DialogResult.Yes);
+				string report = s.Expect("Diagnostics");
+				BackAtTheMainMenu(s);
+				Assert.Contains(line, report);
+			}
+		}
+
+		/// <summary>
+		/// A second click on Diagnostics or gps while the Diagnostics handshake polls starts no
+		/// second session on the port: the one report comes, and the buttons work again after it.
+		/// </summary>
+		[Theory]
+		[InlineData("Diagnostics")]
+		[InlineData("gps")]
+		public void AClickWhileDiagnosticsPollsStartsNoSecondSession(string button)
+		{
+			using (Session s = new Session("W501", data => data.Replace("silent=0", "silent=1")))
+			{
+				s.DoubleClickLogo();
+				s.Click("Diagnostics");
+				s.Next().Reply(DialogResult.Yes);
+				Session.Until(() => s.Get(() => s.Field<ToolStripStatusLabel>("labelProgress").Text) == "Swipe magnet to begin.", 10);
+				s.Click(button);
+				File.WriteAllText(s.DataFile, s.ReadData().Replace("silent=1", "silent=0"));
+				s.Expect("Diagnostics", DialogResult.OK, 40);
+				Assert.Null(NextMessageIfAny(s));
+				Assert.True(s.Get(() => s.Field<Button>("Diagnostics").Enabled && s.Field<Button>("gps").Enabled));
 			}
 		}
 
