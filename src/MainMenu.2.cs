@@ -143,7 +143,11 @@ namespace LanriMex
                             mainPort.Handshake = System.IO.Ports.Handshake.None;
                             status.Visible = true;
                             progressBar.Value = 0;
-                            mainPort.Open();
+                            if (!OpenPort(mainPort))
+                            {
+                                status.Visible = false;
+                                return;
+                            }
 
                             i = 0;
                             // The W501 handshake uses codes 10 for no reply, 11 for ID read, 12
@@ -1401,7 +1405,11 @@ namespace LanriMex
                         gpsCom.Handshake = System.IO.Ports.Handshake.None;
                         status.Visible = true;
                         progressBar.Value = 0;
-                        gpsCom.Open();
+                        if (!OpenPort(gpsCom))
+                        {
+                            status.Visible = false;
+                            return;
+                        }
  
                         // The handshake loop runs until ten read timeouts, or until a reply sets i
                         // to a code of 11 or more. After the loop, i tells what happened: 10 no

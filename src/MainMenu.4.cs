@@ -85,7 +85,10 @@ namespace LanriMex
                         status.Visible = true;
                         progressBar.Value = 0;
                         packetinfo = 0;
-                        gpsCom.Open();
+                        if (!OpenPort(gpsCom)) {
+                            status.Visible = false;
+                            return;
+                        }
 
                         status.Visible = true;
                         progressBar.Value = 0;
@@ -1362,7 +1365,10 @@ namespace LanriMex
                         status.Visible = true;
                         progressBar.Value = 0;
                         packetinfo = 0;
-                        gpsCom.Open();
+                        if (!OpenPort(gpsCom)) {
+                            status.Visible = false;
+                            return;
+                        }
 
                         status.Visible = true;
                         progressBar.Value = 0;

@@ -81,7 +81,11 @@ namespace LanriMex
 						progressBar.Value = 0;  // note: these commands are for the .net 2.0 progress bar
 						k = 0;
 						i = 0;
-						gpsCom.Open();
+						if(!OpenPort(gpsCom))
+						{
+							status.Visible = false;
+							return;
+						}
 						
 						//Port is open and beginning of handshake for W512/520
 						//begin communication attempt with rogue connections included
@@ -1176,7 +1180,11 @@ namespace LanriMex
 						progressBar.Value = 0;  // note: these commands are for the .net 2.0 progress bar
 						k = 0;
 						i = 0;
-						gpsCom.Open();
+						if(!OpenPort(gpsCom))
+						{
+							status.Visible = false;
+							return;
+						}
 						
 						//Port is open and beginning of handshake
 						//begin communication attempt with rogue connections included
@@ -2084,7 +2092,11 @@ namespace LanriMex
 							progressBar.Value = 0;
 							k = 0;
 							i = 0;
-							gpsCom.Open();
+							if(!OpenPort(gpsCom))
+							{
+								status.Visible = false;
+								return;
+							}
 							
 							while(k < 25000)
 							{			

@@ -743,10 +743,10 @@ namespace LanriMex
 					gpsCom.ReadTimeout = 50000;
 					gpsCom.WriteTimeout = 50000;
 					int date;
-					// The name uses unpadded day-of-year, hour and minute, so day 45 at 09:05
-					// gives "G45-95.txt". An existing file with the same name is overwritten, and
+					// The name uses unpadded day-of-year and hour and a two-digit minute, so day 45
+					// at 09:05 gives "G45-905.txt". An existing file with the same name is overwritten, and
 					// the folder must already exist or the constructor throws.
-					StreamWriter ts = new StreamWriter(@"C:\Northwind Labs\GPS\" + "G" + temp + System.Convert.ToString(System.DateTime.Now.DayOfYear) + "-" + System.Convert.ToString(System.DateTime.Now.Hour) + System.Convert.ToString(System.DateTime.Now.Minute) + ".txt", false, System.Text.Encoding.ASCII);
+					StreamWriter ts = new StreamWriter(@"C:\Northwind Labs\GPS\" + "G" + temp + System.Convert.ToString(System.DateTime.Now.DayOfYear) + "-" + System.Convert.ToString(System.DateTime.Now.Hour) + System.DateTime.Now.Minute.ToString("00") + ".txt", false, System.Text.Encoding.ASCII);
 
 					
 					ts.Write("total # messages, message #, #sv visible, sv#, snr \r\n");

@@ -56,13 +56,16 @@ namespace LanriMex.Tests
 		[InlineData("W501", "Diagnostics")]
 		[InlineData("W500", "RemoteReset")]
 		[InlineData("W500", "gps")]
+		[InlineData("W501", "DownloadData")]
+		[InlineData("W500", "RemoteDownload")]
 		public void AJobOnAPortThatIsGoneSaysSoAndKeepsTheProgram(string model, string button)
 		{
 			using (Session s = new Session(model))
 			{
 				s.DoubleClickLogo();
 				s.Do(() => s.Field<ComboBox>("SerPort").Text = "/dev/ttyUSB9");
-				s.Click(button);
+				if (button == "DownloadData" || button == "RemoteDownload") DownloadTests.Choose(s, button, "format2", "startAll");
+				else s.Click(button);
 				if (button == "EraseData" || button == "Diagnostics") s.Next().Reply(DialogResult.Yes);
 				Assert.StartsWith("Unable to open /dev/ttyUSB9", s.Expect("Port Error", DialogResult.OK, 20));
 				BackAtTheMainMenu(s);
