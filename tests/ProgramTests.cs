@@ -318,27 +318,6 @@ namespace LanriMex.Tests
 		}
 
 		[Fact]
-		public void Step1WithATypedVhfTimeThatIsNoHourAsksForOne()
-		{
-			using (Session s = new Session())
-			{
-				s.Click("ProgramGpsCollar");
-				Dialog step1 = s.Next();
-				step1.Do(() =>
-				{
-					step1.Control<ComboBox>("TimeZoneBox").Text = MinusThree;
-					step1.Control<ComboBox>("TimeOn").Text = "8";
-					step1.Control<ComboBox>("TimeOff").Text = "20:00";
-				});
-				step1.Click("Next");
-				Assert.Equal("Choose a Time Zone or Vhf Settings or Mort Time.", s.Expect("Error"));
-				Assert.True(s.Get(() => step1.Form.Visible));
-				step1.Click("Previous");
-				AtMainMenu(s);
-			}
-		}
-
-		[Fact]
 		public void Step1WithoutATimeZoneAsksForOne()
 		{
 			using (Session s = new Session())
@@ -354,8 +333,10 @@ namespace LanriMex.Tests
 			}
 		}
 
-		[Fact]
-		public void VhfOnForLessThanAnHourIsRefused()
+		[Theory]
+		[InlineData("8", "20:00", "Error", "Choose a Time Zone or Vhf Settings or Mort Time.")]
+		[InlineData("10:00", "10:00", "Vhf Error", "Vhf must be on for a Minimum of 1 hour every day.")]
+		public void VhfTimesThatAreNoHourOrOnForLessThanAnHourAreRefused(string on, string off, string caption, string message)
 		{
 			using (Session s = new Session())
 			{
@@ -364,11 +345,11 @@ namespace LanriMex.Tests
 				step1.Do(() =>
 				{
 					step1.Control<ComboBox>("TimeZoneBox").Text = MinusThree;
-					step1.Control<ComboBox>("TimeOn").Text = "10:00";
-					step1.Control<ComboBox>("TimeOff").Text = "10:00";
+					step1.Control<ComboBox>("TimeOn").Text = on;
+					step1.Control<ComboBox>("TimeOff").Text = off;
 				});
 				step1.Click("Next");
-				Assert.Equal("Vhf must be on for a Minimum of 1 hour every day.", s.Expect("Vhf Error"));
+				Assert.Equal(message, s.Expect(caption));
 				Assert.True(s.Get(() => step1.Form.Visible));
 				step1.Click("Previous");
 				AtMainMenu(s);
