@@ -1749,11 +1749,11 @@ namespace LanriMex
                         }
                         if (i == 140 || i == 141)
                         {
-                            MessageBox.Show("Communication Attempt Ended", "Aborting Attempt");
-                            gpsCom.Close();
                             labelProgress.Text = "";
                             status.Visible = false;
                             opengpscom = false;
+                            MessageBox.Show("Communication Attempt Ended", "Aborting Attempt");
+                            gpsCom.Close();
                         }
                         if (i == 120)
                         {
