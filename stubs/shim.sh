@@ -2,7 +2,7 @@
 # Stand-in support for the collar device, which we don't have.
 # Builds the LD_PRELOAD shim (stubs/shim.c -> stubs/bin/shim.so) when it is missing or older
 # than shim.c, then runs the given command with it preloaded:
-#   bash stubs/shim.sh xvfb-run -a dotnet test
+#   bash stubs/shim.sh xvfb-run -a -s -noreset dotnet test
 #   bash stubs/shim.sh mono Program.exe
 set -e
 here="$(cd "$(dirname "${BASH_SOURCE[0]}")" && pwd)"

@@ -13,5 +13,5 @@ until [ -e /dev/ttyUSB0 ]; do sleep 0.2; done
 if [ -n "${DISPLAY:-}" ]; then
 	bash "$top/stubs/shim.sh" mono "$top/src/bin/Debug/net48/LanriMex.exe"
 else
-	bash "$top/stubs/shim.sh" xvfb-run -a mono "$top/src/bin/Debug/net48/LanriMex.exe"
+	bash "$top/stubs/shim.sh" xvfb-run -a -s -noreset mono "$top/src/bin/Debug/net48/LanriMex.exe"
 fi

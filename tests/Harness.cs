@@ -32,6 +32,7 @@ namespace LanriMex.Tests
 		readonly ConcurrentQueue<Form> opened = new ConcurrentQueue<Form>();
 		readonly HashSet<Form> seen = new HashSet<Form>();
 		readonly ManualResetEvent ended = new ManualResetEvent(false);
+		Exception failure;
 
 		/// <summary>
 		/// data edits the stand-in's data file before it starts; model picks W500 or W501; setup
@@ -75,16 +76,20 @@ namespace LanriMex.Tests
 		void Run()
 		{
 			Environment.CurrentDirectory = Dir;
-			// A hidden control of the program's thread, through which the test reaches it from
-			// the start, before the main menu exists, to after it has closed.
-			Control p = new Control();
-			p.CreateControl();
-			IntPtr created = p.Handle;
-			pump = p;
 			try
 			{
+				// A hidden control of the program's thread, through which the test reaches it from
+				// the start, before the main menu exists, to after it has closed.
+				Control p = new Control();
+				p.CreateControl();
+				IntPtr created = p.Handle;
+				pump = p;
 				Menu = new MainMenu();
 				Application.Run(Menu);
+			}
+			catch (Exception e)
+			{
+				failure = e;
 			}
 			finally
 			{
@@ -102,9 +107,10 @@ namespace LanriMex.Tests
 			{
 				Get(() =>
 				{
+					// Only this run's forms: one left by an earlier run belongs to a thread that may be gone.
 					foreach (Form o in Application.OpenForms)
 					{
-						if (o != Menu && o.Visible && seen.Add(o)) opened.Enqueue(o);
+						if (o != Menu && o.Visible && !o.InvokeRequired && seen.Add(o)) opened.Enqueue(o);
 					}
 					return 0;
 				});
@@ -118,14 +124,24 @@ namespace LanriMex.Tests
 		/// </summary>
 		public void Do(Action a)
 		{
-			Until(() => pump != null, 60);
-			pump.BeginInvoke(a);
+			Pump().BeginInvoke(a);
 		}
 
+		/// <summary>
+		/// Runs a function on the program's thread and returns its result, waiting up to five minutes.
+		/// </summary>
 		public T Get<T>(Func<T> f)
 		{
-			Until(() => pump != null, 60);
-			return (T)pump.Invoke(f);
+			IAsyncResult r = Pump().BeginInvoke(f);
+			if (!r.AsyncWaitHandle.WaitOne(300000)) throw new TimeoutException("the program's thread did not answer");
+			return (T)pump.EndInvoke(r);
+		}
+
+		Control Pump()
+		{
+			Until(() => pump != null || Ended, 60);
+			if (pump == null) throw new InvalidOperationException("the program's thread ended before it started", failure);
+			return pump;
 		}
 
 		public T Field<T>(string name)
@@ -199,7 +215,7 @@ namespace LanriMex.Tests
 				int tries = i;
 				Do(() =>
 				{
-					List<Form> over = new List<Form>(Application.OpenForms.Cast()).FindAll(f => f != Menu && f.Visible);
+					List<Form> over = new List<Form>(Application.OpenForms.Cast()).FindAll(f => f != Menu && f.Visible && !f.InvokeRequired);
 					foreach (Form f in over) f.DialogResult = DialogResult.Cancel;
 					// A disabled menu is still under a modal loop that is ending: closing it then is lost.
 					if (over.Count > 0 || !Menu.Enabled) return;
@@ -233,10 +249,13 @@ namespace LanriMex.Tests
 		public readonly string Caption;
 		public readonly string Message;
 
+		readonly Session session;
+
 		public Dialog(Session s, Form f)
 		{
+			session = s;
 			Form = f;
-			Caption = (string)f.Invoke(new Func<string>(() => f.Text));
+			Caption = s.Get(() => f.Text);
 			FieldInfo text = f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
 			Message = text == null ? null : (string)text.GetValue(f);
 		}
@@ -251,7 +270,7 @@ namespace LanriMex.Tests
 		/// </summary>
 		public void Do(Action a)
 		{
-			Form.Invoke(a);
+			session.Get(() => { a(); return 0; });
 		}
 
 		public void Click(string button)
