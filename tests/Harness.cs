@@ -33,6 +33,7 @@ namespace LanriMex.Tests
 		readonly HashSet<Form> seen = new HashSet<Form>();
 		readonly ManualResetEvent ended = new ManualResetEvent(false);
 		Exception failure;
+		Thread ui;
 
 		/// <summary>
 		/// data edits the stand-in's data file before it starts; model picks W500 or W501; setup
@@ -50,7 +51,7 @@ namespace LanriMex.Tests
 			if (setup != null) setup(this);
 			// Each run has a program thread of its own, so a program that does not close holds up
 			// no later test.
-			Thread ui = new Thread(Run);
+			ui = new Thread(Run);
 			ui.SetApartmentState(ApartmentState.STA);
 			ui.IsBackground = true;
 			ui.Start();
@@ -217,12 +218,18 @@ namespace LanriMex.Tests
 				{
 					List<Form> over = new List<Form>(Application.OpenForms.Cast()).FindAll(f => f != Menu && f.Visible && !f.InvokeRequired);
 					foreach (Form f in over) f.DialogResult = DialogResult.Cancel;
-					// A disabled menu is still under a modal loop that is ending: closing it then is lost.
-					if (over.Count > 0 || !Menu.Enabled) return;
-					if (tries < 5 && !Menu.IsDisposed) Menu.Close();
-					else Application.ExitThread();
+					// A disabled menu is still under a modal loop that is ending: closing it then is
+					// lost. A run still open after five tries is ended, whatever holds it: a program
+					// thread left running takes X events that the next run's thread waits for.
+					if (tries >= 5) Application.ExitThread();
+					else if (over.Count == 0 && Menu.Enabled && !Menu.IsDisposed) Menu.Close();
 				});
 				ended.WaitOne(2000);
+			}
+			if (!Ended)
+			{
+				ui.Abort();
+				ended.WaitOne(10000);
 			}
 			if (collar != null)
 			{
