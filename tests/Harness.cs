@@ -218,14 +218,16 @@ namespace LanriMex.Tests
 				{
 					List<Form> over = new List<Form>(Application.OpenForms.Cast()).FindAll(f => f != Menu && f.Visible && !f.InvokeRequired);
 					foreach (Form f in over) f.DialogResult = DialogResult.Cancel;
-					// A disabled menu is still under a modal loop that is ending: closing it then is
-					// lost. A run still open after five tries is ended, whatever holds it: a program
-					// thread left running takes X events that the next run's thread waits for.
-					if (tries >= 5) Application.ExitThread();
-					else if (over.Count == 0 && Menu.Enabled && !Menu.IsDisposed) Menu.Close();
+					// A disabled menu is still under a modal loop that is ending: closing it then is lost.
+					if (over.Count > 0 || !Menu.Enabled) return;
+					if (tries < 5 && !Menu.IsDisposed) Menu.Close();
+					else Application.ExitThread();
 				});
 				ended.WaitOne(2000);
 			}
+			// A thread that still runs (seen after a port-gone job, whose closed menu leaves a
+			// message loop that ExitThread does not end) is aborted: left running, it takes X events
+			// that the next run's thread waits for.
 			if (!Ended)
 			{
 				ui.Abort();
