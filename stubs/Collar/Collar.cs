@@ -456,7 +456,7 @@ namespace CollarStandIn
         // ---- records ----
 
         /// <summary>
-        /// A 30-byte record, the inverse of the host's decoding (MainMenu.4.cs): bytes 1-2 year
+        /// A 30-byte record, the inverse of the host's decoding (MainMenu.Download.cs): bytes 1-2 year
         /// and day of year, 3-4 hour and minute, 5 status, 6 activity, 7 temperature, 8-9 block,
         /// 10-13 and 14-17 latitude and longitude, 18 HDOP x 10, 19 satellites, 20 time to fix,
         /// 21 2D/3D, 22-23 altitude, 24 speed x 10; unwritten bytes read 0xFF.
@@ -593,7 +593,7 @@ namespace CollarStandIn
             else Log("reset for serial number '" + sn + "' is not for this collar");
         }
 
-        /// <summary>LLL: L, G, then the 76-byte report read by Diagnostics_Click (MainMenu.8.cs).</summary>
+        /// <summary>LLL: L, G, then the 76-byte report read by Diagnostics_Click (MainMenu.Diagnostics.cs).</summary>
         void Diagnostics()
         {
             var r = new List<byte>();
