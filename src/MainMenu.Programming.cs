@@ -35,8 +35,8 @@ namespace LanriMex
                 int hr = 0, min = 0;
                 int vhfOnHour = 0, vhfOffHour = 0;
                 string vhfMessage = "";
-                string colour2 = "";
-                int dontmatter = 0;
+                string terrainCode = "";
+                int zoneCode = 0;
                 DateTime t;
 
                 byte[] buf = new byte[64];
@@ -217,63 +217,63 @@ namespace LanriMex
 
                                         // The terrain maps to the same three codes as for W500.
                                         // Terrain text outside the list keeps "78".
-                                        colour2 = "78";
+                                        terrainCode = "78";
                                         switch (doc.DocumentElement.ChildNodes[0].ChildNodes[0].ChildNodes[0].Value)
                                         {
                                             case "OpenField/LowBrush":
-                                                colour2 = "3C";
+                                                terrainCode = "3C";
                                                 break;
                                             case "Forest":
-                                                colour2 = "78";
+                                                terrainCode = "78";
                                                 break;
                                             case "HeavyCanopy":
-                                                colour2 = "B4";
+                                                terrainCode = "B4";
                                                 break;
                                         }
 
-                                        dontmatter = 0;
+                                        zoneCode = 0;
                                         // The zone coding is the same as for W500: minus hours as
                                         // 0..10 and plus hours as 50 + hours. Text not listed
                                         // gives 0.
                                         switch (timeZone)
                                         {
-                                            case "-10": dontmatter = 10; break;
-                                            case "-09": dontmatter = 9; break;
-                                            case "-08": dontmatter = 8; break;
-                                            case "-07": dontmatter = 7; break;
-                                            case "-06": dontmatter = 6; break;
-                                            case "-05": dontmatter = 5; break;
-                                            case "-04": dontmatter = 4; break;
-                                            case "-03": dontmatter = 3; break;
-                                            case "-02": dontmatter = 2; break;
-                                            case "-01": dontmatter = 1; break;
-                                            case "-00": dontmatter = 0; break;
-                                            case "+01": dontmatter = 51; break;
-                                            case "+02": dontmatter = 52; break;
-                                            case "+03": dontmatter = 53; break;
-                                            case "+04": dontmatter = 54; break;
-                                            case "+05": dontmatter = 55; break;
-                                            case "+06": dontmatter = 56; break;
-                                            case "+07": dontmatter = 57; break;
-                                            case "+08": dontmatter = 58; break;
-                                            case "+09": dontmatter = 59; break;
-                                            case "+10": dontmatter = 60; break;
-                                            case "+11": dontmatter = 61; break;
-                                            case "+12": dontmatter = 62; break;
+                                            case "-10": zoneCode = 10; break;
+                                            case "-09": zoneCode = 9; break;
+                                            case "-08": zoneCode = 8; break;
+                                            case "-07": zoneCode = 7; break;
+                                            case "-06": zoneCode = 6; break;
+                                            case "-05": zoneCode = 5; break;
+                                            case "-04": zoneCode = 4; break;
+                                            case "-03": zoneCode = 3; break;
+                                            case "-02": zoneCode = 2; break;
+                                            case "-01": zoneCode = 1; break;
+                                            case "-00": zoneCode = 0; break;
+                                            case "+01": zoneCode = 51; break;
+                                            case "+02": zoneCode = 52; break;
+                                            case "+03": zoneCode = 53; break;
+                                            case "+04": zoneCode = 54; break;
+                                            case "+05": zoneCode = 55; break;
+                                            case "+06": zoneCode = 56; break;
+                                            case "+07": zoneCode = 57; break;
+                                            case "+08": zoneCode = 58; break;
+                                            case "+09": zoneCode = 59; break;
+                                            case "+10": zoneCode = 60; break;
+                                            case "+11": zoneCode = 61; break;
+                                            case "+12": zoneCode = 62; break;
                                         }
 
                                         // The hours are shifted and wrapped into 0..23 as for
                                         // W500. For example, 23 with "-03" gives 26, which becomes
                                         // 2.
-                                        if (dontmatter > 50)
+                                        if (zoneCode > 50)
                                         {
-                                            hr -= dontmatter - 50;
-                                            min -= dontmatter - 50;
+                                            hr -= zoneCode - 50;
+                                            min -= zoneCode - 50;
                                         }
                                         else
                                         {
-                                            hr += dontmatter;
-                                            min += dontmatter;
+                                            hr += zoneCode;
+                                            min += zoneCode;
                                         }
                                         if (hr > 23) hr -= 24;
                                         if (min > 23) min -= 24;
@@ -452,9 +452,9 @@ namespace LanriMex
                                             mainPort.Write("A");
                                             mainPort.Write(vhfhour);
                                             mainPort.Write(vhfmin);
-                                            mainPort.Write(colour2);
-                                            if (dontmatter < 10) mainPort.Write("0");
-                                            mainPort.Write(Convert.ToString(dontmatter));
+                                            mainPort.Write(terrainCode);
+                                            if (zoneCode < 10) mainPort.Write("0");
+                                            mainPort.Write(Convert.ToString(zoneCode));
 
                                             // Only "15 minutes prior to fix" sends 1, and any
                                             // other activity text sends 0. The replaced value is
@@ -511,9 +511,9 @@ namespace LanriMex
                                             {
                                                 mainPort.Write(vhfhour);
                                                 mainPort.Write(vhfmin);
-                                                mainPort.Write(colour2);
-                                                if (dontmatter < 10) mainPort.Write("0");
-                                                mainPort.Write(Convert.ToString(dontmatter));
+                                                mainPort.Write(terrainCode);
+                                                if (zoneCode < 10) mainPort.Write("0");
+                                                mainPort.Write(Convert.ToString(zoneCode));
 
                                                 // The values were already replaced by digits on the
                                                 // first send. On this second pass "0" and "1" fail
@@ -583,13 +583,13 @@ namespace LanriMex
                                                             // Letter codes are compared through subtract-'0', as
                                                             // for W500. "3C" becomes "319" and "B4" becomes
                                                             // "184".
-                                                            if (colour2 == "3C") colour2 = "319";
-                                                            if (colour2 == "B4") colour2 = "184";
+                                                            if (terrainCode == "3C") terrainCode = "319";
+                                                            if (terrainCode == "B4") terrainCode = "184";
                                                             n = mainPort.ReadByte();
                                                             line += Convert.ToString(n - 48);
                                                             n = mainPort.ReadByte();
                                                             line += Convert.ToString(n - 48);
-                                                            if (line == colour2)
+                                                            if (line == terrainCode)
                                                             {
                                                                 try
                                                                 {
@@ -604,7 +604,7 @@ namespace LanriMex
                                                                     }
                                                                     n = mainPort.ReadByte();
                                                                     line += Convert.ToString(n - 48);
-                                                                    if (line == Convert.ToString(dontmatter))
+                                                                    if (line == Convert.ToString(zoneCode))
                                                                     {
                                                                         try
                                                                         {
@@ -943,16 +943,16 @@ namespace LanriMex
                                 // it and closes the port.
                                 if (passed == true)
                                 {
-                                    if (dontmatter > 50)
+                                    if (zoneCode > 50)
                                     {
                                         // Local time is shifted by the zone code in the same
                                         // direction as the fix hours, so the device clock uses the
                                         // same time base as its schedule.
-                                        t = DateTime.Now.AddHours((double)(-1 * (dontmatter - 50)));
+                                        t = DateTime.Now.AddHours(-1 * (zoneCode - 50));
                                     }
                                     else
                                     {
-                                        t = DateTime.Now.AddHours((double)dontmatter);
+                                        t = DateTime.Now.AddHours(zoneCode);
                                     }
 
                                     try
@@ -1191,18 +1191,18 @@ namespace LanriMex
                 string vhfMessage = "";
                 string vhfmin = "";
                 string vhfhour = "";
-                string pauseVhf = "";
+                string terrainCode = "";
                 string timeZone;
-                int dontmatter = 0;
+                int zoneCode = 0;
                 DateTime d;
                 int fixcount;
                 string date, startYear;
                 byte[] b = new byte[64];
-                int lengthfix = 366, leaptime = 0, echoSum, advance = 0, blockIndex = 0;
+                int lengthfix = 366, blockSum = 0, echoSum, advance = 0, blockIndex = 0;
                 string mortalityTime = "00";
                 string mort = "0";
                 string activ = "1";
-                string eDAR = "0";
+                string remoteDownload = "0";
                 string lightDetector = "0";
                 if (SerPort.Text == "") MessageBox.Show("Choose a Serial Port to use!", "Choose Port");
                 if (SerPort.Text != "")
@@ -1318,33 +1318,33 @@ namespace LanriMex
                         this.Refresh();
                         progressBar.Value = 0;
 
-                        XmlDocument existingfix = new XmlDocument { XmlResolver = null };
-                        existingfix.Load("C:\\Northwind Labs\\GPS\\GPS_LOGGER_PROGRAMS\\GpsFixSchedule.xml");
-                        for (dayIndex = 0; dayIndex < existingfix.DocumentElement.ChildNodes.Count; dayIndex++)
+                        XmlDocument defaultSchedule = new XmlDocument { XmlResolver = null };
+                        defaultSchedule.Load("C:\\Northwind Labs\\GPS\\GPS_LOGGER_PROGRAMS\\GpsFixSchedule.xml");
+                        for (dayIndex = 0; dayIndex < defaultSchedule.DocumentElement.ChildNodes.Count; dayIndex++)
                         {
-                            XmlDocument grabfix = new XmlDocument { XmlResolver = null };
+                            XmlDocument savedSchedule = new XmlDocument { XmlResolver = null };
                             // The saved per-logger schedule is reloaded for every day of the
                             // default file. That keeps the loop body simple, at the cost of one
                             // file read per day.
-                            grabfix.Load("C:\\Northwind Labs\\GPS\\GPS_LOGGER_PROGRAMS\\GpsFixSchedule" + gpsCollarID.Text + ".xml");
+                            savedSchedule.Load("C:\\Northwind Labs\\GPS\\GPS_LOGGER_PROGRAMS\\GpsFixSchedule" + gpsCollarID.Text + ".xml");
                             n = 0;
-                            while (n < grabfix.DocumentElement.ChildNodes.Count)
+                            while (n < savedSchedule.DocumentElement.ChildNodes.Count)
                             {
                                 // Days are matched on characters 2-4 of YearJulianDay only, which
                                 // is the day of year. Saved fixes therefore carry over to the same
                                 // calendar day even when the year differs.
-                                if (grabfix.DocumentElement.ChildNodes[n].ChildNodes[0].ChildNodes[0].Value.ToString().Substring(2, 3) == existingfix.DocumentElement.ChildNodes[dayIndex].ChildNodes[0].ChildNodes[0].Value.ToString().Substring(2, 3))
+                                if (savedSchedule.DocumentElement.ChildNodes[n].ChildNodes[0].ChildNodes[0].Value.Substring(2, 3) == defaultSchedule.DocumentElement.ChildNodes[dayIndex].ChildNodes[0].ChildNodes[0].Value.Substring(2, 3))
                                 {
-                                    for (fixIndex = 1; fixIndex < grabfix.DocumentElement.ChildNodes[n].ChildNodes.Count; fixIndex++)
+                                    for (fixIndex = 1; fixIndex < savedSchedule.DocumentElement.ChildNodes[n].ChildNodes.Count; fixIndex++)
                                     {
-                                        XmlElement copy = existingfix.CreateElement("HourMin");
-                                        copy.InnerText = grabfix.DocumentElement.ChildNodes[n].ChildNodes[fixIndex].ChildNodes[0].Value.ToString();
-                                        existingfix.DocumentElement.ChildNodes[dayIndex].AppendChild(copy);
+                                        XmlElement copy = defaultSchedule.CreateElement("HourMin");
+                                        copy.InnerText = savedSchedule.DocumentElement.ChildNodes[n].ChildNodes[fixIndex].ChildNodes[0].Value.ToString();
+                                        defaultSchedule.DocumentElement.ChildNodes[dayIndex].AppendChild(copy);
                                     }
                                     // After the first match, n is set past the end so the search
                                     // stops. Only the first saved day with that day number is
                                     // copied.
-                                    n = grabfix.DocumentElement.ChildNodes.Count;
+                                    n = savedSchedule.DocumentElement.ChildNodes.Count;
                                 }
                                 else
                                 {
@@ -1361,7 +1361,7 @@ namespace LanriMex
                         }
                         // The merged schedule overwrites the default file, so the setup dialog
                         // opens with the fixes this logger was last given.
-                        existingfix.Save("C:\\Northwind Labs\\GPS\\GPS_LOGGER_PROGRAMS\\GpsFixSchedule.xml");
+                        defaultSchedule.Save("C:\\Northwind Labs\\GPS\\GPS_LOGGER_PROGRAMS\\GpsFixSchedule.xml");
                             
                         labelProgress.Text = "";
                         status.Visible = false;
@@ -1472,7 +1472,7 @@ namespace LanriMex
                                     min = Convert.ToInt16(doc.DocumentElement.ChildNodes[0].ChildNodes[3].ChildNodes[0].Value.Substring(0, 2));
                                     mort = doc.DocumentElement.ChildNodes[0].ChildNodes[4].ChildNodes[0].Value;
                                     activ = doc.DocumentElement.ChildNodes[0].ChildNodes[6].ChildNodes[0].Value;
-                                    eDAR = doc.DocumentElement.ChildNodes[0].ChildNodes[7].ChildNodes[0].Value;
+                                    remoteDownload = doc.DocumentElement.ChildNodes[0].ChildNodes[7].ChildNodes[0].Value;
                                     mortalityTime = doc.DocumentElement.ChildNodes[0].ChildNodes[9].ChildNodes[0].Value;
                                     lightDetector = doc.DocumentElement.ChildNodes[0].ChildNodes[10].ChildNodes[0].Value;
                                     // The VHF hours are kept in local time for the message shown
@@ -1483,21 +1483,21 @@ namespace LanriMex
                                     // The terrain setting picks a two-character code that is sent
                                     // as is. Terrain text outside the three listed values keeps
                                     // "78".
-                                    pauseVhf = "78";
+                                    terrainCode = "78";
                                     switch (doc.DocumentElement.ChildNodes[0].ChildNodes[0].ChildNodes[0].Value)
                                     {
                                         case "OpenField/LowBrush":
-                                            pauseVhf = "3C";
+                                            terrainCode = "3C";
                                             break;
                                         case "Forest":
-                                            pauseVhf = "78";
+                                            terrainCode = "78";
                                             break;
                                         case "HeavyCanopy":
-                                            pauseVhf = "B4";
+                                            terrainCode = "B4";
                                             break;
                                     }
 
-                                    dontmatter = 0;
+                                    zoneCode = 0;
                                     // The zone text is matched on its last character and then on
                                     // the full text. Only "-10" to "-00" and "+01" to "+12" set a
                                     // value. Any other text leaves 0, which is the same as "-00".
@@ -1512,13 +1512,13 @@ namespace LanriMex
                                                         switch (timeZone)
                                                         {
                                                             case "-10":
-                                                                dontmatter = 10;
+                                                                zoneCode = 10;
                                                                 break;
                                                             case "-00":
-                                                                dontmatter = 0;
+                                                                zoneCode = 0;
                                                                 break;
                                                             case "+10":
-                                                                dontmatter = 60;
+                                                                zoneCode = 60;
                                                                 break;
                                                         }
                                                         break;
@@ -1527,10 +1527,10 @@ namespace LanriMex
                                                         switch (timeZone)
                                                         {
                                                             case "-09":
-                                                                dontmatter = 9;
+                                                                zoneCode = 9;
                                                                 break;
                                                             case "+09":
-                                                                dontmatter = 59;
+                                                                zoneCode = 59;
                                                                 break;
                                                         }
                                                         break;
@@ -1538,10 +1538,10 @@ namespace LanriMex
                                                         switch (timeZone)
                                                         {
                                                             case "-08":
-                                                                dontmatter = 8;
+                                                                zoneCode = 8;
                                                                 break;
                                                             case "+08":
-                                                                dontmatter = 58;
+                                                                zoneCode = 58;
                                                                 break;
                                                         }
                                                         break;
@@ -1549,10 +1549,10 @@ namespace LanriMex
                                                         switch (timeZone)
                                                         {
                                                             case "-07":
-                                                                dontmatter = 7;
+                                                                zoneCode = 7;
                                                                 break;
                                                             case "+07":
-                                                                dontmatter = 57;
+                                                                zoneCode = 57;
                                                                 break;
                                                         }
                                                         break;
@@ -1560,10 +1560,10 @@ namespace LanriMex
                                                         switch (timeZone)
                                                         {
                                                             case "-06":
-                                                                dontmatter = 6;
+                                                                zoneCode = 6;
                                                                 break;
                                                             case "+06":
-                                                                dontmatter = 56;
+                                                                zoneCode = 56;
                                                                 break;
                                                         }
                                                         break;
@@ -1571,10 +1571,10 @@ namespace LanriMex
                                                         switch (timeZone)
                                                         {
                                                             case "-05":
-                                                                dontmatter = 5;
+                                                                zoneCode = 5;
                                                                 break;
                                                             case "+05":
-                                                                dontmatter = 55;
+                                                                zoneCode = 55;
                                                                 break;
                                                         }
                                                         break;
@@ -1582,10 +1582,10 @@ namespace LanriMex
                                                         switch (timeZone)
                                                         {
                                                             case "-04":
-                                                                dontmatter = 4;
+                                                                zoneCode = 4;
                                                                 break;
                                                             case "+04":
-                                                                dontmatter = 54;
+                                                                zoneCode = 54;
                                                                 break;
                                                         }
                                                         break;
@@ -1593,10 +1593,10 @@ namespace LanriMex
                                                         switch (timeZone)
                                                         {
                                                             case "-03":
-                                                                dontmatter = 3;
+                                                                zoneCode = 3;
                                                                 break;
                                                             case "+03":
-                                                                dontmatter = 53;
+                                                                zoneCode = 53;
                                                                 break;
                                                         }
                                                         break;
@@ -1604,13 +1604,13 @@ namespace LanriMex
                                                         switch (timeZone)
                                                         {
                                                             case "-02":
-                                                                dontmatter = 2;
+                                                                zoneCode = 2;
                                                                 break;
                                                             case "+02":
-                                                                dontmatter = 52;
+                                                                zoneCode = 52;
                                                                 break;
                                                             case "+12":
-                                                                dontmatter = 62;
+                                                                zoneCode = 62;
                                                                 break;
                                                         }
                                                         break;
@@ -1618,13 +1618,13 @@ namespace LanriMex
                                                         switch (timeZone)
                                                         {
                                                             case "-01":
-                                                                dontmatter = 1;
+                                                                zoneCode = 1;
                                                                 break;
                                                             case "+01":
-                                                                dontmatter = 51;
+                                                                zoneCode = 51;
                                                                 break;
                                                             case "+11":
-                                                                dontmatter = 61;
+                                                                zoneCode = 61;
                                                                 break;
                                                         }
                                                         break;
@@ -1638,15 +1638,15 @@ namespace LanriMex
                                     // direction as the fix times. Results are wrapped into 0..23.
                                     // For example, on-hour 22 with "-05" gives 27, which becomes
                                     // 3. Off-hour 2 with "+04" gives -2, which becomes 22.
-                                    if (dontmatter > 50)
+                                    if (zoneCode > 50)
                                     {
-                                        hr -= dontmatter - 50;
-                                        min -= dontmatter - 50;
+                                        hr -= zoneCode - 50;
+                                        min -= zoneCode - 50;
                                     }
                                     else
                                     {
-                                        hr += dontmatter;
-                                        min += dontmatter;
+                                        hr += zoneCode;
+                                        min += zoneCode;
                                     }
                                     if (hr > 23) hr -= 24;
                                     if (min > 23) min -= 24;
@@ -2051,9 +2051,9 @@ namespace LanriMex
                                         // and last the mortality time character.
                                         gpsCom.Write(vhfhour);
                                         gpsCom.Write(vhfmin);
-                                        gpsCom.Write(pauseVhf);
-                                        if (dontmatter < 10) gpsCom.Write("0");
-                                        gpsCom.Write(Convert.ToString(dontmatter));
+                                        gpsCom.Write(terrainCode);
+                                        if (zoneCode < 10) gpsCom.Write("0");
+                                        gpsCom.Write(Convert.ToString(zoneCode));
 
                                         // The text choices are replaced in place by "0" or "1".
                                         // The echo checks below compare against these replaced
@@ -2070,9 +2070,9 @@ namespace LanriMex
                                         else lightDetector = "1";
                                         gpsCom.Write(lightDetector);
 
-                                        if (eDAR == "No") eDAR = "0";
-                                        else eDAR = "1";
-                                        gpsCom.Write(eDAR);
+                                        if (remoteDownload == "No") remoteDownload = "0";
+                                        else remoteDownload = "1";
+                                        gpsCom.Write(remoteDownload);
 
                                         // The mortality time is sent as one hex-like character:
                                         // "10" is "A" and "12" is "C". Any text not listed sends
@@ -2110,13 +2110,13 @@ namespace LanriMex
                                                         // numbers. For example, "3C" comes back as 3 and 'C'
                                                         // (67) - 48 = 19, giving "319". "B4" gives 18 and 4,
                                                         // giving "184". The default "78" compares directly.
-                                                        if (pauseVhf == "3C") pauseVhf = "319";
-                                                        if (pauseVhf == "B4") pauseVhf = "184";
+                                                        if (terrainCode == "3C") terrainCode = "319";
+                                                        if (terrainCode == "B4") terrainCode = "184";
                                                         n = gpsCom.ReadByte();
                                                         line += Convert.ToString(n - 48);
                                                         n = gpsCom.ReadByte();
                                                         line += Convert.ToString(n - 48);
-                                                        if (line == pauseVhf)
+                                                        if (line == terrainCode)
                                                         {
                                                             try
                                                             {
@@ -2124,7 +2124,7 @@ namespace LanriMex
                                                                 n = gpsCom.ReadByte();
                                                                 line += Convert.ToString(n - 48);
                                                                 // A leading zero is dropped from the zone echo so it
-                                                                // matches Convert.ToString(dontmatter). For example,
+                                                                // matches Convert.ToString(zoneCode). For example,
                                                                 // "05" becomes "5", while "52" stays "52".
                                                                 if (line == "0")
                                                                 {
@@ -2132,7 +2132,7 @@ namespace LanriMex
                                                                 }
                                                                 n = gpsCom.ReadByte();
                                                                 line += Convert.ToString(n - 48);
-                                                                if (line == Convert.ToString(dontmatter))
+                                                                if (line == Convert.ToString(zoneCode))
                                                                 {
                                                                     try
                                                                     {
@@ -2155,7 +2155,7 @@ namespace LanriMex
                                                                                 n = gpsCom.ReadChar();
                                                                                 n = gpsCom.ReadChar();
                                                                                 line = Convert.ToString(n - 48);
-                                                                                if (line == eDAR)
+                                                                                if (line == remoteDownload)
                                                                                 {
                                                                                     try
                                                                                     {
@@ -2320,26 +2320,26 @@ namespace LanriMex
                                         // The date is rebuilt for every fix of the day, because
                                         // the hour and minute of each fix are added on top of the
                                         // same day start.
-                                        d = cal.AddYears(gps_start, Convert.ToInt16(Convert.ToString(fixdoc.DocumentElement.ChildNodes[dayIndex].ChildNodes[0].ChildNodes[0].Value).Substring(0, 2)) - 1);
-                                        d = cal.AddDays(d, Convert.ToInt16(Convert.ToString(fixdoc.DocumentElement.ChildNodes[dayIndex].ChildNodes[0].ChildNodes[0].Value).Substring(2, 3)) - 1);
-                                        d = cal.AddHours(d, (int)Convert.ToInt16(Convert.ToString(fixdoc.DocumentElement.ChildNodes[dayIndex].ChildNodes[fixIndex].ChildNodes[0].Value).Substring(0, 2)));
+                                        d = cal.AddYears(gps_start, Convert.ToInt16(fixdoc.DocumentElement.ChildNodes[dayIndex].ChildNodes[0].ChildNodes[0].Value.Substring(0, 2)) - 1);
+                                        d = cal.AddDays(d, Convert.ToInt16(fixdoc.DocumentElement.ChildNodes[dayIndex].ChildNodes[0].ChildNodes[0].Value.Substring(2, 3)) - 1);
+                                        d = cal.AddHours(d, Convert.ToInt16(fixdoc.DocumentElement.ChildNodes[dayIndex].ChildNodes[fixIndex].ChildNodes[0].Value.Substring(0, 2)));
                                         // An HourMin text is read as "HH?MM": characters 0-1 are
                                         // the hour and characters 3-4 are the minute, with one
                                         // separator between them.
-                                        d = cal.AddMinutes(d, (int)Convert.ToInt16(Convert.ToString(fixdoc.DocumentElement.ChildNodes[dayIndex].ChildNodes[fixIndex].ChildNodes[0].Value).Substring(3, 2)));
+                                        d = cal.AddMinutes(d, Convert.ToInt16(fixdoc.DocumentElement.ChildNodes[dayIndex].ChildNodes[fixIndex].ChildNodes[0].Value.Substring(3, 2)));
 
                                         // The coded zone value holds negative offsets as 0 to 10
                                         // and positive offsets as 50 plus the hours. Each fix time
                                         // is shifted the other way from the zone sign. For
                                         // example, "-05" gives 5, so 08:00 becomes 13:00. "+02"
                                         // gives 52, so 08:00 becomes 06:00.
-                                        if (dontmatter > 50)
+                                        if (zoneCode > 50)
                                         {
-                                            d = cal.AddHours(d, -1 * (dontmatter - 50));
+                                            d = cal.AddHours(d, -1 * (zoneCode - 50));
                                         }
                                         else
                                         {
-                                            d = cal.AddHours(d, dontmatter);
+                                            d = cal.AddHours(d, zoneCode);
                                         }
                                         fixLine = Convert.ToString(d.Year).Substring(2, 2);
                                         // The year shift keeps the first packed byte within a
@@ -2372,7 +2372,7 @@ namespace LanriMex
                                         // With at most 15 fixes of four bytes each, it stays at or
                                         // below 60 * 255 = 15300, so it always fits the two
                                         // checksum bytes.
-                                        leaptime = leaptime + b[blockIndex * 4] + b[blockIndex * 4 + 1] + b[blockIndex * 4 + 2] + b[blockIndex * 4 + 3];
+                                        blockSum = blockSum + b[blockIndex * 4] + b[blockIndex * 4 + 1] + b[blockIndex * 4 + 2] + b[blockIndex * 4 + 3];
 
                                         blockIndex++;
                                         // A block holds 15 fixes, which is 60 data bytes. When the
@@ -2386,8 +2386,8 @@ namespace LanriMex
                                             // Bytes 60 and 61 hold the checksum with the high byte
                                             // first, and bytes 62 and 63 are always zero. For
                                             // example, a sum of 4140 is sent as 16 and 44.
-                                            b[61] = Convert.ToByte(leaptime % 256);
-                                            b[60] = Convert.ToByte(leaptime / 256);
+                                            b[61] = Convert.ToByte(blockSum % 256);
+                                            b[60] = Convert.ToByte(blockSum / 256);
                                             b[62] = 0;
                                             b[63] = 0;
 
@@ -2402,7 +2402,7 @@ namespace LanriMex
                                                 echoSum = n * 256;
                                                 n = gpsCom.ReadByte();
                                                 echoSum = echoSum + n;
-                                                if (leaptime != echoSum)
+                                                if (blockSum != echoSum)
                                                 {
                                                     MessageBox.Show("Error in Programming Gps Logger!", "Unknown Error");
                                                     uploaded = false;
@@ -2421,7 +2421,7 @@ namespace LanriMex
                                                 }
                                                 // The sum is reset only after a matching echo, so
                                                 // each block's checksum covers that block alone.
-                                                leaptime = 0;
+                                                blockSum = 0;
                                             }
                                             catch (TimeoutException)
                                             {
@@ -2462,10 +2462,10 @@ namespace LanriMex
                                     for (fixIndex = blockIndex * 4; fixIndex < 60; fixIndex++)
                                     {
                                         b[fixIndex] = 0x45;
-                                        leaptime += 0x45;
+                                        blockSum += 0x45;
                                     }
-                                    b[61] = Convert.ToByte(leaptime % 256);
-                                    b[60] = Convert.ToByte(leaptime / 256);
+                                    b[61] = Convert.ToByte(blockSum % 256);
+                                    b[60] = Convert.ToByte(blockSum / 256);
                                     b[62] = 0;
                                     b[63] = 0;
                                     try
@@ -2473,7 +2473,7 @@ namespace LanriMex
                                         gpsCom.Write(b, 0, 64);
                                         echoSum = gpsCom.ReadByte() * 256;
                                         echoSum += gpsCom.ReadByte();
-                                        if (leaptime != echoSum)
+                                        if (blockSum != echoSum)
                                         {
                                             MessageBox.Show("Error in Programming Gps Logger!", "Unknown Error");
                                             uploaded = false;
@@ -2521,13 +2521,13 @@ namespace LanriMex
                                             // The device clock is set by shifting local time with
                                             // the same coded offset used for the fix times, so
                                             // both use one time base.
-                                            if (dontmatter > 50)
+                                            if (zoneCode > 50)
                                             {
-                                                d = DateTime.Now.AddHours((double)(-1 * (dontmatter - 50)));
+                                                d = DateTime.Now.AddHours(-1 * (zoneCode - 50));
                                             }
                                             else
                                             {
-                                                d = DateTime.Now.AddHours((double)(dontmatter));
+                                                d = DateTime.Now.AddHours(zoneCode);
                                             }
                                             try
                                             {
@@ -2590,9 +2590,9 @@ namespace LanriMex
                                                                 }
                                                                 if (!listed)
                                                                 {
-                                                                    XmlElement gpsListElemnet = gpsList.CreateElement("LoggerID");
-                                                                    gpsListElemnet.InnerText = loggerID;
-                                                                    gpsList.DocumentElement.AppendChild(gpsListElemnet);
+                                                                    XmlElement gpsListElement = gpsList.CreateElement("LoggerID");
+                                                                    gpsListElement.InnerText = loggerID;
+                                                                    gpsList.DocumentElement.AppendChild(gpsListElement);
                                                                     gpsList.Save("C:\\Northwind Labs\\GPS\\GPS_LOGGER_PROGRAMS\\GpsLoggerList.xml");
                                                                 }
 
