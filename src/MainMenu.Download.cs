@@ -18,11 +18,11 @@ namespace LanriMex
         #region GPSLOGGERDUMP
         private void DownloadData_Click(object sender, System.EventArgs e) {
 
-            int i, j, PacketsToGet, recordLength, blockSize, recordStart;
-            int Packet = 0;
-            int packetinfo;
+            int i, j, blockRequestMode, recordLength, blockSize, recordStart;
+            int pollResult = 0;
+            int replyChar;
             string KmlText;
-            bool temp = false;
+            bool finished = false;
             string TempString;
             string hdrString;
             string dateString;
@@ -51,7 +51,7 @@ namespace LanriMex
             string LatStr = "";
             string LongStr = "";
 
-            Download NewDownload = new Download(false);
+            Download downloadDialog = new Download(false);
 
             // Set false by the first decoded record when its status does not match the chosen
             // model. foundDp makes sure only that first record decides.
@@ -64,10 +64,10 @@ namespace LanriMex
             // 'Q'. 1 and 2 are the block download, which differ only in how latitude and longitude
             // are written.
             if (productModel == "W501") {
-                if (NewDownload.ShowDialog(this) == DialogResult.OK) {
+                if (downloadDialog.ShowDialog(this) == DialogResult.OK) {
                     blockCount = 1;
-                    format = NewDownload.GetFormat();
-                    NewDownload.Dispose();
+                    format = downloadDialog.GetFormat();
+                    downloadDialog.Dispose();
 
                     if (SerPort.Text == "") {
                         MessageBox.Show("Choose a Serial Port to use!", "Choose Port");
@@ -84,7 +84,7 @@ namespace LanriMex
                         gpsCom.Handshake = Handshake.None;
                         status.Visible = true;
                         progressBar.Value = 0;
-                        packetinfo = 0;
+                        replyChar = 0;
                         if (!OpenPort(gpsCom)) {
                             status.Visible = false;
                             return;
@@ -96,20 +96,20 @@ namespace LanriMex
                             // Dump mode polls with 'Q' until the logger echoes 'Q'. Each
                             // unanswered poll costs the 500 ms read timeout, so 125 misses take
                             // about a minute. 126 marks success and also ends the loop.
-                            while (Packet < 125)
+                            while (pollResult < 125)
                             {
                                 try
                                 {
                                     gpsCom.Write("Q");
-                                    packetinfo = gpsCom.ReadChar();
-                                    if (packetinfo == 'Q')
+                                    replyChar = gpsCom.ReadChar();
+                                    if (replyChar == 'Q')
                                     {
-                                        Packet = 126;
+                                        pollResult = 126;
                                     }
                                 }
                                 catch (TimeoutException)
                                 {
-                                    Packet++;
+                                    pollResult++;
                                     labelProgress.Text = "Swipe magnet to begin.";
                                     labelProgress.Visible = true;
                                     progressBar.Visible = true;
@@ -123,14 +123,14 @@ namespace LanriMex
 
                             // Exactly 125 means every poll timed out. 126 means the echo arrived
                             // and the dump starts.
-                            if (Packet == 125) {
+                            if (pollResult == 125) {
                                 MessageBox.Show("No Response from Gps Logger!", "Communication Error");
                                 gpsCom.Close();
                                 labelProgress.Text = "";
                                 status.Visible = false;
                             }
 
-                            if (Packet == 126)
+                            if (pollResult == 126)
                             {
                                 // Once the logger has answered, a block that does not arrive
                                 // within 5 s ends the dump through the TimeoutException handler
@@ -148,11 +148,11 @@ namespace LanriMex
                                 StreamWriter DataDump = new StreamWriter("C:\\Northwind Labs\\GPS\\" + "Dump" + System.Convert.ToString(DateTime.Now.DayOfYear) + "-" + System.Convert.ToString(DateTime.Now.Hour) + DateTime.Now.Minute.ToString("00") + ".txt", false, ASCIIEncoding.ASCII);
                                 // Raw copy of the same bytes, each as a decimal number followed by
                                 // a comma, kept beside the decoded file.
-                                StreamWriter MagDataDump = new StreamWriter("C:\\Northwind Labs\\GPS\\" + "DumpRaw" + System.Convert.ToString(DateTime.Now.DayOfYear) + "-" + System.Convert.ToString(DateTime.Now.Hour) + DateTime.Now.Minute.ToString("00") + ".txt", false, ASCIIEncoding.ASCII);
+                                StreamWriter RawDataDump = new StreamWriter("C:\\Northwind Labs\\GPS\\" + "DumpRaw" + System.Convert.ToString(DateTime.Now.DayOfYear) + "-" + System.Convert.ToString(DateTime.Now.Hour) + DateTime.Now.Minute.ToString("00") + ".txt", false, ASCIIEncoding.ASCII);
 
-                                // temp ends the block loop. It is set by the end marker or by a
+                                // finished ends the block loop. It is set by the end marker or by a
                                 // timeout.
-                                while (!temp)
+                                while (!finished)
                                 {
                                     labelProgress.Text = "Downloading Blocks from Gps Logger ";
                                     labelProgress.Visible = true;
@@ -439,7 +439,7 @@ namespace LanriMex
                                         // This block's text is still written before the files are
                                         // closed.
                                         if (data[60] == 254 && data[59] == 254 && data[58] == 254) {
-                                            temp = true;
+                                            finished = true;
                                             // foundDp and formatFineW501 are changed only by the
                                             // block download, so in dump mode this always shows
                                             // the completion message.
@@ -457,25 +457,25 @@ namespace LanriMex
                                             status.Visible = false;
                                         }
                                         DataDump.Write(TempString);
-                                        MagDataDump.Write(rawString);
+                                        RawDataDump.Write(rawString);
 
-                                        if (temp)
+                                        if (finished)
                                         {
                                             DataDump.Write("\r\n");
                                             DataDump.Close();
-                                            MagDataDump.Close();
+                                            RawDataDump.Close();
                                         }
                                     }
                                     catch (TimeoutException)
                                     {
-                                        // Only the first failure reports and closes. Once temp is
+                                        // Only the first failure reports and closes. Once finished is
                                         // set, the writers and the port are already closed.
-                                        if (temp != true)
+                                        if (finished != true)
                                         {
                                             MessageBox.Show("Error Downloading from Gps Logger " + loggerId, "Timeout Error");
                                             DataDump.Close();
-                                            MagDataDump.Close();
-                                            temp = true;
+                                            RawDataDump.Close();
+                                            finished = true;
                                             labelProgress.Text = "";
                                             status.Visible = false;
                                             gpsCom.Close();
@@ -487,30 +487,30 @@ namespace LanriMex
                             }
                         }
                         else {
-                            // PacketsToGet stays 2 in this branch, so the block request below
+                            // blockRequestMode stays 2 in this branch, so the block request below
                             // sends five zeros rather than the padded blockCount.
-                            PacketsToGet = 2;
-                            // Packet counts unanswered 'C' polls, 500 ms each, so about 5 s pass
+                            blockRequestMode = 2;
+                            // pollResult counts unanswered 'C' polls, 500 ms each, so about 5 s pass
                             // before "No Response". Each outcome is stored as 10 or more to leave
                             // the loop: 26 start download, 27 no data ('Z'), 28 logger id or
                             // request failed, 29 status hidden, 31 to 33 replies 'C', 'I' and 'H',
                             // 34 reply 'E'.
-                            while (Packet < 10)
+                            while (pollResult < 10)
                             {
                                 try
                                 {
                                     // Lets the form handle pending events between polls. If status
-                                    // has been hidden by then, Packet 29 ends polling. The rest of
+                                    // has been hidden by then, pollResult 29 ends polling. The rest of
                                     // this pass still runs, so a reply read in it can replace 29.
                                     Application.DoEvents();
-                                    if (!status.Visible) { Packet = 29; }
+                                    if (!status.Visible) { pollResult = 29; }
                                     gpsCom.Write("C");
-                                    packetinfo = gpsCom.ReadChar();
+                                    replyChar = gpsCom.ReadChar();
 
-                                    if (packetinfo == 'C') { Packet = 31; }
-                                    if (packetinfo == 'I') { Packet = 32; }
-                                    if (packetinfo == 'H') { Packet = 33; }
-                                    if (packetinfo == 'R')
+                                    if (replyChar == 'C') { pollResult = 31; }
+                                    if (replyChar == 'I') { pollResult = 32; }
+                                    if (replyChar == 'H') { pollResult = 33; }
+                                    if (replyChar == 'R')
                                     {
                                         #region Block Request
 
@@ -549,15 +549,15 @@ namespace LanriMex
                                             loggerId += System.Convert.ToString(gpsCom.ReadChar() - 48);
                                             loggerId += System.Convert.ToString(gpsCom.ReadChar() - 48);
                                             loggerId += System.Convert.ToString(gpsCom.ReadChar() - 48);
-                                            packetinfo = gpsCom.ReadChar();
+                                            replyChar = gpsCom.ReadChar();
                                             // The result stays the id error unless the next
                                             // character is 'M'. A timeout while reading the offset
                                             // or id also ends here.
-                                            Packet = 28;
+                                            pollResult = 28;
 
-                                            if (packetinfo == 'M')
+                                            if (replyChar == 'M')
                                             {
-                                                if (PacketsToGet == 1)
+                                                if (blockRequestMode == 1)
                                                 {
                                                     // blockCount is padded to five digits: 1 gives
                                                     // "00001", 250 gives "00250".
@@ -567,7 +567,7 @@ namespace LanriMex
                                                     if (blockCount < 10) { gpsCom.Write("0"); }
                                                     gpsCom.Write(System.Convert.ToString(blockCount));
                                                 }
-                                                if (PacketsToGet == 2)
+                                                if (blockRequestMode == 2)
                                                 {
                                                     gpsCom.Write("0");
                                                     gpsCom.Write("0");
@@ -575,57 +575,57 @@ namespace LanriMex
                                                     gpsCom.Write("0");
                                                     gpsCom.Write("0");
                                                 }
-                                                // 'B' ends the request, and Packet 26 starts the
+                                                // 'B' ends the request, and pollResult 26 starts the
                                                 // block download after the loop.
                                                 gpsCom.Write("B");
-                                                Packet = 26;
+                                                pollResult = 26;
                                             }
                                         }
                                         catch (TimeoutException)
                                         {
-                                            Packet = 28;
+                                            pollResult = 28;
                                         }
 
                                         #endregion
                                     }
 
-                                    // packetinfo may now hold the character read after the logger
+                                    // replyChar may now hold the character read after the logger
                                     // id rather than the poll reply. An 'R' reply followed by 'Z'
                                     // or 'E' in that position also reaches these branches and
-                                    // replaces Packet 28.
-                                    if (packetinfo == 'Z')
+                                    // replaces pollResult 28.
+                                    if (replyChar == 'Z')
                                     {
                                         try
                                         {
                                             gpsCom.DiscardOutBuffer();
-                                            // Packet 27 reports that the logger holds no data once
+                                            // pollResult 27 reports that the logger holds no data once
                                             // the loop ends.
                                             gpsCom.ReadTimeout = 90000;
                                             gpsCom.WriteTimeout = 90000;
-                                            Packet = 27;
+                                            pollResult = 27;
                                         }
                                         catch (TimeoutException) {
-                                            Packet = 10;
+                                            pollResult = 10;
                                         }
                                     }
-                                    if (packetinfo == 'E')
+                                    if (replyChar == 'E')
                                     {
                                         try
                                         {
                                             gpsCom.DiscardOutBuffer();
                                             gpsCom.ReadTimeout = 90000;
                                             gpsCom.WriteTimeout = 90000;
-                                            Packet = 34;
+                                            pollResult = 34;
                                         }
                                         catch (TimeoutException)
                                         {
-                                            Packet = 10;
+                                            pollResult = 10;
                                         }
                                     }
                                 }
                                 catch (TimeoutException)
                                 {
-                                    Packet++;
+                                    pollResult++;
                                     labelProgress.Text = "Swipe magnet to begin.";
                                     labelProgress.Visible = true;
                                     progressBar.Visible = true;
@@ -636,21 +636,21 @@ namespace LanriMex
                             }
                             // 10 means every poll timed out, or a timeout was caught in the 'Z' or
                             // 'E' branch.
-                            if (Packet == 10)
+                            if (pollResult == 10)
                             {
                                 MessageBox.Show("No Response from Gps Logger!", "Communication Error");
                                 gpsCom.Close();
                                 labelProgress.Text = "";
                                 status.Visible = false;
                             }
-                            if (Packet == 34) {
+                            if (pollResult == 34) {
                                 MessageBox.Show("Unknown error during communication!", "Unknown Error");
                                 gpsCom.Close();
                                 labelProgress.Text = "";
                                 status.Visible = false;
                                 opengpscom = false;
                             }
-                            if (Packet == 31)
+                            if (pollResult == 31)
                             {
                                 MessageBox.Show("This software version (BelleVio for Loggers) is not compatible with your gps equipment. Please use BelleVio for Collars. Contact GALVEFEN if you need further assistance.", "Software Error");
                                 gpsCom.Close();
@@ -658,7 +658,7 @@ namespace LanriMex
                                 status.Visible = false;
                                 opengpscom = false;
                             }
-                            if (Packet == 32)
+                            if (pollResult == 32)
                             {
                                 MessageBox.Show("This software version (BelleVio for Loggers) is not compatible with your gps equipment. Please use BelleVio for Satellite Collars. Contact GALVEFEN if you need further assistance.", "Software Error");
                                 gpsCom.Close();
@@ -666,7 +666,7 @@ namespace LanriMex
                                 status.Visible = false;
                                 opengpscom = false;
                             }
-                            if (Packet == 33)
+                            if (pollResult == 33)
                             {
                                 MessageBox.Show("This software version (BelleVio for Loggers) is not compatible with your gps equipment. Please use BelleVio. Contact GALVEFEN if you need further assistance.", "Software Error");
                                 gpsCom.Close();
@@ -674,13 +674,13 @@ namespace LanriMex
                                 status.Visible = false;
                                 opengpscom = false;
                             }
-                            if (Packet == 30)
+                            if (pollResult == 30)
                             {
                                 MessageBox.Show("Communication Attempt Ended", "Aborting Attempt");
                                 gpsCom.Close();
                                 opengpscom = false;
                             }
-                            if (Packet == 28)
+                            if (pollResult == 28)
                             {
                                 MessageBox.Show("Error in Logger ID!", "Communication Error");
                                 gpsCom.Close();
@@ -688,7 +688,7 @@ namespace LanriMex
                                 status.Visible = false;
                                 opengpscom = false;
                             }
-                            if (Packet == 27)
+                            if (pollResult == 27)
                             {
                                 MessageBox.Show("No Data Stored in Gps Logger " + loggerId, "Download Error");
                                 gpsCom.Close();
@@ -696,7 +696,7 @@ namespace LanriMex
                                 status.Visible = false;
                                 opengpscom = false;
                             }
-                            if (Packet == 26)
+                            if (pollResult == 26)
                             {
                                 gpsCom.ReadTimeout = 5000;
                                 gpsCom.WriteTimeout = 5000;
@@ -743,7 +743,7 @@ namespace LanriMex
                                 // 23 is decoded but not written to this file.
                                 DataDump.Write("Year,Day,Hour,Minutes,Status,Activity,Temp,Blocknumber,Latitude,Longitude,Hdop,Num_of_sats,Fix_time,2D/3D\r\n");
 
-                                while (!temp)
+                                while (!finished)
                                 {
                                     labelProgress.Text = "Downloading Blocks from Gps Logger " + loggerId;
                                     labelProgress.Visible = true;
@@ -773,7 +773,7 @@ namespace LanriMex
                                         // data[] already holds them.
                                         if (data[60] == 254 && data[59] == 254 && data[58] == 254)
                                         {
-                                            temp = true;
+                                            finished = true;
                                             if (!formatFineW501 && foundDp != false)
                                             {
                                                 MessageBox.Show("Gps Logger " + loggerId + ", FYI the download chosen was not for the W501 model", "Download Complete");
@@ -1265,13 +1265,13 @@ namespace LanriMex
                                                         TempString = "";
                                                         // hdrString gathers the lines of both records of a
                                                         // block and is written after the second one. On the
-                                                        // final block (temp set) this write is skipped. Only
+                                                        // final block (finished set) this write is skipped. Only
                                                         // the first record's line is written then, and only
                                                         // when its code is "3".
-                                                        if (j == 2 && temp == false) {
+                                                        if (j == 2 && finished == false) {
                                                             DataDump.Write(hdrString);
                                                         }
-                                                        if (temp && (j == 1 && fixStatus == "3")) {
+                                                        if (finished && (j == 1 && fixStatus == "3")) {
                                                             DataDump.Write(hdrString);
                                                         }
                                                     }
@@ -1281,7 +1281,7 @@ namespace LanriMex
                                                 // kml elements before closing the file, once its
                                                 // second record is done. A KML file without them is
                                                 // not well-formed XML.
-                                                if (temp == true && j >= 2)
+                                                if (finished == true && j >= 2)
                                                 {
                                                     try
                                                     {
@@ -1297,10 +1297,10 @@ namespace LanriMex
                                         }
                                         catch (TimeoutException)
                                         {
-                                            // Reached only before temp is set. It reports once,
+                                            // Reached only before finished is set. It reports once,
                                             // closes the KML with its end tags and ends the
                                             // download.
-                                            if (temp != true)
+                                            if (finished != true)
                                             {
                                                 MessageBox.Show("Error Downloading from Gps Logger " + loggerId, "Timeout Error");
                                                 KmlText = "</Folder>\r\n";
@@ -1309,7 +1309,7 @@ namespace LanriMex
                                                 KmlFile.Write(KmlText);
                                                 KmlFile.Close();
                                                 DataDump.Close();
-                                                temp = true;
+                                                finished = true;
                                                 labelProgress.Text = "";
                                                 status.Visible = false;
                                                 gpsCom.Close();
@@ -1320,7 +1320,7 @@ namespace LanriMex
                                     {
                                         // Same cleanup for a timeout outside the decode: the KML
                                         // end tags are written so the file stays well-formed.
-                                        if (temp != true)
+                                        if (finished != true)
                                         {
                                             MessageBox.Show("Error Downloading from Gps Logger " + loggerId, "Timeout Error");
                                             KmlText = "</Folder>\r\n";
@@ -1329,7 +1329,7 @@ namespace LanriMex
                                             KmlFile.Write(KmlText);
                                             KmlFile.Close();
                                             DataDump.Close();
-                                            temp = true;
+                                            finished = true;
                                             labelProgress.Text = "";
                                             status.Visible = false;
                                             gpsCom.Close();
@@ -1343,15 +1343,15 @@ namespace LanriMex
                     }
                 }
                 else {
-                    NewDownload.Dispose();
+                    downloadDialog.Dispose();
                 }
             }
             else if (productModel == "W500") {
 
-                if (NewDownload.ShowDialog(this) == DialogResult.OK) {
+                if (downloadDialog.ShowDialog(this) == DialogResult.OK) {
                     blockCount = 1;
-                    format = NewDownload.GetFormat();
-                    NewDownload.Dispose();
+                    format = downloadDialog.GetFormat();
+                    downloadDialog.Dispose();
 
                     if (SerPort.Text == "") {
                         MessageBox.Show("Choose a Serial Port to use!", "Choose Port");
@@ -1364,7 +1364,7 @@ namespace LanriMex
                         gpsCom.Handshake = Handshake.None;
                         status.Visible = true;
                         progressBar.Value = 0;
-                        packetinfo = 0;
+                        replyChar = 0;
                         if (!OpenPort(gpsCom)) {
                             status.Visible = false;
                             return;
@@ -1373,17 +1373,17 @@ namespace LanriMex
                         status.Visible = true;
                         progressBar.Value = 0;
                         if (format == 3) {
-                            while (Packet < 125)
+                            while (pollResult < 125)
                             {
                                 try
                                 {
                                     gpsCom.Write("Q");
-                                    packetinfo = gpsCom.ReadChar();
-                                    if (packetinfo == 'Q') { Packet = 126; }
+                                    replyChar = gpsCom.ReadChar();
+                                    if (replyChar == 'Q') { pollResult = 126; }
                                 }
                                 catch (TimeoutException)
                                 {
-                                    Packet++;
+                                    pollResult++;
                                     labelProgress.Text = "Swipe magnet to begin.";
                                     labelProgress.Visible = true;
                                     progressBar.Visible = true;
@@ -1393,13 +1393,13 @@ namespace LanriMex
                                 }
                             }
 
-                            if (Packet == 125) { MessageBox.Show("No Response from Gps Logger!", "Communication Error");
+                            if (pollResult == 125) { MessageBox.Show("No Response from Gps Logger!", "Communication Error");
                                 gpsCom.Close();
                                 labelProgress.Text = "";
                                 status.Visible = false;
                             }
 
-                            if (Packet == 126)
+                            if (pollResult == 126)
                             {
                                 gpsCom.ReadTimeout = 5000;
                                 gpsCom.WriteTimeout = 5000;
@@ -1408,7 +1408,7 @@ namespace LanriMex
                                 // The W500 dump writes only the decoded file, with no raw copy.
                                 StreamWriter DataDump = new StreamWriter("C:\\Northwind Labs\\GPS\\" + "Dump" + System.Convert.ToString(DateTime.Now.DayOfYear) + "-" + System.Convert.ToString(DateTime.Now.Hour) + DateTime.Now.Minute.ToString("00") + ".txt", false, ASCIIEncoding.ASCII);
 
-                                while (!temp)
+                                while (!finished)
                                 {
                                     labelProgress.Text = "Downloading Blocks from Gps Logger ";
                                     labelProgress.Visible = true;
@@ -1611,7 +1611,7 @@ namespace LanriMex
                                         // End marker as in the W501 dump. foundDp is never set in
                                         // dump mode, so the completion message is shown.
                                         if (data[60] == 254 && data[59] == 254 && data[58] == 254) {
-                                            temp = true;
+                                            finished = true;
                                             if (!formatFineW500 && foundDp != false) {
                                                 MessageBox.Show("Gps Logger " + loggerId + ", FYI the download chosen was not for the W500 model", "Download Complete");
                                             }else{
@@ -1624,7 +1624,7 @@ namespace LanriMex
                                         }
                                         DataDump.Write(TempString);
 
-                                        if (temp)
+                                        if (finished)
                                         {
                                             DataDump.Write("\r\n");
                                             DataDump.Close();
@@ -1632,11 +1632,11 @@ namespace LanriMex
                                     }
                                     catch (TimeoutException)
                                     {
-                                        if (temp != true)
+                                        if (finished != true)
                                         {
                                             MessageBox.Show("Error Downloading from Gps Logger " + loggerId, "Timeout Error");
                                             DataDump.Close();
-                                            temp = true;
+                                            finished = true;
                                             labelProgress.Text = "";
                                             status.Visible = false;
                                             gpsCom.Close();
@@ -1649,21 +1649,21 @@ namespace LanriMex
                         }
                         else {
                             // The W500 polls with 'B' and allows 25 unanswered polls, about 12.5 s
-                            // at 500 ms each. The Packet values after the loop match the W501
+                            // at 500 ms each. The pollResult values after the loop match the W501
                             // branch, except that 25 means no response.
-                            while (Packet < 25)
+                            while (pollResult < 25)
                             {
                                 try
                                 {
                                     Application.DoEvents();
-                                    if (!status.Visible) { Packet = 29; }
+                                    if (!status.Visible) { pollResult = 29; }
                                     gpsCom.Write("B");
-                                    packetinfo = gpsCom.ReadChar();
+                                    replyChar = gpsCom.ReadChar();
 
-                                    if (packetinfo == 'C') { Packet = 31; }
-                                    if (packetinfo == 'I') { Packet = 32; }
-                                    if (packetinfo == 'H') { Packet = 33; }
-                                    if (packetinfo == 'R')
+                                    if (replyChar == 'C') { pollResult = 31; }
+                                    if (replyChar == 'I') { pollResult = 32; }
+                                    if (replyChar == 'H') { pollResult = 33; }
+                                    if (replyChar == 'R')
                                     {
                                         #region Block Request
 
@@ -1689,12 +1689,12 @@ namespace LanriMex
                                             loggerId += System.Convert.ToString(gpsCom.ReadChar() - 48);
                                             loggerId += System.Convert.ToString(gpsCom.ReadChar() - 48);
 
-                                            packetinfo = gpsCom.ReadChar();
-                                            Packet = 28;
+                                            replyChar = gpsCom.ReadChar();
+                                            pollResult = 28;
 
                                             // The W500 request always sends blockCount padded to
                                             // five digits, then 'B'. blockCount 1 sends "00001B".
-                                            if (packetinfo == 'M')
+                                            if (replyChar == 'M')
                                             {
                                                 if (blockCount < 10000) { gpsCom.Write("0"); }
                                                 if (blockCount < 1000) { gpsCom.Write("0"); }
@@ -1703,45 +1703,45 @@ namespace LanriMex
 
                                                 gpsCom.Write(System.Convert.ToString(blockCount));
                                                 gpsCom.Write("B");
-                                                Packet = 26;
+                                                pollResult = 26;
                                             }
                                         }
                                         catch (TimeoutException)
                                         {
-                                            Packet = 28;
+                                            pollResult = 28;
                                         }
 
                                         #endregion
                                     }
 
-                                    // As in the W501 branch, packetinfo may be the character read
+                                    // As in the W501 branch, replyChar may be the character read
                                     // after the logger id here.
-                                    if (packetinfo == 'Z')
+                                    if (replyChar == 'Z')
                                     {
                                         try
                                         {
                                             gpsCom.DiscardOutBuffer();
                                             gpsCom.ReadTimeout = 90000;
                                             gpsCom.WriteTimeout = 90000;
-                                            Packet = 27;
+                                            pollResult = 27;
                                         }
-                                        catch (TimeoutException) { Packet = 25; }
+                                        catch (TimeoutException) { pollResult = 25; }
                                     }
-                                    if (packetinfo == 'E')
+                                    if (replyChar == 'E')
                                     {
                                         try
                                         {
                                             gpsCom.DiscardOutBuffer();
                                             gpsCom.ReadTimeout = 90000;
                                             gpsCom.WriteTimeout = 90000;
-                                            Packet = 34;
+                                            pollResult = 34;
                                         }
-                                        catch (TimeoutException) { Packet = 25; }
+                                        catch (TimeoutException) { pollResult = 25; }
                                     }
                                 }
                                 catch (TimeoutException)
                                 {
-                                    Packet++;
+                                    pollResult++;
                                     labelProgress.Text = "Swipe magnent.";
                                     labelProgress.Visible = true;
                                     progressBar.Visible = true;
@@ -1752,60 +1752,60 @@ namespace LanriMex
                             }
                             // 25 means every poll timed out, or a timeout was caught in the 'Z' or
                             // 'E' branch.
-                            if (Packet == 25)
+                            if (pollResult == 25)
                             {
                                 MessageBox.Show("No Response from Gps Logger!", "Communication Error");
                                 gpsCom.Close();
                                 labelProgress.Text = "";
                                 status.Visible = false;
                             }
-                            if (Packet == 34) {
+                            if (pollResult == 34) {
                                 MessageBox.Show("Unknown error during communication!", "Unknown Error");
                                 gpsCom.Close();
                                 labelProgress.Text = "";
                                 status.Visible = false;
                             }
-                            if (Packet == 31)
+                            if (pollResult == 31)
                             {
                                 MessageBox.Show("This software version (BelleVio for Loggers) is not compatible with your gps equipment. Please use BelleVio for Collars. Contact GALVEFEN if you need further assistance.", "Software Error");
                                 gpsCom.Close();
                                 labelProgress.Text = "";
                                 status.Visible = false;
                             }
-                            if (Packet == 32)
+                            if (pollResult == 32)
                             {
                                 MessageBox.Show("This software version (BelleVio for Loggers) is not compatible with your gps equipment. Please use BelleVio for Satellite Collars. Contact GALVEFEN if you need further assistance.", "Software Error");
                                 gpsCom.Close();
                                 labelProgress.Text = "";
                                 status.Visible = false;
                             }
-                            if (Packet == 33)
+                            if (pollResult == 33)
                             {
                                 MessageBox.Show("This software version (BelleVio for Loggers) is not compatible with your gps equipment. Please use BelleVio. Contact GALVEFEN if you need further assistance.", "Software Error");
                                 gpsCom.Close();
                                 labelProgress.Text = "";
                                 status.Visible = false;
                             }
-                            if (Packet == 30)
+                            if (pollResult == 30)
                             {
                                 MessageBox.Show("Communication Attempt Ended", "Aborting Attempt");
                                 gpsCom.Close();
                             }
-                            if (Packet == 28)
+                            if (pollResult == 28)
                             {
                                 MessageBox.Show("Error in Logger ID!", "Communication Error");
                                 gpsCom.Close();
                                 labelProgress.Text = "";
                                 status.Visible = false;
                             }
-                            if (Packet == 27)
+                            if (pollResult == 27)
                             {
                                 MessageBox.Show("No Data Stored in Gps Logger " + loggerId, "Download Error");
                                 gpsCom.Close();
                                 labelProgress.Text = "";
                                 status.Visible = false;
                             }
-                            if (Packet == 26)
+                            if (pollResult == 26)
                             {
                                 // The W500 download waits 10 s per read, twice the W501's 5 s.
                                 gpsCom.ReadTimeout = 10000;
@@ -1841,7 +1841,7 @@ namespace LanriMex
                                 // value at positions 48 to 51.
                                 DataDump.Write("Year,Day,Hour,Minutes,Status,Activity,Temp,Blocknumber,Latitude,Longitude,Altitude,Hdop,Num_of_sats,Fix_time,2D/3D\r\n");
 
-                                while (!temp)
+                                while (!finished)
                                 {
                                     labelProgress.Text = "Downloading Blocks from Gps Logger " + loggerId;
                                     labelProgress.Visible = true;
@@ -1871,7 +1871,7 @@ namespace LanriMex
                                                 KmlFile.Write(KmlText);
                                                 KmlFile.Close();
                                                 DataDump.Close();
-                                                temp = true;
+                                                finished = true;
                                                 labelProgress.Text = "";
                                                 status.Visible = false;
                                                 gpsCom.Close();
@@ -1886,7 +1886,7 @@ namespace LanriMex
                                         gpsCom.Write(System.Convert.ToString(data[64]));
 
                                         if (data[60] == 254 && data[59] == 254 && data[58] == 254) {
-                                            temp = true;
+                                            finished = true;
                                             if (!formatFineW500 && foundDp != false)
                                             {
                                                 MessageBox.Show("Gps Logger " + loggerId + ", FYI the download chosen was not for the W500 model", "Download Complete");
@@ -2330,15 +2330,15 @@ namespace LanriMex
                                                         }
 
                                                         TempString = "";
-                                                        if (j == 2 && temp == false) {
+                                                        if (j == 2 && finished == false) {
                                                             DataDump.Write(hdrString);
                                                         }
-                                                        if (temp && (j == 1 && fixStatus == "3")) {
+                                                        if (finished && (j == 1 && fixStatus == "3")) {
                                                             DataDump.Write(hdrString);
                                                         }
                                                     }
                                                 }
-                                                if (temp == true && j >= 2)
+                                                if (finished == true && j >= 2)
                                                 {
                                                     try
                                                     {
@@ -2355,7 +2355,7 @@ namespace LanriMex
                                         }
                                         catch (TimeoutException)
                                         {
-                                            if (temp != true)
+                                            if (finished != true)
                                             {
                                                 MessageBox.Show("Error Downloading from Gps Logger " + loggerId, "Timeout Error");
                                                 KmlText = "</Folder>\r\n";
@@ -2364,7 +2364,7 @@ namespace LanriMex
                                                 KmlFile.Write(KmlText);
                                                 KmlFile.Close();
                                                 DataDump.Close();
-                                                temp = true;
+                                                finished = true;
                                                 labelProgress.Text = "";
                                                 status.Visible = false;
                                                 gpsCom.Close();
@@ -2373,7 +2373,7 @@ namespace LanriMex
                                     }
                                     catch (TimeoutException)
                                     {
-                                        if (temp != true)
+                                        if (finished != true)
                                         {
                                             MessageBox.Show("Error Downloading from Gps Logger " + loggerId, "Timeout Error");
                                             KmlText = "</Folder>\r\n";
@@ -2382,7 +2382,7 @@ namespace LanriMex
                                             KmlFile.Write(KmlText);
                                             KmlFile.Close();
                                             DataDump.Close();
-                                            temp = true;
+                                            finished = true;
                                             labelProgress.Text = "";
                                             status.Visible = false;
                                             gpsCom.Close();
@@ -2395,7 +2395,7 @@ namespace LanriMex
                         }
                     }
                 }else {
-                    NewDownload.Dispose();
+                    downloadDialog.Dispose();
                 }
             }
             else {
