@@ -19,11 +19,11 @@ namespace LanriMex
 		
 		void RemoteDownload_Click(object sender, EventArgs e)
 		{
-			Int32 X=0;
+			Int32 startChoice=0;
 			Int32 k;
 			Int32 i,j,r;
 			Int32 sn1,sn2,sn3,sn4,sn5,sn6;
-			String tempData = "";
+			String loggerId = "";
 			String finalData="";
 			String OutputLine="";
 			
@@ -34,28 +34,28 @@ namespace LanriMex
 			
 			Int32 GMT = 0;
 			//used in conversions
-			Int32 TempCon = 0;
+			Int32 fieldValue = 0;
 			Int32[] Z = new Int32[412];  
 			String FormatBytes = "";
 		
 			
-			Int32 XTINC;
+			Int32 blockDataLength;
 			Int32 YLINC;
 			Int32 Format;
 			
-			float Si;
-			float Exp = 0,Signbit = 0;
-			float Sig1 = 0,Sig2 = 0,Sig3 = 0;
+			float mantLow;
+			float expHigh = 0,Signbit = 0;
+			float expLowBit = 0,mantHigh = 0,mantMid = 0;
 			float Lat,Lon;
 			Int32 Deg,Frac;
 			
 			Download GpsDownload = new Download(true);
-			DialogResult GpsResult;
+			DialogResult dialogResult;
 			
 			switch(ProductModel.Text){
 				case "W500":
 				if(GpsDownload.ShowDialog(this) == DialogResult.OK){
-					X = GpsDownload.GetBlockNum();
+					startChoice = GpsDownload.GetBlockNum();
 					Format = GpsDownload.GetFormat();
 					GpsDownload.Dispose();
 
@@ -156,24 +156,24 @@ namespace LanriMex
 			                       		//notice that the offset is sent out right behind the serial number, which is 6 bytes
 			                       		
 				                       	sn1 = gpsCom.ReadChar();
-				                       	// The serial number is six ASCII digits. tempData keeps
+				                       	// The serial number is six ASCII digits. loggerId keeps
 				                       	// them as text for the messages and file names.
-				                       	tempData = Convert.ToString(sn1-48);
+				                       	loggerId = Convert.ToString(sn1-48);
 				                       	
 				                       	sn2 = gpsCom.ReadChar();
-				                       	tempData = tempData+(Convert.ToString(sn2-48));
+				                       	loggerId = loggerId+(Convert.ToString(sn2-48));
 				                       	
 				                       	sn3 = gpsCom.ReadChar();
-				                       	tempData = tempData + Convert.ToString(sn3-48);
+				                       	loggerId = loggerId + Convert.ToString(sn3-48);
 				                       	
 				                       	sn4 = gpsCom.ReadChar();				                  
-				                       	tempData = tempData + Convert.ToString(sn4-48);
+				                       	loggerId = loggerId + Convert.ToString(sn4-48);
 				                       	
 				                       	sn5 = gpsCom.ReadChar();
-				                       	tempData = tempData + Convert.ToString(sn5-48);
+				                       	loggerId = loggerId + Convert.ToString(sn5-48);
 				                       	
 				                       	sn6 = gpsCom.ReadChar();
-				                       	tempData = tempData + Convert.ToString(sn6-48);
+				                       	loggerId = loggerId + Convert.ToString(sn6-48);
 				                       	
 				                       	/////////////////////////////
 				                       	//always read this byte next to determine only one result.
@@ -188,9 +188,9 @@ namespace LanriMex
 				                     	// echoed back as text.
 				                     	if( i == 77) 
 						           		{
-											if (X == 0)
+											if (startChoice == 0)
 												gpsCom.Write("0");                	
-											if (X == 1)
+											if (startChoice == 1)
 												gpsCom.Write("1");
 											gpsCom.Write(""+(sn1 - 48));
 											gpsCom.Write(""+(sn2 - 48));
@@ -314,7 +314,7 @@ namespace LanriMex
 						}
 						if (k == 27000)
 						{
-			                MessageBox.Show("No Data Stored in Gps Logger "+tempData,"Download Error");
+			                MessageBox.Show("No Data Stored in Gps Logger "+loggerId,"Download Error");
 							gpsCom.Close();
 							labelProgress.Text = "";
 			                this.status.Visible = false;
@@ -334,15 +334,15 @@ namespace LanriMex
 							// 30 bytes per record, and 60 bytes for the two records whose end
 							// marker is checked.
 							YLINC = 30;
-							XTINC = 60;
+							blockDataLength = 60;
 
 							// File names use the day of year, an unpadded hour and a two-digit
 							// minute. Two runs within the same minute write the same name, and
 							// the false argument overwrites the earlier file.
-							StreamWriter sw = new StreamWriter(@"C:\Northwind Labs\GPS\"+"D"+tempData+"B"+Convert.ToString(X)+"_"+Convert.ToString(DateTime.Now.DayOfYear)+"-"+Convert.ToString(DateTime.Now.Hour)+DateTime.Now.Minute.ToString("00")+".txt",false,System.Text.Encoding.ASCII);
+							StreamWriter sw = new StreamWriter(@"C:\Northwind Labs\GPS\"+"D"+loggerId+"B"+Convert.ToString(startChoice)+"_"+Convert.ToString(DateTime.Now.DayOfYear)+"-"+Convert.ToString(DateTime.Now.Hour)+DateTime.Now.Minute.ToString("00")+".txt",false,System.Text.Encoding.ASCII);
 							// The KML name has no "B" and block-choice part, unlike the text file,
 							// so it depends only on the serial number and the time.
-							StreamWriter xml = new StreamWriter(@"C:\Northwind Labs\GPS\"+"D"+tempData+Convert.ToString(DateTime.Now.DayOfYear)+"-"+Convert.ToString(DateTime.Now.Hour)+DateTime.Now.Minute.ToString("00")+".kml",false,System.Text.Encoding.ASCII);
+							StreamWriter xml = new StreamWriter(@"C:\Northwind Labs\GPS\"+"D"+loggerId+Convert.ToString(DateTime.Now.DayOfYear)+"-"+Convert.ToString(DateTime.Now.Hour)+DateTime.Now.Minute.ToString("00")+".kml",false,System.Text.Encoding.ASCII);
 						    // The KML header and shared point style are written once. Each fix
 						    // later adds one Placemark that refers to the style as "#bendigo".
 						    FullData = "<?xml version=\"1.0\" encoding=\"UTF-8\"?>\r\n";
@@ -370,7 +370,7 @@ namespace LanriMex
 							// main communication loop                            
 							while (done == false)
 							{
-								labelProgress.Text = "Downloading Blocks from Gps Logger "+tempData;
+								labelProgress.Text = "Downloading Blocks from Gps Logger "+loggerId;
 								this.labelProgress.Visible = true;
 								this.progressBar.Visible = true;
 								this.Refresh();
@@ -385,15 +385,15 @@ namespace LanriMex
 									// Reads 64 bytes, Z[1] through Z[64]. Z[0] is never used. Any
 									// read failure closes the KML with its end tags, the text
 									// file and the port and leaves the method directly.
-									for(k=1;k<XTINC+5;k++)
+									for(k=1;k<blockDataLength+5;k++)
 									{
 										Z[k] = 0;
 										try
 										{
-											Z[k] = (int)gpsCom.ReadByte();
+											Z[k] = gpsCom.ReadByte();
 										} catch (Exception)
 										{
-											MessageBox.Show("Error Downloading from Gps Logger " + tempData ,"Timeout Error");
+											MessageBox.Show("Error Downloading from Gps Logger " + loggerId ,"Timeout Error");
 									  		done = true;
 											FullData = "</Folder>\r\n";
 											FullData = FullData+ "</Document>\r\n";
@@ -410,14 +410,14 @@ namespace LanriMex
 									}
 									
 									//before going to the next block in transfer
-									gpsCom.Write(""+Convert.ToString(Z[XTINC+3]));
-									gpsCom.Write(""+Convert.ToString(Z[XTINC+4]));
+									gpsCom.Write(Convert.ToString(Z[blockDataLength+3]));
+									gpsCom.Write(Convert.ToString(Z[blockDataLength+4]));
 									//is this next block the last one
 									
-									if(Z[XTINC]==254 && Z[XTINC-1] == 254 && Z[XTINC-2]==254)
+									if(Z[blockDataLength]==254 && Z[blockDataLength-1] == 254 && Z[blockDataLength-2]==254)
 									{
 										done = true;
-										MessageBox.Show("Gps Logger "+tempData+", Download Complete.\r\n\r\nYou can find your file in the location:\r\n"+((FileStream)sw.BaseStream).Name, "Gps Download");
+										MessageBox.Show("Gps Logger "+loggerId+", Download Complete.\r\n\r\nYou can find your file in the location:\r\n"+((FileStream)sw.BaseStream).Name, "Gps Download");
 										
 										gpsCom.Close();
 										labelProgress.Text = "";
@@ -448,10 +448,10 @@ namespace LanriMex
 														// The year slot appends three characters:
 														// (byte/10)+25 and then byte%10. Example: byte 3
 														// gives "253".
-														TempCon = Convert.ToByte(Z[1+YLINC*(r)]);
-														if((TempCon/10)+25 < 10) finalData = "0";
-														finalData = finalData+Convert.ToString((TempCon/10)+25);
-														if(TempCon%10 == 10) finalData = finalData+"0"; else finalData = finalData+Convert.ToString(TempCon%10);
+														fieldValue = Convert.ToByte(Z[1+YLINC*(r)]);
+														if((fieldValue/10)+25 < 10) finalData = "0";
+														finalData = finalData+Convert.ToString((fieldValue/10)+25);
+														if(fieldValue%10 == 10) finalData = finalData+"0"; else finalData = finalData+Convert.ToString(fieldValue%10);
 													}
 													
 													if(j==2)	//timeslot 2 is GMT day of year
@@ -484,11 +484,11 @@ namespace LanriMex
 													// block.
 													if(j==5)  // status byte
 													{
-														byte FBYTE;
+														byte statusByte;
 														
 														FormatBytes = "";
-														FBYTE = (byte)Z[5+YLINC*(r)]; //variable for debugging
-														switch(FBYTE)
+														statusByte = (byte)Z[5+YLINC*(r)]; //variable for debugging
+														switch(statusByte)
 														{
 															case 192:
 																FormatBytes = "2";
@@ -575,10 +575,10 @@ namespace LanriMex
 															if ( FormatBytes == "0" || FormatBytes == "3")
 																Z[8+YLINC*(r)] = 0;  //1110000 no sats case
 														// The block number is a high byte times 256 plus the
-														// low byte from slot 9. TempCon carries the high
+														// low byte from slot 9. fieldValue carries the high
 														// part between the two slots, so slot 8 must run
 														// before slot 9.
-														TempCon = Z[8+YLINC*(r)] * 256 ;
+														fieldValue = Z[8+YLINC*(r)] * 256 ;
 													}
 													
 													
@@ -589,14 +589,14 @@ namespace LanriMex
 														if(Z[9+YLINC*(r)]==255 )
 															if (FormatBytes == "0" || FormatBytes == "3")
 																Z[9+YLINC*(r)] = 0;  //1110000 no sats case
-														TempCon = TempCon + Z[9+YLINC*(r)];									   			
+														fieldValue = fieldValue + Z[9+YLINC*(r)];									   			
 														// Pads to five digits. Example: high 1 and low 44
 														// give 300, which is written as "00300".
-														if(TempCon < 10000) finalData = finalData+"0"  ;   
-														if(TempCon < 1000) finalData = finalData+"0"  ;
-														if(TempCon < 100) finalData = finalData+"0"  ; 
-														if(TempCon < 10) finalData = finalData+"0"  ; 
-														finalData = finalData+(Convert.ToString(TempCon))  ;   
+														if(fieldValue < 10000) finalData = finalData+"0"  ;   
+														if(fieldValue < 1000) finalData = finalData+"0"  ;
+														if(fieldValue < 100) finalData = finalData+"0"  ; 
+														if(fieldValue < 10) finalData = finalData+"0"  ; 
+														finalData = finalData+(Convert.ToString(fieldValue))  ;   
 													}
 													
 													if(j==10)  //timeslot 10 is latitude exponent
@@ -606,7 +606,7 @@ namespace LanriMex
 														if(Z[10+YLINC*(r)]==255 && FormatBytes != "2")
 															Z[10+YLINC*(r)] = 0;  //1110000 no sats case
 														
-														Exp = Z[10+YLINC*(r)] & 127;  //takes 1111111 which is 127 max, giving first 7 bits as exponent.
+														expHigh = Z[10+YLINC*(r)] & 127;  //takes 1111111 which is 127 max, giving first 7 bits as exponent.
 														Signbit = Convert.ToByte(Z[10+YLINC*(r)] & 128); //takes 10000000 and checks the first bit as sign (0 pos, 128 neg)
 													}
 													
@@ -615,15 +615,15 @@ namespace LanriMex
 														if(Z[11+YLINC*(r)]==255 && FormatBytes != "2")
 															Z[11+YLINC*(r)] = 0;  //1110000 no sats case
 														
-														Sig1 = Z[11+YLINC*(r)] & 128;  //1 bit
-														Sig2 = Z[11+YLINC*(r)] & 127; //7bits
+														expLowBit = Z[11+YLINC*(r)] & 128;  //1 bit
+														mantHigh = Z[11+YLINC*(r)] & 127; //7bits
 													}
 													
 													if(j==12)  //timeslot 12 is middle lat significant bit
 													{
 														if(Z[12+YLINC*(r)]==255 && FormatBytes != "2")
 															Z[12+YLINC*(r)] = 0;  //1110000 no sats case
-														Sig3 = (float)(Z[12+YLINC*(r)]); 
+														mantMid = Z[12+YLINC*(r)]; 
 													}
 													
 													if(j==13)  //timeslot 13 is least LAT significant bit
@@ -631,7 +631,7 @@ namespace LanriMex
 														if(Z[13+YLINC*(r)]==255 && FormatBytes != "2")
 															Z[13+YLINC*(r)] = 0;  //1110000 no sats case
 														
-														Si = Z[13+YLINC*(r)];
+														mantLow = Z[13+YLINC*(r)];
 														// Decodes a 32-bit float packed across four bytes.
 														// The low 7 bits of the exponent byte, doubled, plus
 														// the top bit of the next byte form an 8-bit
@@ -639,7 +639,7 @@ namespace LanriMex
 														// bits are the mantissa, with an implied leading 1.
 														// Example: bytes 63,128,0,0 give (1+0)*2^(126+1-127)
 														// = 1.0, and the next line scales that to 0.000001.
-														Lat = (float)((1f + (Sig2 + (Sig3 + Si/256f)/256f)/128f) * Math.Pow(2, Exp*2f + Sig1/128f - 127f));
+														Lat = (float)((1f + (mantHigh + (mantMid + mantLow/256f)/256f)/128f) * Math.Pow(2, expHigh*2f + expLowBit/128f - 127f));
 														// Stored values are millionths, so after this
 														// division the whole part is degrees. All-zero bytes
 														// still give 2^-127 rather than 0, which is why the
@@ -651,12 +651,12 @@ namespace LanriMex
 														// single "0" instead of a letter.
 														if(Format == 1)
 														{
-															Deg = Convert.ToInt16(Math.Floor((double)Math.Abs(Lat)));
+															Deg = Convert.ToInt16(Math.Floor(Math.Abs(Lat)));
 															if(Deg < 10)
 																finalData = finalData+"0";
 															finalData = finalData+(Convert.ToString(Deg))  ;  
 															
-															Frac = Convert.ToInt32(Math.Floor((double)((Math.Abs(Lat) - Deg)*1000000f)));
+															Frac = Convert.ToInt32(Math.Floor((Math.Abs(Lat) - Deg)*1000000f));
 															if(Frac < 100000) finalData = finalData+"0";
 															if(Frac < 10000) finalData = finalData+"0";
 															if(Frac < 1000) finalData = finalData+"0";
@@ -677,7 +677,7 @@ namespace LanriMex
 														if(Format == 2)  //putting in ASCII formatted LAT end of sin string
 														{
 															LatOutput = "";
-															Deg = Convert.ToInt16(Math.Floor((double)Math.Abs(Lat)));
+															Deg = Convert.ToInt16(Math.Floor(Math.Abs(Lat)));
 															// Format 2 writes a sign, then degrees and a
 															// six-digit fraction. LatOutput keeps the same value
 															// with a decimal point for the KML file; it gets '-'
@@ -712,7 +712,7 @@ namespace LanriMex
 															// "45.500000".
 															Lat = (Math.Abs(Lat) - Deg)*100f/60f;
 															Lat = Lat * 1000000f;
-															Frac = Convert.ToInt32(Math.Floor((double)Lat));
+															Frac = Convert.ToInt32(Math.Floor(Lat));
 															if(Frac < 100000) 
 															{
 																finalData = finalData+"0";
@@ -748,7 +748,7 @@ namespace LanriMex
 														if(Z[14+YLINC*(r)]==255 && FormatBytes != "2")
 															Z[14+YLINC*(r)] = 0;  //1110000 no sats case
 														
-														Exp = Z[14+YLINC*(r)] & 127;  //takes 1111111 which is 127 max, giving first 7 bits as exponent.
+														expHigh = Z[14+YLINC*(r)] & 127;  //takes 1111111 which is 127 max, giving first 7 bits as exponent.
 														Signbit = Convert.ToByte(Z[14+YLINC*(r)] & 128); //takes 10000000 and checks the first bit as sign (0 pos, 128 neg)
 													}
 													
@@ -756,38 +756,38 @@ namespace LanriMex
 													{
 														if(Z[15+YLINC*(r)]==255 && FormatBytes != "2" )
 															Z[15+YLINC*(r)] = 0;  //1110000 no sats case
-														Sig1 = Z[15+YLINC*(r)] & 128;  //1 bit
-														Sig2 = Z[15+YLINC*(r)] & 127; //7bits
+														expLowBit = Z[15+YLINC*(r)] & 128;  //1 bit
+														mantHigh = Z[15+YLINC*(r)] & 127; //7bits
 													}
 													
 													if(j==16)  //timeslot 16 is middle lon significant bit
 													{
 														if(Z[16+YLINC*(r)]==255 && FormatBytes != "2")
 															Z[16+YLINC*(r)] = 0;  //1110000 no sats case
-														Sig3 = (float)(Z[16+YLINC*(r)]); 
+														mantMid = Z[16+YLINC*(r)]; 
 													}
 													
 													if(j==17)  //timeslot 17 is least LON significant bit
 													{
 														if(Z[17+YLINC*(r)]==255 && FormatBytes != "2")
 															Z[17+YLINC*(r)] = 0;  //1110000 no sats case
-														Si = Z[17+YLINC*(r)];
+														mantLow = Z[17+YLINC*(r)];
 														// Same packed-float decoding as the latitude, using
 														// the exponent and mantissa bytes of slots 14 to 17.
-														Lon = (float)((1f + (Sig2 + (Sig3 + Si/256f)/256f)/128f) * Math.Pow(2, Exp*2f + Sig1/128f - 127f));
+														Lon = (float)((1f + (mantHigh + (mantMid + mantLow/256f)/256f)/128f) * Math.Pow(2, expHigh*2f + expLowBit/128f - 127f));
 														Lon = Lon / 1000000f;
 														if(Format == 1)
 														{
 															// Longitude degrees are padded to three digits, so 7
 															// becomes "007".
-															Deg = Convert.ToInt16(Math.Floor((double)Math.Abs(Lon)));
+															Deg = Convert.ToInt16(Math.Floor(Math.Abs(Lon)));
 															if(Deg < 100)
 																finalData = finalData+"0";
 															if(Deg < 10)
 																finalData = finalData+"0";
 															finalData = finalData+(Convert.ToString(Deg))  ;  
 															
-															Frac = Convert.ToInt32(Math.Floor((double)((Math.Abs(Lon) - Deg)*1000000f)));
+															Frac = Convert.ToInt32(Math.Floor((Math.Abs(Lon) - Deg)*1000000f));
 															if(Frac < 100000) finalData = finalData+"0";
 															if(Frac < 10000) finalData = finalData+"0";
 															if(Frac < 1000) finalData = finalData+"0";
@@ -808,7 +808,7 @@ namespace LanriMex
 														if(Format == 2)
 														{
 															LongOutput = "";
-															Deg = Convert.ToInt16(Math.Floor((double)Math.Abs(Lon)));
+															Deg = Convert.ToInt16(Math.Floor(Math.Abs(Lon)));
 															// A longitude of zero is checked in millionths,
 															// as for the latitude.
 															if(Convert.ToInt32(Lon * 1000000f) == 0)
@@ -844,7 +844,7 @@ namespace LanriMex
 															// 0.75, so Frac is 750000.
 															Lon = (Math.Abs(Lon) - Deg)*100f/60f;
 															Lon = Lon * 1000000f;
-															Frac = Convert.ToInt32(Math.Floor((double)Lon));
+															Frac = Convert.ToInt32(Math.Floor(Lon));
 															if(Frac < 100000) 
 															{
 																finalData = finalData+"0";
@@ -943,7 +943,7 @@ namespace LanriMex
 														// Any other status forces it to 0.
 														if(FormatBytes != "2")
 															Z[22+YLINC*(r)] = 0;  //1110000 no sats or W501 case
-														TempCon = Z[22+YLINC*(r)] * 256 ;
+														fieldValue = Z[22+YLINC*(r)] * 256 ;
 													}
 													
 													
@@ -953,12 +953,12 @@ namespace LanriMex
 														//result into an integer?
 														if(FormatBytes != "2")
 															Z[23+YLINC*(r)] = 0;  //1110000 no sats
-														TempCon = TempCon + Z[23+YLINC*(r)];									   			
+														fieldValue = fieldValue + Z[23+YLINC*(r)];									   			
 														// Pads the correction time to four digits.
-														if(TempCon < 1000) finalData = finalData+"0"  ;  
-														if(TempCon < 100) finalData = finalData+"0"  ;
-														if(TempCon < 10) finalData = finalData+"0"  ; 
-														finalData = finalData+(Convert.ToString(TempCon))  ;   
+														if(fieldValue < 1000) finalData = finalData+"0"  ;  
+														if(fieldValue < 100) finalData = finalData+"0"  ;
+														if(fieldValue < 10) finalData = finalData+"0"  ; 
+														finalData = finalData+(Convert.ToString(fieldValue))  ;   
 													}
 													
 													if(j==24)
@@ -1100,7 +1100,7 @@ namespace LanriMex
 										// second close when the last block already closed them.
 										if(!done)
 										{
-											MessageBox.Show("Error Downloading from Gps Logger " + tempData ,"Timeout Error");
+											MessageBox.Show("Error Downloading from Gps Logger " + loggerId ,"Timeout Error");
 											//close files
 											FullData = "</Folder>\r\n";
 											FullData = FullData+ "</Document>\r\n";
@@ -1119,7 +1119,7 @@ namespace LanriMex
 								{
 									if(!done)
 									{
-										MessageBox.Show("Error Downloading from Gps Logger " + tempData ,"Timeout Error");
+										MessageBox.Show("Error Downloading from Gps Logger " + loggerId ,"Timeout Error");
 										//close files
 										FullData = "</Folder>\r\n";
 										FullData = FullData+ "</Document>\r\n";
@@ -1153,9 +1153,9 @@ namespace LanriMex
 				// Same handshake and decoding as the first model. The differences are its CSV
 				// columns and the reset path taken when the dialog returns Yes.
 				case "W501":
-				GpsResult = GpsDownload.ShowDialog(this);
-				if(GpsResult == DialogResult.OK){
-					X = GpsDownload.GetBlockNum();
+				dialogResult = GpsDownload.ShowDialog(this);
+				if(dialogResult == DialogResult.OK){
+					startChoice = GpsDownload.GetBlockNum();
 					Format = GpsDownload.GetFormat();
 					GpsDownload.Dispose();
 					
@@ -1238,22 +1238,22 @@ namespace LanriMex
 			                       		//notice that the offset is sent out right behind the serial number, which is 6 bytes
 			                       		
 				                       	sn1 = gpsCom.ReadChar();
-				                       	tempData = Convert.ToString(sn1-48);
+				                       	loggerId = Convert.ToString(sn1-48);
 				                       	
 				                       	sn2 = gpsCom.ReadChar();
-				                       	tempData = tempData+(Convert.ToString(sn2-48));
+				                       	loggerId = loggerId+(Convert.ToString(sn2-48));
 				                       	
 				                       	sn3 = gpsCom.ReadChar();
-				                       	tempData = tempData + Convert.ToString(sn3-48);
+				                       	loggerId = loggerId + Convert.ToString(sn3-48);
 				                       	
 				                       	sn4 = gpsCom.ReadChar();				                  
-				                       	tempData = tempData + Convert.ToString(sn4-48);
+				                       	loggerId = loggerId + Convert.ToString(sn4-48);
 				                       	
 				                       	sn5 = gpsCom.ReadChar();
-				                       	tempData = tempData + Convert.ToString(sn5-48);
+				                       	loggerId = loggerId + Convert.ToString(sn5-48);
 				                       	
 				                       	sn6 = gpsCom.ReadChar();
-				                       	tempData = tempData + Convert.ToString(sn6-48);
+				                       	loggerId = loggerId + Convert.ToString(sn6-48);
 				                       	
 				                       	/////////////////////////////
 				                       	//always read this byte next to determine only one result.
@@ -1263,9 +1263,9 @@ namespace LanriMex
 				        				
 				                     	if( i == 77) 
 						           		{
-											if (X == 0)
+											if (startChoice == 0)
 												gpsCom.Write("0");                	
-											if (X == 1)
+											if (startChoice == 1)
 												gpsCom.Write("1");
 											gpsCom.Write(""+(sn1 - 48));
 											gpsCom.Write(""+(sn2 - 48));
@@ -1378,7 +1378,7 @@ namespace LanriMex
 						}
 						if (k == 27000)
 						{
-			                MessageBox.Show("No Data Stored in Gps Logger "+tempData,"Download Error");
+			                MessageBox.Show("No Data Stored in Gps Logger "+loggerId,"Download Error");
 							gpsCom.Close();
 							labelProgress.Text = "";
 			                this.status.Visible = false;
@@ -1394,10 +1394,10 @@ namespace LanriMex
 							
 												
 							YLINC = 30;
-							XTINC = 60;
+							blockDataLength = 60;
 
-							StreamWriter sw = new StreamWriter(@"C:\Northwind Labs\GPS\"+"D"+tempData+"B"+Convert.ToString(X)+"_"+Convert.ToString(DateTime.Now.DayOfYear)+"-"+Convert.ToString(DateTime.Now.Hour)+DateTime.Now.Minute.ToString("00")+".txt",false,System.Text.Encoding.ASCII);
-							StreamWriter xml = new StreamWriter(@"C:\Northwind Labs\GPS\"+"D"+tempData+Convert.ToString(DateTime.Now.DayOfYear)+"-"+Convert.ToString(DateTime.Now.Hour)+DateTime.Now.Minute.ToString("00")+".kml",false,System.Text.Encoding.ASCII);
+							StreamWriter sw = new StreamWriter(@"C:\Northwind Labs\GPS\"+"D"+loggerId+"B"+Convert.ToString(startChoice)+"_"+Convert.ToString(DateTime.Now.DayOfYear)+"-"+Convert.ToString(DateTime.Now.Hour)+DateTime.Now.Minute.ToString("00")+".txt",false,System.Text.Encoding.ASCII);
+							StreamWriter xml = new StreamWriter(@"C:\Northwind Labs\GPS\"+"D"+loggerId+Convert.ToString(DateTime.Now.DayOfYear)+"-"+Convert.ToString(DateTime.Now.Hour)+DateTime.Now.Minute.ToString("00")+".kml",false,System.Text.Encoding.ASCII);
 						    FullData = "<?xml version=\"1.0\" encoding=\"UTF-8\"?>\r\n";
 						    FullData = FullData+ "<kml xmlns=\"http://www.opengis.net/kml/2.2\">\r\n";
 						    FullData = FullData+ "<Document>\r\n";
@@ -1423,7 +1423,7 @@ namespace LanriMex
 							// main communication loop                            
 							while (done == false)
 							{
-								labelProgress.Text = "Downloading Blocks from Gps Logger "+tempData;
+								labelProgress.Text = "Downloading Blocks from Gps Logger "+loggerId;
 								this.labelProgress.Visible = true;
 								this.progressBar.Visible = true;
 								this.Refresh();
@@ -1435,15 +1435,15 @@ namespace LanriMex
 								//begin transfer of blocks
 								try
 								{
-									for(k=1;k<XTINC+5;k++)
+									for(k=1;k<blockDataLength+5;k++)
 									{
 										Z[k] = 0;
 										try
 										{
-											Z[k] = (int)gpsCom.ReadByte();
+											Z[k] = gpsCom.ReadByte();
 										} catch (Exception)
 										{
-											MessageBox.Show("Error Downloading from Gps Logger " + tempData ,"Timeout Error");
+											MessageBox.Show("Error Downloading from Gps Logger " + loggerId ,"Timeout Error");
 									  		done = true;
 											FullData = "</Folder>\r\n";
 											FullData = FullData+ "</Document>\r\n";
@@ -1460,14 +1460,14 @@ namespace LanriMex
 									}
 									
 									//before going to the next block in transfer
-									gpsCom.Write(""+Convert.ToString(Z[XTINC+3]));
-									gpsCom.Write(""+Convert.ToString(Z[XTINC+4]));
+									gpsCom.Write(Convert.ToString(Z[blockDataLength+3]));
+									gpsCom.Write(Convert.ToString(Z[blockDataLength+4]));
 									//is this next block the last one
 									
-									if(Z[XTINC]==254 && Z[XTINC-1] == 254 && Z[XTINC-2]==254)
+									if(Z[blockDataLength]==254 && Z[blockDataLength-1] == 254 && Z[blockDataLength-2]==254)
 									{
 										done = true;
-										MessageBox.Show("Gps Logger "+tempData+", Download Complete.\r\n\r\nYou can find your file in the location:\r\n"+((FileStream)sw.BaseStream).Name, "Gps Download");
+										MessageBox.Show("Gps Logger "+loggerId+", Download Complete.\r\n\r\nYou can find your file in the location:\r\n"+((FileStream)sw.BaseStream).Name, "Gps Download");
 										
 										gpsCom.Close();
 										labelProgress.Text = "";
@@ -1488,10 +1488,10 @@ namespace LanriMex
 											
 													if(j==1)  //timeslot 1 is GMT year
 													{
-														TempCon = Convert.ToByte(Z[1+YLINC*(r)]);
-														if((TempCon/10)+25 < 10) finalData = "0";
-														finalData = finalData+Convert.ToString((TempCon/10)+25);
-														if(TempCon%10 == 10) finalData = finalData+"0"; else finalData = finalData+Convert.ToString(TempCon%10);
+														fieldValue = Convert.ToByte(Z[1+YLINC*(r)]);
+														if((fieldValue/10)+25 < 10) finalData = "0";
+														finalData = finalData+Convert.ToString((fieldValue/10)+25);
+														if(fieldValue%10 == 10) finalData = finalData+"0"; else finalData = finalData+Convert.ToString(fieldValue%10);
 													}
 													
 													if(j==2)	//timeslot 2 is GMT day of year
@@ -1520,11 +1520,11 @@ namespace LanriMex
 												   
 													if(j==5)  // status byte
 													{
-														byte FBYTE;
+														byte statusByte;
 														
 														FormatBytes = "";
-														FBYTE = (byte)Z[5+YLINC*(r)]; //variable for debugging
-														switch(FBYTE)
+														statusByte = (byte)Z[5+YLINC*(r)]; //variable for debugging
+														switch(statusByte)
 														{
 															case 192:
 																FormatBytes = "2";
@@ -1600,7 +1600,7 @@ namespace LanriMex
 														if(Z[8+YLINC*(r)]==255 )
 															if ( FormatBytes == "0" || FormatBytes == "3")
 																Z[8+YLINC*(r)] = 0;  //1110000 no sats case
-														TempCon = Z[8+YLINC*(r)] * 256 ;
+														fieldValue = Z[8+YLINC*(r)] * 256 ;
 													}
 													
 													
@@ -1611,12 +1611,12 @@ namespace LanriMex
 														if(Z[9+YLINC*(r)]==255 )
 															if (FormatBytes == "0" || FormatBytes == "3")
 																Z[9+YLINC*(r)] = 0;  //1110000 no sats case
-														TempCon = TempCon + Z[9+YLINC*(r)];									   			
-														if(TempCon < 10000) finalData = finalData+"0"  ;   
-														if(TempCon < 1000) finalData = finalData+"0"  ;
-														if(TempCon < 100) finalData = finalData+"0"  ; 
-														if(TempCon < 10) finalData = finalData+"0"  ; 
-														finalData = finalData+(Convert.ToString(TempCon))  ;   
+														fieldValue = fieldValue + Z[9+YLINC*(r)];									   			
+														if(fieldValue < 10000) finalData = finalData+"0"  ;   
+														if(fieldValue < 1000) finalData = finalData+"0"  ;
+														if(fieldValue < 100) finalData = finalData+"0"  ; 
+														if(fieldValue < 10) finalData = finalData+"0"  ; 
+														finalData = finalData+(Convert.ToString(fieldValue))  ;   
 													}
 													
 													if(j==10)  //timeslot 10 is latitude exponent
@@ -1624,7 +1624,7 @@ namespace LanriMex
 														if(Z[10+YLINC*(r)]==255 && FormatBytes != "2")
 															Z[10+YLINC*(r)] = 0;  //1110000 no sats case
 														
-														Exp = Z[10+YLINC*(r)] & 127;  //takes 1111111 which is 127 max, giving first 7 bits as exponent.
+														expHigh = Z[10+YLINC*(r)] & 127;  //takes 1111111 which is 127 max, giving first 7 bits as exponent.
 														Signbit = Convert.ToByte(Z[10+YLINC*(r)] & 128); //takes 10000000 and checks the first bit as sign (0 pos, 128 neg)
 													}
 													
@@ -1633,15 +1633,15 @@ namespace LanriMex
 														if(Z[11+YLINC*(r)]==255 && FormatBytes != "2")
 															Z[11+YLINC*(r)] = 0;  //1110000 no sats case
 														
-														Sig1 = Z[11+YLINC*(r)] & 128;  //1 bit
-														Sig2 = Z[11+YLINC*(r)] & 127; //7bits
+														expLowBit = Z[11+YLINC*(r)] & 128;  //1 bit
+														mantHigh = Z[11+YLINC*(r)] & 127; //7bits
 													}
 													
 													if(j==12)  //timeslot 12 is middle lat significant bit
 													{
 														if(Z[12+YLINC*(r)]==255 && FormatBytes != "2")
 															Z[12+YLINC*(r)] = 0;  //1110000 no sats case
-														Sig3 = (float)(Z[12+YLINC*(r)]); 
+														mantMid = Z[12+YLINC*(r)]; 
 													}
 													
 													if(j==13)  //timeslot 13 is least LAT significant bit
@@ -1649,17 +1649,17 @@ namespace LanriMex
 														if(Z[13+YLINC*(r)]==255 && FormatBytes != "2")
 															Z[13+YLINC*(r)] = 0;  //1110000 no sats case
 														
-														Si = Z[13+YLINC*(r)];
-														Lat = (float)((1f + (Sig2 + (Sig3 + Si/256f)/256f)/128f) * Math.Pow(2, Exp*2f + Sig1/128f - 127f));
+														mantLow = Z[13+YLINC*(r)];
+														Lat = (float)((1f + (mantHigh + (mantMid + mantLow/256f)/256f)/128f) * Math.Pow(2, expHigh*2f + expLowBit/128f - 127f));
 														Lat = Lat / 1000000f;
 														if(Format == 1)
 														{
-															Deg = Convert.ToInt16(Math.Floor((double)Math.Abs(Lat)));
+															Deg = Convert.ToInt16(Math.Floor(Math.Abs(Lat)));
 															if(Deg < 10)
 																finalData = finalData+"0";
 															finalData = finalData+(Convert.ToString(Deg))  ;  
 															
-															Frac = Convert.ToInt32(Math.Floor((double)((Math.Abs(Lat) - Deg)*1000000f)));
+															Frac = Convert.ToInt32(Math.Floor((Math.Abs(Lat) - Deg)*1000000f));
 															if(Frac < 100000) finalData = finalData+"0";
 															if(Frac < 10000) finalData = finalData+"0";
 															if(Frac < 1000) finalData = finalData+"0";
@@ -1680,7 +1680,7 @@ namespace LanriMex
 														if(Format == 2)  //putting in ASCII formatted LAT end of sin string
 														{
 															LatOutput = "";
-															Deg = Convert.ToInt16(Math.Floor((double)Math.Abs(Lat)));
+															Deg = Convert.ToInt16(Math.Floor(Math.Abs(Lat)));
 															if(Convert.ToInt32(Lat * 1000000f) == 0)
 															{
 																finalData = finalData+"0";
@@ -1706,7 +1706,7 @@ namespace LanriMex
 															
 															Lat = (Math.Abs(Lat) - Deg)*100f/60f;
 															Lat = Lat * 1000000f;
-															Frac = Convert.ToInt32(Math.Floor((double)Lat));
+															Frac = Convert.ToInt32(Math.Floor(Lat));
 															if(Frac < 100000) 
 															{
 																finalData = finalData+"0";
@@ -1742,7 +1742,7 @@ namespace LanriMex
 														if(Z[14+YLINC*(r)]==255 && FormatBytes != "2")
 															Z[14+YLINC*(r)] = 0;  //1110000 no sats case
 														
-														Exp = Z[14+YLINC*(r)] & 127;  //takes 1111111 which is 127 max, giving first 7 bits as exponent.
+														expHigh = Z[14+YLINC*(r)] & 127;  //takes 1111111 which is 127 max, giving first 7 bits as exponent.
 														Signbit = Convert.ToByte(Z[14+YLINC*(r)] & 128); //takes 10000000 and checks the first bit as sign (0 pos, 128 neg)
 													}
 													
@@ -1750,34 +1750,34 @@ namespace LanriMex
 													{
 														if(Z[15+YLINC*(r)]==255 && FormatBytes != "2" )
 															Z[15+YLINC*(r)] = 0;  //1110000 no sats case
-														Sig1 = Z[15+YLINC*(r)] & 128;  //1 bit
-														Sig2 = Z[15+YLINC*(r)] & 127; //7bits
+														expLowBit = Z[15+YLINC*(r)] & 128;  //1 bit
+														mantHigh = Z[15+YLINC*(r)] & 127; //7bits
 													}
 													
 													if(j==16)  //timeslot 16 is middle lon significant bit
 													{
 														if(Z[16+YLINC*(r)]==255 && FormatBytes != "2")
 															Z[16+YLINC*(r)] = 0;  //1110000 no sats case
-														Sig3 = (float)(Z[16+YLINC*(r)]); 
+														mantMid = Z[16+YLINC*(r)]; 
 													}
 													
 													if(j==17)  //timeslot 17 is least LON significant bit
 													{
 														if(Z[17+YLINC*(r)]==255 && FormatBytes != "2")
 															Z[17+YLINC*(r)] = 0;  //1110000 no sats case
-														Si = Z[17+YLINC*(r)];
-														Lon = (float)((1f + (Sig2 + (Sig3 + Si/256f)/256f)/128f) * Math.Pow(2, Exp*2f + Sig1/128f - 127f));
+														mantLow = Z[17+YLINC*(r)];
+														Lon = (float)((1f + (mantHigh + (mantMid + mantLow/256f)/256f)/128f) * Math.Pow(2, expHigh*2f + expLowBit/128f - 127f));
 														Lon = Lon / 1000000f;
 														if(Format == 1)
 														{
-															Deg = Convert.ToInt16(Math.Floor((double)Math.Abs(Lon)));
+															Deg = Convert.ToInt16(Math.Floor(Math.Abs(Lon)));
 															if(Deg < 100)
 																finalData = finalData+"0";
 															if(Deg < 10)
 																finalData = finalData+"0";
 															finalData = finalData+(Convert.ToString(Deg))  ;  
 															
-															Frac = Convert.ToInt32(Math.Floor((double)((Math.Abs(Lon) - Deg)*1000000f)));
+															Frac = Convert.ToInt32(Math.Floor((Math.Abs(Lon) - Deg)*1000000f));
 															if(Frac < 100000) finalData = finalData+"0";
 															if(Frac < 10000) finalData = finalData+"0";
 															if(Frac < 1000) finalData = finalData+"0";
@@ -1798,7 +1798,7 @@ namespace LanriMex
 														if(Format == 2)
 														{
 															LongOutput = "";
-															Deg = Convert.ToInt16(Math.Floor((double)Math.Abs(Lon)));
+															Deg = Convert.ToInt16(Math.Floor(Math.Abs(Lon)));
 															if(Convert.ToInt32(Lon * 1000000f) == 0)
 															{
 																finalData = finalData+"0";
@@ -1829,7 +1829,7 @@ namespace LanriMex
 															
 															Lon = (Math.Abs(Lon) - Deg)*100f/60f;
 															Lon = Lon * 1000000f;
-															Frac = Convert.ToInt32(Math.Floor((double)Lon));
+															Frac = Convert.ToInt32(Math.Floor(Lon));
 															if(Frac < 100000) 
 															{
 																finalData = finalData+"0";
@@ -1923,7 +1923,7 @@ namespace LanriMex
 													{
 														if(FormatBytes != "2")
 															Z[22+YLINC*(r)] = 0;  //1110000 no sats or W501 case
-														TempCon = Z[22+YLINC*(r)] * 256 ;
+														fieldValue = Z[22+YLINC*(r)] * 256 ;
 													}
 													
 													
@@ -1933,11 +1933,11 @@ namespace LanriMex
 														//result into an integer?
 														if(FormatBytes != "2")
 															Z[23+YLINC*(r)] = 0;  //1110000 no sats
-														TempCon = TempCon + Z[23+YLINC*(r)];									   			
-														if(TempCon < 1000) finalData = finalData+"0"  ;  
-														if(TempCon < 100) finalData = finalData+"0"  ;
-														if(TempCon < 10) finalData = finalData+"0"  ; 
-														finalData = finalData+(Convert.ToString(TempCon))  ;   
+														fieldValue = fieldValue + Z[23+YLINC*(r)];									   			
+														if(fieldValue < 1000) finalData = finalData+"0"  ;  
+														if(fieldValue < 100) finalData = finalData+"0"  ;
+														if(fieldValue < 10) finalData = finalData+"0"  ; 
+														finalData = finalData+(Convert.ToString(fieldValue))  ;   
 													}
 													
 												}catch (Exception)
@@ -2037,7 +2037,7 @@ namespace LanriMex
 									{
 										if(!done)
 										{
-											MessageBox.Show("Error Downloading from Gps Logger " + tempData ,"Timeout Error");
+											MessageBox.Show("Error Downloading from Gps Logger " + loggerId ,"Timeout Error");
 											//close files
 											FullData = "</Folder>\r\n";
 											FullData = FullData+ "</Document>\r\n";
@@ -2056,7 +2056,7 @@ namespace LanriMex
 								{
 									if(!done)
 									{
-										MessageBox.Show("Error Downloading from Gps Logger " + tempData ,"Timeout Error");
+										MessageBox.Show("Error Downloading from Gps Logger " + loggerId ,"Timeout Error");
 										//close files
 										FullData = "</Folder>\r\n";
 										FullData = FullData+ "</Document>\r\n";
@@ -2076,7 +2076,7 @@ namespace LanriMex
 				}else{
 					// Yes from the dialog asks for a remote reset instead of a download, addressed
 					// by the serial number typed in the dialog.
-					if(GpsResult == DialogResult.Yes){
+					if(dialogResult == DialogResult.Yes){
 						if(this.SerPort.Text == ""){
 							MessageBox.Show("Choose a Serial Port to use!","Choose Port");
 						}else{
