@@ -15,11 +15,11 @@ namespace LanriMex
         private void convertData_Click(object sender, EventArgs e)
         {
             bool eof = false;
-            String line, output, prevLine, streetAdd;
-            int year, jday, hour, usedToBeJday, day;
-            String month, usedToBeDay;
+            String line, output, prevOutput, latitudeText;
+            int year, jday, hour, daysBeforeMonth, day;
+            String month, monthText;
             String minute;
-            String temp;
+            String longitudeText;
             Boolean leapYearFlag;
             var blockNum = 0;
 
@@ -30,9 +30,7 @@ namespace LanriMex
             DataConversion menu = new DataConversion();
 
 
-            DialogResult result1 = menu.ShowDialog(this);
-
-            if (result1 == DialogResult.OK)
+            if (menu.ShowDialog(this) == DialogResult.OK)
             {
 
                 // The values 1 to 5 are tested further down: 1 gives CSV with month and day, 2
@@ -124,9 +122,9 @@ namespace LanriMex
                 while (eof != true)
                 {
                     line = "";
-                    // prevLine is assigned here but never read in this branch. Only the track-line
+                    // prevOutput is assigned here but never read in this branch. Only the track-line
                     // branch uses it.
-                    prevLine = output;
+                    prevOutput = output;
                     line = infile.ReadLine();
                     // The first empty line ends the conversion, even when more lines follow it.
                     // The footer is written here, and both files are closed only on this path.
@@ -304,19 +302,19 @@ namespace LanriMex
                             blockNum = Convert.ToInt16(line.Substring(22, 5));
                             if (line.Substring(39, 1) == "-")
                             {
-                                temp = line.Substring(39, 11);
+                                longitudeText = line.Substring(39, 11);
                             }
                             else
                             {
-                                temp = line.Substring(40, 10);
+                                longitudeText = line.Substring(40, 10);
                             }
                             if (line.Substring(28, 1) == "-")
                             {
-                                streetAdd = line.Substring(28, 10);
+                                latitudeText = line.Substring(28, 10);
                             }
                             else
                             {
-                                streetAdd = line.Substring(29, 9);
+                                latitudeText = line.Substring(29, 9);
                             }
 
                             output = "";
@@ -325,8 +323,8 @@ namespace LanriMex
                             output = output + "block #" + blockNum.ToString() + "\r\n";
                             output = output + "yr:" + year.ToString() + " month:" + month + " day:" + day.ToString() + "\r\n";
                             output = output + "hr:" + hour.ToString() + " mn:" + minute + "\r\n";
-                            output = output + "lat:" + streetAdd + "\r\n";
-                            output = output + "long:" + temp + "</description>\r\n";
+                            output = output + "lat:" + latitudeText + "\r\n";
+                            output = output + "long:" + longitudeText + "</description>\r\n";
 
                             output = output + "<styleUrl>#bendigo</styleUrl>\r\n";
                             output = output + "<Point>\r\n";
@@ -406,9 +404,9 @@ namespace LanriMex
                 while (eof != true)
                 {
                     line = "";
-                    // prevLine is assigned here but never read in this branch. Only the track-line
+                    // prevOutput is assigned here but never read in this branch. Only the track-line
                     // branch uses it.
-                    prevLine = output;
+                    prevOutput = output;
                     line = infile.ReadLine();
                     if (line is null || line == "")
                     {
@@ -557,19 +555,19 @@ namespace LanriMex
                             blockNum = Convert.ToInt16(line.Substring(22, 5));
                             if (line.Substring(39, 1) == "-")
                             {
-                                temp = line.Substring(39, 11);
+                                longitudeText = line.Substring(39, 11);
                             }
                             else
                             {
-                                temp = line.Substring(40, 10);
+                                longitudeText = line.Substring(40, 10);
                             }
                             if (line.Substring(28, 1) == "-")
                             {
-                                streetAdd = line.Substring(28, 10);
+                                latitudeText = line.Substring(28, 10);
                             }
                             else
                             {
-                                streetAdd = line.Substring(29, 9);
+                                latitudeText = line.Substring(29, 9);
                             }
 
                             output = "";
@@ -578,8 +576,8 @@ namespace LanriMex
                             output = output + "block #" + blockNum.ToString() + "\r\n";
                             output = output + "yr:" + year.ToString() + " jd:" + jday.ToString() + "\r\n";
                             output = output + "hr:" + hour.ToString() + " mn:" + minute + "\r\n";
-                            output = output + "lat:" + streetAdd + "\r\n";
-                            output = output + "long:" + temp + "</description>\r\n";
+                            output = output + "lat:" + latitudeText + "\r\n";
+                            output = output + "long:" + longitudeText + "</description>\r\n";
 
                             output = output + "<styleUrl>#bendigo</styleUrl>\r\n";
                             output = output + "<Point>\r\n";
@@ -646,11 +644,11 @@ namespace LanriMex
                 while (eof != true)
                 {
                     line = "";
-                    // After a line is converted, output holds that line's tuple, so prevLine is
+                    // After a line is converted, output holds that line's tuple, so prevOutput is
                     // non-empty exactly when an earlier line in this loop has written a tuple.
                     // That lets the space separator go before every tuple except the first. A line
                     // that is skipped leaves output as it is.
-                    prevLine = output;
+                    prevOutput = output;
                     line = infile.ReadLine();
                     if (line == null || line == "")
                     {
@@ -686,7 +684,7 @@ namespace LanriMex
                         output = "";
                         if (line.Substring(38, 1) == "S" || line.Substring(38, 1) == "N")
                         {
-                            if (prevLine != "")
+                            if (prevOutput != "")
                             {
                                 output = output + " ";
                             }
@@ -741,7 +739,7 @@ namespace LanriMex
                             // These lines have no N/S marker, and their coordinate text is copied
                             // as it is. A '-' at column 39 or column 28 shifts the start of that
                             // field one column left so the sign is kept.
-                            if (prevLine != "")
+                            if (prevOutput != "")
                             {
                                 output = output + " ";
                             }
@@ -860,138 +858,138 @@ namespace LanriMex
                     {
                         leapYearFlag = true;
                     }
-                    // usedToBeJday is the number of days before the start of the month that jday
-                    // falls in, and usedToBeDay is that month as a two-digit string. The checks go
+                    // daysBeforeMonth is the number of days before the start of the month that jday
+                    // falls in, and monthText is that month as a two-digit string. The checks go
                     // up in order, so the last one that is true wins. For example, jday 75 in a
                     // leap year is greater than 60 but not 91, so it gives month "03" and day 75 -
                     // 60 = 15.
-                    usedToBeJday = 0;
-                    usedToBeDay = "01";
+                    daysBeforeMonth = 0;
+                    monthText = "01";
                     // convert jday to calender month and day
                     if (leapYearFlag)
                     {
                         if (jday > 31)
                         {
-                            usedToBeJday = 31;
-                            usedToBeDay = "02";
+                            daysBeforeMonth = 31;
+                            monthText = "02";
                         }
                         if (jday > 60)
                         {
-                            usedToBeJday = 60;
-                            usedToBeDay = "03";
+                            daysBeforeMonth = 60;
+                            monthText = "03";
                         }
                         if (jday > 91)
                         {
-                            usedToBeJday = 91;
-                            usedToBeDay = "04";
+                            daysBeforeMonth = 91;
+                            monthText = "04";
                         }
                         if (jday > 121)
                         {
-                            usedToBeJday = 121;
-                            usedToBeDay = "05";
+                            daysBeforeMonth = 121;
+                            monthText = "05";
                         }
                         if (jday > 152)
                         {
-                            usedToBeJday = 152;
-                            usedToBeDay = "06";
+                            daysBeforeMonth = 152;
+                            monthText = "06";
                         }
                         if (jday > 182)
                         {
-                            usedToBeJday = 182;
-                            usedToBeDay = "07";
+                            daysBeforeMonth = 182;
+                            monthText = "07";
                         }
                         if (jday > 213)
                         {
-                            usedToBeJday = 213;
-                            usedToBeDay = "08";
+                            daysBeforeMonth = 213;
+                            monthText = "08";
                         }
                         if (jday > 244)
                         {
-                            usedToBeJday = 244;
-                            usedToBeDay = "09";
+                            daysBeforeMonth = 244;
+                            monthText = "09";
                         }
                         if (jday > 274)
                         {
-                            usedToBeJday = 274;
-                            usedToBeDay = "10";
+                            daysBeforeMonth = 274;
+                            monthText = "10";
                         }
                         if (jday > 305)
                         {
-                            usedToBeJday = 305;
-                            usedToBeDay = "11";
+                            daysBeforeMonth = 305;
+                            monthText = "11";
                         }
                         if (jday > 335)
                         {
-                            usedToBeJday = 335;
-                            usedToBeDay = "12";
+                            daysBeforeMonth = 335;
+                            monthText = "12";
                         }
                     }
                     if (!leapYearFlag)
                     {
                         if (jday > 31)
                         {
-                            usedToBeJday = 31;
-                            usedToBeDay = "02";
+                            daysBeforeMonth = 31;
+                            monthText = "02";
                         }
                         if (jday > 59)
                         {
-                            usedToBeJday = 59;
-                            usedToBeDay = "03";
+                            daysBeforeMonth = 59;
+                            monthText = "03";
                         }
                         if (jday > 90)
                         {
-                            usedToBeJday = 90;
-                            usedToBeDay = "04";
+                            daysBeforeMonth = 90;
+                            monthText = "04";
                         }
                         if (jday > 120)
                         {
-                            usedToBeJday = 120;
-                            usedToBeDay = "05";
+                            daysBeforeMonth = 120;
+                            monthText = "05";
                         }
                         if (jday > 151)
                         {
-                            usedToBeJday = 151;
-                            usedToBeDay = "06";
+                            daysBeforeMonth = 151;
+                            monthText = "06";
                         }
                         if (jday > 181)
                         {
-                            usedToBeJday = 181;
-                            usedToBeDay = "07";
+                            daysBeforeMonth = 181;
+                            monthText = "07";
                         }
                         if (jday > 212)
                         {
-                            usedToBeJday = 212;
-                            usedToBeDay = "08";
+                            daysBeforeMonth = 212;
+                            monthText = "08";
                         }
                         if (jday > 243)
                         {
-                            usedToBeJday = 243;
-                            usedToBeDay = "09";
+                            daysBeforeMonth = 243;
+                            monthText = "09";
                         }
                         if (jday > 273)
                         {
-                            usedToBeJday = 273;
-                            usedToBeDay = "10";
+                            daysBeforeMonth = 273;
+                            monthText = "10";
                         }
                         if (jday > 304)
                         {
-                            usedToBeJday = 304;
-                            usedToBeDay = "11";
+                            daysBeforeMonth = 304;
+                            monthText = "11";
                         }
                         if (jday > 334)
                         {
-                            usedToBeJday = 334;
-                            usedToBeDay = "12";
+                            daysBeforeMonth = 334;
+                            monthText = "12";
                         }
                     }
-                    output = Convert.ToString(year) + "," + usedToBeDay + ",";
+                    output = Convert.ToString(year) + "," + monthText + ",";
                     // The day of month is padded to two digits. A jday of 0 would give day "00" in
                     // January.
-                    if (jday - usedToBeJday < 10)
+                    if (jday - daysBeforeMonth < 10)
                     {
                         output = output + "0";
                     }
-                    output = output + Convert.ToString(jday - usedToBeJday) + ",";
+                    output = output + Convert.ToString(jday - daysBeforeMonth) + ",";
                     outfile.Write(output);
                     outfile.Write(line);
                     outfile.Write("\r\n");

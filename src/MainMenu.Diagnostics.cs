@@ -267,15 +267,15 @@ namespace LanriMex
 									sn.Visible = true;
 									serNum.Visible = true;
 								}
-								string vhfon = Convert.ToString(com.ReadChar() - 48);
-								vhfon += Convert.ToString(com.ReadChar() - 48);
-								vhfon += Convert.ToString(com.ReadChar() - 48) + ".";
-								vhfon += Convert.ToString(com.ReadChar() - 48);
-								vhfon += Convert.ToString(com.ReadChar() - 48);
-								vhfon += Convert.ToString(com.ReadChar() - 48);
+								string frequency = Convert.ToString(com.ReadChar() - 48);
+								frequency += Convert.ToString(com.ReadChar() - 48);
+								frequency += Convert.ToString(com.ReadChar() - 48) + ".";
+								frequency += Convert.ToString(com.ReadChar() - 48);
+								frequency += Convert.ToString(com.ReadChar() - 48);
+								frequency += Convert.ToString(com.ReadChar() - 48);
 								string text = "Program in Collar---------\r\n";
 								text += "Collar: " + CollarNumber;
-								text += " Frequency: " + vhfon + "\r\n";
+								text += " Frequency: " + frequency + "\r\n";
 								string vhfOn;
 								string vhfOff;
 								
@@ -292,15 +292,15 @@ namespace LanriMex
 								string gmt;
 								gmt = Convert.ToString(com.ReadByte() - 48);
 								gmt += Convert.ToString(com.ReadByte() - 48);
-								bool gmtCheck = true;
+								bool isProgrammed = true;
 								
 								// A byte of 255 gives 207, so "207207" in both hour fields marks
-								// an unprogrammed collar. gmtCheck then suppresses most later
+								// an unprogrammed collar. isProgrammed then suppresses most later
 								// lines.
 								if (vhfOff == "207207" && vhfOn == "207207")
 								{
 									text += "This collar is NOT programmed.\r\n\r\n";
-									gmtCheck = false;
+									isProgrammed = false;
 								}
 								else if (vhfOn == vhfOff)
 								{
@@ -313,7 +313,7 @@ namespace LanriMex
 
 								// This byte is read only to keep the stream aligned.
 								Convert.ToString(com.ReadByte() - 48);
-								string remDownload = Convert.ToString(com.ReadByte() - 48);
+								string mortalitySetting = Convert.ToString(com.ReadByte() - 48);
 								string timeLimit = Convert.ToString(com.ReadByte() - 48);
 								// The limits of 10 and 12 hours arrive as 17 and 19 after the
 								// offset and are shown as the hour count.
@@ -321,18 +321,18 @@ namespace LanriMex
 									timeLimit = "10";
 								if (timeLimit == "19")
 									timeLimit = "12";
-								if (gmtCheck)
+								if (isProgrammed)
 								{
 									text += "Activity: Entire time between fixes\r\n";
-									if (remDownload == "0")
+									if (mortalitySetting == "0")
 									{
 										text += "Mortality (setting): No Mortality\r\n";
 									}
-									if (remDownload == "1")
+									if (mortalitySetting == "1")
 									{
 										text += "Mortality (setting - rate - limit): " + "Mortality Enabled - slow pulse rate - " + timeLimit + " hours\r\n";
 									}
-									if (remDownload == "2")
+									if (mortalitySetting == "2")
 									{
 										text += "Mortality (setting - rate - limit): " + "Mortality Enabled - fast pulse rate - " + timeLimit + " hours\r\n";
 									}
@@ -356,7 +356,7 @@ namespace LanriMex
 								}
 								string numSchedules;
 								numSchedules = Convert.ToString(com.ReadByte() - 48);
-								if (gmtCheck)
+								if (isProgrammed)
 								{
 									text += "Number of daily schedules: " + numSchedules + " Gps fix time limit: ";
 									// Any fixLimit value other than these three leaves the time
@@ -386,7 +386,7 @@ namespace LanriMex
 								midtime += Convert.ToString(com.ReadByte() - 48);
 								endTime = Convert.ToString(com.ReadByte() - 48);
 								endTime += Convert.ToString(com.ReadByte() - 48);
-								if (gmtCheck)
+								if (isProgrammed)
 								{
 									// Start 00, interval 99 and end 23 together mark the
 									// stress-test schedule. A midtime of 40 or 25 stands for a 30
@@ -428,7 +428,7 @@ namespace LanriMex
 								endTime2 += Convert.ToString(com.ReadByte() - 48);
 								// Schedules 2 and 3 are always read so the stream stays aligned,
 								// but they are printed only when numSchedules covers them.
-								if (gmtCheck && Convert.ToInt16(numSchedules) > 1)
+								if (isProgrammed && Convert.ToInt16(numSchedules) > 1)
 								{
 									if (midtime2 == "40")
 									{
@@ -466,7 +466,7 @@ namespace LanriMex
 								com.ReadByte();
 								com.ReadByte();
 								com.ReadByte();
-								if (gmtCheck && Convert.ToInt16(numSchedules) > 2)
+								if (isProgrammed && Convert.ToInt16(numSchedules) > 2)
 								{
 									if (midtime3 == "40")
 									{
@@ -485,18 +485,18 @@ namespace LanriMex
 								#region Collar Statistics
 								//collar statistics
 								string text2 = "\r\nCollar Statistics---------\r\n";
-								string timesOn;
+								string blocksStored;
 								// The two bytes are joined as decimal text, not combined
 								// arithmetically, so 1 and 44 give "144".
-								timesOn = Convert.ToString(com.ReadByte());
-								timesOn += Convert.ToString(com.ReadByte());
-								if (gmtCheck)
+								blocksStored = Convert.ToString(com.ReadByte());
+								blocksStored += Convert.ToString(com.ReadByte());
+								if (isProgrammed)
 								{
-									text2 += "Blocks of data stored: " + timesOn + "\r\n";
+									text2 += "Blocks of data stored: " + blocksStored + "\r\n";
 								}
 								string mortalityBit;
 								mortalityBit = Convert.ToString(com.ReadByte());
-								if (gmtCheck)
+								if (isProgrammed)
 								{
 									if (mortalityBit == "0")
 									{
@@ -509,7 +509,7 @@ namespace LanriMex
 								}
 								string lowBat;
 								lowBat = Convert.ToString(com.ReadByte());
-								if (gmtCheck)
+								if (isProgrammed)
 								{
 									if (lowBat == "0")
 									{
@@ -640,7 +640,7 @@ namespace LanriMex
 			int timeouts = 0;
 			int i;
 			int c;
-			string tostring;
+			string text;
 			String temp = "";
 			if(SerPort.Text == "")
 			{
@@ -742,7 +742,7 @@ namespace LanriMex
 				{
 					gpsCom.ReadTimeout = 50000;
 					gpsCom.WriteTimeout = 50000;
-					int date;
+					int dataByte;
 					// The name uses unpadded day-of-year and hour and a two-digit minute, so day 45
 					// at 09:05 gives "G45-905.txt". An existing file with the same name is overwritten, and
 					// the folder must already exist or the constructor throws.
@@ -770,22 +770,22 @@ namespace LanriMex
 						try
 						{
 							i = 0;
-							tostring = "";
+							text = "";
 							while (i < 64)
 							{
 								i++;
-								date = 0;
+								dataByte = 0;
 								try
 								{
-									date = gpsCom.ReadByte();
-									switch (date)
+									dataByte = gpsCom.ReadByte();
+									switch (dataByte)
 									{
 										case 0: break;
 										// 77 is 'M', the logger's reply character. Both it and 0
 										// bytes are dropped from the saved text.
 										case 77: break;
 										default:
-											tostring += System.Text.Encoding.ASCII.GetString(new byte[] { System.Convert.ToByte(date) });
+											text += System.Text.Encoding.ASCII.GetString(new byte[] { System.Convert.ToByte(dataByte) });
 											break;
 									}		
 								}
@@ -804,26 +804,26 @@ namespace LanriMex
 									opengpscom = false;
 								}
 							}
-							tostring += "\r\n";
+							text += "\r\n";
 							if (opengpscom)
 							{
-								ts.Write(tostring);
+								ts.Write(text);
 							}
-							tostring = "";
+							text = "";
 							// The counter is sent as three digits, so round 7 sends "007". Nothing
 							// is sent once a timeout has set it to 11.
 							if (timeouts < 100)
 							{
-								tostring += "0";
+								text += "0";
 							}
 							if (timeouts < 10)
 							{
-								tostring += "0";
+								text += "0";
 							}
-							tostring += Convert.ToString(timeouts);
+							text += Convert.ToString(timeouts);
 							if (timeouts != 11)
 							{
-								gpsCom.Write(tostring);
+								gpsCom.Write(text);
 							}
 						}
 						catch (TimeoutException)
