@@ -30,19 +30,19 @@ namespace LanriMex {
                 MessageBox.Show("Choose a Time Zone or Vhf Settings or Mort Time.", "Error");
             }
             else {
-                int num;
+                int vhfHours;
                 if (this.On24.Checked)
                 {
-                    num = 0;
+                    vhfHours = 0;
                 } else {
                     // Hours come from the first two characters of each time, wrapping past
                     // midnight. For on "22:00" and off "02:00", 2 - 22 = -20, which becomes 2 + 24
                     // - 22 = 4. Equal times give 0 and are rejected below.
-                    num = Convert.ToInt16(this.TimeOff.Text.Substring(0, 2)) - Convert.ToInt16(this.TimeOn.Text.Substring(0, 2));
-                    if (num < 0) num = Convert.ToInt16(this.TimeOff.Text.Substring(0, 2)) + 24 - Convert.ToInt16(this.TimeOn.Text.Substring(0, 2));
+                    vhfHours = Convert.ToInt16(this.TimeOff.Text.Substring(0, 2)) - Convert.ToInt16(this.TimeOn.Text.Substring(0, 2));
+                    if (vhfHours < 0) vhfHours = Convert.ToInt16(this.TimeOff.Text.Substring(0, 2)) + 24 - Convert.ToInt16(this.TimeOn.Text.Substring(0, 2));
                 }
                 // On24 skips the one-hour minimum. It is saved as equal on and off times.
-                if (this.On24.Checked || num >= 1)
+                if (this.On24.Checked || vhfHours >= 1)
                 {
                     XmlDocument xmlDocument = new XmlDocument();
                     // With no resolver, external DTDs and entities are not fetched while loading.
@@ -130,31 +130,31 @@ namespace LanriMex {
             xmlDocument.XmlResolver = null;
             xmlDocument.Load("C:\\Northwind Labs\\GPS\\GPS_LOGGER_PROGRAMS\\GpsProgram.xml");
             if (xmlDocument.DocumentElement.ChildNodes[0].ChildNodes[8].ChildNodes[0].Value != "New Logger Program") {
-                XmlDocument xmlDocument1 = new XmlDocument();
-                xmlDocument1.XmlResolver = null;
+                XmlDocument savedProgram = new XmlDocument();
+                savedProgram.XmlResolver = null;
                 // The program name in node 8 picks the file. For example, "Elk" loads
                 // GpsProgramElk.xml.
-                xmlDocument1.Load("C:\\Northwind Labs\\GPS\\GPS_LOGGER_PROGRAMS\\GpsProgram" + xmlDocument.DocumentElement.ChildNodes[0].ChildNodes[8].ChildNodes[0].Value + ".xml");
-                xmlDocument.DocumentElement.ChildNodes[0].ChildNodes[0].ChildNodes[0].Value = xmlDocument1.DocumentElement.ChildNodes[0].ChildNodes[0].ChildNodes[0].Value;
-                xmlDocument.DocumentElement.ChildNodes[0].ChildNodes[1].ChildNodes[0].Value = xmlDocument1.DocumentElement.ChildNodes[0].ChildNodes[1].ChildNodes[0].Value;
-                xmlDocument.DocumentElement.ChildNodes[0].ChildNodes[2].ChildNodes[0].Value = xmlDocument1.DocumentElement.ChildNodes[0].ChildNodes[2].ChildNodes[0].Value;
-                xmlDocument.DocumentElement.ChildNodes[0].ChildNodes[3].ChildNodes[0].Value = xmlDocument1.DocumentElement.ChildNodes[0].ChildNodes[3].ChildNodes[0].Value;
-                xmlDocument.DocumentElement.ChildNodes[0].ChildNodes[4].ChildNodes[0].Value = xmlDocument1.DocumentElement.ChildNodes[0].ChildNodes[4].ChildNodes[0].Value;
-                xmlDocument.DocumentElement.ChildNodes[0].ChildNodes[5].ChildNodes[0].Value = xmlDocument1.DocumentElement.ChildNodes[0].ChildNodes[5].ChildNodes[0].Value;
-                xmlDocument.DocumentElement.ChildNodes[0].ChildNodes[6].ChildNodes[0].Value = xmlDocument1.DocumentElement.ChildNodes[0].ChildNodes[6].ChildNodes[0].Value;
-                xmlDocument.DocumentElement.ChildNodes[0].ChildNodes[7].ChildNodes[0].Value = xmlDocument1.DocumentElement.ChildNodes[0].ChildNodes[7].ChildNodes[0].Value;
-                xmlDocument.DocumentElement.ChildNodes[0].ChildNodes[8].ChildNodes[0].Value = xmlDocument1.DocumentElement.ChildNodes[0].ChildNodes[8].ChildNodes[0].Value;
-                xmlDocument.DocumentElement.ChildNodes[0].ChildNodes[9].ChildNodes[0].Value = xmlDocument1.DocumentElement.ChildNodes[0].ChildNodes[9].ChildNodes[0].Value;
-                xmlDocument.DocumentElement.ChildNodes[0].ChildNodes[10].ChildNodes[0].Value = xmlDocument1.DocumentElement.ChildNodes[0].ChildNodes[10].ChildNodes[0].Value;
+                savedProgram.Load("C:\\Northwind Labs\\GPS\\GPS_LOGGER_PROGRAMS\\GpsProgram" + xmlDocument.DocumentElement.ChildNodes[0].ChildNodes[8].ChildNodes[0].Value + ".xml");
+                xmlDocument.DocumentElement.ChildNodes[0].ChildNodes[0].ChildNodes[0].Value = savedProgram.DocumentElement.ChildNodes[0].ChildNodes[0].ChildNodes[0].Value;
+                xmlDocument.DocumentElement.ChildNodes[0].ChildNodes[1].ChildNodes[0].Value = savedProgram.DocumentElement.ChildNodes[0].ChildNodes[1].ChildNodes[0].Value;
+                xmlDocument.DocumentElement.ChildNodes[0].ChildNodes[2].ChildNodes[0].Value = savedProgram.DocumentElement.ChildNodes[0].ChildNodes[2].ChildNodes[0].Value;
+                xmlDocument.DocumentElement.ChildNodes[0].ChildNodes[3].ChildNodes[0].Value = savedProgram.DocumentElement.ChildNodes[0].ChildNodes[3].ChildNodes[0].Value;
+                xmlDocument.DocumentElement.ChildNodes[0].ChildNodes[4].ChildNodes[0].Value = savedProgram.DocumentElement.ChildNodes[0].ChildNodes[4].ChildNodes[0].Value;
+                xmlDocument.DocumentElement.ChildNodes[0].ChildNodes[5].ChildNodes[0].Value = savedProgram.DocumentElement.ChildNodes[0].ChildNodes[5].ChildNodes[0].Value;
+                xmlDocument.DocumentElement.ChildNodes[0].ChildNodes[6].ChildNodes[0].Value = savedProgram.DocumentElement.ChildNodes[0].ChildNodes[6].ChildNodes[0].Value;
+                xmlDocument.DocumentElement.ChildNodes[0].ChildNodes[7].ChildNodes[0].Value = savedProgram.DocumentElement.ChildNodes[0].ChildNodes[7].ChildNodes[0].Value;
+                xmlDocument.DocumentElement.ChildNodes[0].ChildNodes[8].ChildNodes[0].Value = savedProgram.DocumentElement.ChildNodes[0].ChildNodes[8].ChildNodes[0].Value;
+                xmlDocument.DocumentElement.ChildNodes[0].ChildNodes[9].ChildNodes[0].Value = savedProgram.DocumentElement.ChildNodes[0].ChildNodes[9].ChildNodes[0].Value;
+                xmlDocument.DocumentElement.ChildNodes[0].ChildNodes[10].ChildNodes[0].Value = savedProgram.DocumentElement.ChildNodes[0].ChildNodes[10].ChildNodes[0].Value;
                 this.OpenField.Checked = false;
                 this.Forest.Checked = false;
                 this.HeavyCanopy.Checked = false;
-                if (xmlDocument1.DocumentElement.ChildNodes[0].ChildNodes[0].ChildNodes[0].Value == "OpenField/LowBrush") this.OpenField.Checked = true;
-                if (xmlDocument1.DocumentElement.ChildNodes[0].ChildNodes[0].ChildNodes[0].Value == "Forest") this.Forest.Checked = true;
-                if (xmlDocument1.DocumentElement.ChildNodes[0].ChildNodes[0].ChildNodes[0].Value == "HeavyCanopy") this.HeavyCanopy.Checked = true;
+                if (savedProgram.DocumentElement.ChildNodes[0].ChildNodes[0].ChildNodes[0].Value == "OpenField/LowBrush") this.OpenField.Checked = true;
+                if (savedProgram.DocumentElement.ChildNodes[0].ChildNodes[0].ChildNodes[0].Value == "Forest") this.Forest.Checked = true;
+                if (savedProgram.DocumentElement.ChildNodes[0].ChildNodes[0].ChildNodes[0].Value == "HeavyCanopy") this.HeavyCanopy.Checked = true;
                 // "None" leaves the combo blank, so Next forces a time zone choice.
-                if (xmlDocument1.DocumentElement.ChildNodes[0].ChildNodes[1].ChildNodes[0].Value != "None") this.TimeZoneBox.Text = xmlDocument1.DocumentElement.ChildNodes[0].ChildNodes[1].ChildNodes[0].Value;
-                if (xmlDocument1.DocumentElement.ChildNodes[0].ChildNodes[2].ChildNodes[0].Value == xmlDocument1.DocumentElement.ChildNodes[0].ChildNodes[3].ChildNodes[0].Value) {
+                if (savedProgram.DocumentElement.ChildNodes[0].ChildNodes[1].ChildNodes[0].Value != "None") this.TimeZoneBox.Text = savedProgram.DocumentElement.ChildNodes[0].ChildNodes[1].ChildNodes[0].Value;
+                if (savedProgram.DocumentElement.ChildNodes[0].ChildNodes[2].ChildNodes[0].Value == savedProgram.DocumentElement.ChildNodes[0].ChildNodes[3].ChildNodes[0].Value) {
                     // Setting Checked in code does not raise Click, so the visibility that
                     // On24_Click would set is repeated here.
                     this.On24.Checked = true;
@@ -169,22 +169,22 @@ namespace LanriMex {
                     this.TimeOff.Visible = true;
                     this.lblTimeOff.Visible = true;
                     this.label5.Visible = true;
-                    this.TimeOn.Text = xmlDocument1.DocumentElement.ChildNodes[0].ChildNodes[2].ChildNodes[0].Value;
-                    this.TimeOff.Text = xmlDocument1.DocumentElement.ChildNodes[0].ChildNodes[3].ChildNodes[0].Value;
+                    this.TimeOn.Text = savedProgram.DocumentElement.ChildNodes[0].ChildNodes[2].ChildNodes[0].Value;
+                    this.TimeOff.Text = savedProgram.DocumentElement.ChildNodes[0].ChildNodes[3].ChildNodes[0].Value;
                 }
                 // W501 programs store "Yes slow" or "Yes fast". Setting Checked in code does not
                 // raise Click, so UseMortality_Click is called to show the hour (and W501 rate)
                 // options, as for On24 above.
                 int mortNode = this.Model.Text == "W501" ? 10 : 9;
-                if (xmlDocument1.DocumentElement.ChildNodes[0].ChildNodes[4].ChildNodes[0].Value.StartsWith("Yes")) {
+                if (savedProgram.DocumentElement.ChildNodes[0].ChildNodes[4].ChildNodes[0].Value.StartsWith("Yes")) {
                     this.UseMortality.Checked = true;
                     this.UseMortality_Click(this.UseMortality, EventArgs.Empty);
-                    if (xmlDocument1.DocumentElement.ChildNodes[0].ChildNodes[4].ChildNodes[0].Value == "Yes fast") { this.mortFast.Checked = true; this.mortSlow.Checked = false; }
-                    if (xmlDocument1.DocumentElement.ChildNodes[0].ChildNodes[mortNode].ChildNodes[0].Value == "04") this.MortHrs4.Checked = true;
-                    if (xmlDocument1.DocumentElement.ChildNodes[0].ChildNodes[mortNode].ChildNodes[0].Value == "06") this.MortHrs6.Checked = true;
-                    if (xmlDocument1.DocumentElement.ChildNodes[0].ChildNodes[mortNode].ChildNodes[0].Value == "08") this.MortHrs8.Checked = true;
-                    if (xmlDocument1.DocumentElement.ChildNodes[0].ChildNodes[mortNode].ChildNodes[0].Value == "10") this.MortHrs10.Checked = true;
-                    if (xmlDocument1.DocumentElement.ChildNodes[0].ChildNodes[mortNode].ChildNodes[0].Value == "12") this.MortHrs12.Checked = true;
+                    if (savedProgram.DocumentElement.ChildNodes[0].ChildNodes[4].ChildNodes[0].Value == "Yes fast") { this.mortFast.Checked = true; this.mortSlow.Checked = false; }
+                    if (savedProgram.DocumentElement.ChildNodes[0].ChildNodes[mortNode].ChildNodes[0].Value == "04") this.MortHrs4.Checked = true;
+                    if (savedProgram.DocumentElement.ChildNodes[0].ChildNodes[mortNode].ChildNodes[0].Value == "06") this.MortHrs6.Checked = true;
+                    if (savedProgram.DocumentElement.ChildNodes[0].ChildNodes[mortNode].ChildNodes[0].Value == "08") this.MortHrs8.Checked = true;
+                    if (savedProgram.DocumentElement.ChildNodes[0].ChildNodes[mortNode].ChildNodes[0].Value == "10") this.MortHrs10.Checked = true;
+                    if (savedProgram.DocumentElement.ChildNodes[0].ChildNodes[mortNode].ChildNodes[0].Value == "12") this.MortHrs12.Checked = true;
                 }
             } else {
                 // New-program defaults are open-field terrain and a 6-hour mortality option.

@@ -22,7 +22,7 @@ namespace LanriMex
 		/// </summary>
 		private void EraseData_Click(object sender, System.EventArgs e)
 		{
-			int x = 0, year, month, day, hour, min, sec;
+			int x = 0, idDigit1, idDigit2, idDigit3, idDigit4, idDigit5, idDigit6;
 
 			switch(ProductModel.Text)
 			{
@@ -157,22 +157,22 @@ namespace LanriMex
 											{
 												// Subtracting 48 turns an ASCII digit into its
 												// value, for example '7' (55) gives 7.
-												year =gpsCom.ReadChar() - 48;
-												month =gpsCom.ReadChar() - 48;
-												day   =gpsCom.ReadChar() - 48;
-												hour =gpsCom.ReadChar() - 48;
-												min   =gpsCom.ReadChar() - 48;
-												sec   =gpsCom.ReadChar() - 48;
+												idDigit1 =gpsCom.ReadChar() - 48;
+												idDigit2 =gpsCom.ReadChar() - 48;
+												idDigit3 =gpsCom.ReadChar() - 48;
+												idDigit4 =gpsCom.ReadChar() - 48;
+												idDigit5 =gpsCom.ReadChar() - 48;
+												idDigit6 =gpsCom.ReadChar() - 48;
 												// 39 is what 'W' (87) becomes after subtracting 48,
 												// so a reply made of repeated 'W' characters is
 												// treated as having no identifier.
-												if(year == 39 && month == 39 && day == 39 && hour == 39 && min == 39 && sec == 39)
+												if(idDigit1 == 39 && idDigit2 == 39 && idDigit3 == 39 && idDigit4 == 39 && idDigit5 == 39 && idDigit6 == 39)
 												{
 													// This throw reuses the timeout handler so that case
 													// shows a plain "Erase Complete" with no identifier.
 													throw new System.TimeoutException();
 												}
-												MessageBox.Show("Gps Logger " + year.ToString()+month.ToString()+day.ToString()+hour.ToString()+min.ToString()+sec.ToString() +", Erase Complete.","Complete");
+												MessageBox.Show("Gps Logger " + idDigit1.ToString()+idDigit2.ToString()+idDigit3.ToString()+idDigit4.ToString()+idDigit5.ToString()+idDigit6.ToString() +", Erase Complete.","Complete");
 												gpsCom.Close();
                                                 this.labelProgress.Text = "";
                                                 status.Visible = false;
@@ -351,7 +351,7 @@ namespace LanriMex
 		/// <summary>
 		/// The port scan runs only on the first tick. Later ticks only clear the status line.
 		/// </summary>
-		private void timer1_Tick( object obj, System.EventArgs tempo ) {
+		private void timer1_Tick( object sender, System.EventArgs e ) {
 			m_intTicks++;
 			if (  m_intTicks == 1 ) {
 				Scan_Ports();
@@ -409,7 +409,7 @@ namespace LanriMex
             progressBar.Visible = false;
             this.Refresh();
 
-            int foundport = 0;
+            int savedPort = 0;
             try
             {
                 if (GrantRegistryPermissions("Software") == true)
@@ -422,7 +422,7 @@ namespace LanriMex
                     {
                         // ComPort holds a 1-based position in the port list. A missing value converts
                         // to 0, meaning no saved choice.
-                        foundport = Convert.ToInt32(AppRootRegKey.GetValue("ComPort"));
+                        savedPort = Convert.ToInt32(AppRootRegKey.GetValue("ComPort"));
                         AppRootRegKey.Close();
                     }
                 }
@@ -430,11 +430,11 @@ namespace LanriMex
             catch (System.Exception e)
             {
                 Console.WriteLine("Error: " + e.Message);
-                foundport = 0;
+                savedPort = 0;
             }
 
             // A saved value of 40 keeps the port list hidden, both during the scan and after it.
-            if (foundport == 40)
+            if (savedPort == 40)
             {
                 SerPort.Visible = false;
             }
@@ -470,9 +470,9 @@ namespace LanriMex
 
             // The saved index is used only if it lies inside the list. With 3 ports, ComPort 3
             // selects index 2, while 4 falls back to index 0.
-            if (foundport != 0 && foundport < SerPort.Items.Count + 1)
+            if (savedPort != 0 && savedPort < SerPort.Items.Count + 1)
             {
-                SerPort.SelectedIndex = (foundport - 1); //zero indexed
+                SerPort.SelectedIndex = (savedPort - 1); //zero indexed
             }
             else
             {
@@ -498,7 +498,7 @@ namespace LanriMex
 
             labelProgress.Visible = false;
 
-            if (foundport != 40)
+            if (savedPort != 40)
             {
                 SerPort.Visible = true;
             }
@@ -530,13 +530,12 @@ namespace LanriMex
 		private void RemoteReset_Click(object sender, System.EventArgs e)
 		{
 			int x=0;
-			bool thereWasAnError = false;
-			thereWasAnError = true; 
+			bool portChosen = true;
 
 			if (SerPort.Text == "")
 			{
 				MessageBox.Show("Choose a Serial Port to use!","Choose Port");
-				thereWasAnError = false;
+				portChosen = false;
 			}
 			else
 			{
@@ -549,7 +548,7 @@ namespace LanriMex
 			if (!OpenPort(gpsCom)) return;
 			this.RemoteReset.Enabled = false;
 
-			if(thereWasAnError == true)
+			if(portChosen == true)
 			{
 				gpsCom.ReadTimeout = 30;
 				gpsCom.WriteTimeout = 30;
@@ -636,19 +635,16 @@ namespace LanriMex
 		private int getDayOfMonthFromJday(int jday,int year)
 		{
 			DateTime thisYear = new DateTime(year,1,1,new GregorianCalendar());
-			DateTime tempDate = thisYear.AddDays(jday-1);
-
-			return tempDate.Day;
+			return thisYear.AddDays(jday-1).Day;
 		}//end function
 
 
 		private string getMonthFromJday(int jday, int year)
 		{
 			DateTime thisYear = new DateTime(year,1,1,new GregorianCalendar());
-			DateTime tempDate = thisYear.AddDays(jday-1);
 
 			// Month is zero-padded to two digits, so 3 becomes "03".
-			return tempDate.Month.ToString("00");
+			return thisYear.AddDays(jday-1).Month.ToString("00");
 		}//end function
 	}
 }
