@@ -35,11 +35,11 @@ namespace LanriMex {
             xmlDocument.Load("C:\\Northwind Labs\\GPS\\GPS_LOGGER_PROGRAMS\\GpsProgram.xml");
             XmlNode options = xmlDocument.DocumentElement.ChildNodes[0];
             if (options.ChildNodes[8].ChildNodes[0].Value != "New Logger Program") {
-                XmlDocument xmlDocument1 = new XmlDocument();
-                xmlDocument1.XmlResolver = null;
-                xmlDocument1.Load("C:\\Northwind Labs\\GPS\\GPS_LOGGER_PROGRAMS\\GpsProgram" + options.ChildNodes[8].ChildNodes[0].Value + ".xml");
+                XmlDocument savedProgram = new XmlDocument();
+                savedProgram.XmlResolver = null;
+                savedProgram.Load("C:\\Northwind Labs\\GPS\\GPS_LOGGER_PROGRAMS\\GpsProgram" + options.ChildNodes[8].ChildNodes[0].Value + ".xml");
                 for (int node = 12; node <= 24; node++) {
-                    string value = xmlDocument1.DocumentElement.ChildNodes[0].ChildNodes[node].ChildNodes[0].Value;
+                    string value = savedProgram.DocumentElement.ChildNodes[0].ChildNodes[node].ChildNodes[0].Value;
                     if (value == "15ms") value = "25";
                     if (value == "30ms") value = "40";
                     options.ChildNodes[node].ChildNodes[0].Value = value;
