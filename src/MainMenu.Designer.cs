@@ -16,7 +16,7 @@ namespace LanriMex
 			this.EraseData = new System.Windows.Forms.Button();
 			this.convertData = new System.Windows.Forms.Button();
 			this.Diagnostics = new System.Windows.Forms.Button();
-			this.addPort = new System.Windows.Forms.Button();
+			this.testWildlink = new System.Windows.Forms.Button();
 			this.Help = new System.Windows.Forms.Button();
 			this.ExitButton = new System.Windows.Forms.Button();
 			this.RemoteReset = new System.Windows.Forms.Button();
@@ -112,17 +112,17 @@ namespace LanriMex
 			this.Diagnostics.Visible = false;
 			this.Diagnostics.Click += new System.EventHandler(this.Diagnostics_Click);
 			// 
-			// addPort
+			// testWildlink
 			// 
-			this.addPort.BackColor = System.Drawing.Color.Cyan;
-			this.addPort.Font = new System.Drawing.Font("Arial", 12F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-			this.addPort.Location = new System.Drawing.Point(200, 288);
-			this.addPort.Name = "addPort";
-			this.addPort.Size = new System.Drawing.Size(150, 36);
-			this.addPort.TabIndex = 6;
-			this.addPort.Text = "Test Wildlink";
-			this.addPort.UseVisualStyleBackColor = false;
-			this.addPort.Click += new System.EventHandler(this.addPort_Click);
+			this.testWildlink.BackColor = System.Drawing.Color.Cyan;
+			this.testWildlink.Font = new System.Drawing.Font("Arial", 12F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+			this.testWildlink.Location = new System.Drawing.Point(200, 288);
+			this.testWildlink.Name = "testWildlink";
+			this.testWildlink.Size = new System.Drawing.Size(150, 36);
+			this.testWildlink.TabIndex = 6;
+			this.testWildlink.Text = "Test Wildlink";
+			this.testWildlink.UseVisualStyleBackColor = false;
+			this.testWildlink.Click += new System.EventHandler(this.testWildlink_Click);
 			// 
 			// Help
 			// 
@@ -294,7 +294,7 @@ namespace LanriMex
 			this.Controls.Add(this.EraseData);
 			this.Controls.Add(this.convertData);
 			this.Controls.Add(this.Diagnostics);
-			this.Controls.Add(this.addPort);
+			this.Controls.Add(this.testWildlink);
 			this.Controls.Add(this.Help);
 			this.Controls.Add(this.ExitButton);
 			this.Controls.Add(this.RemoteReset);

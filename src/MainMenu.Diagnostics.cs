@@ -25,7 +25,7 @@ namespace LanriMex
 		}
 		#region Test Serial Connection
 
-		private void addPort_Click(object sender, System.EventArgs e)
+		private void testWildlink_Click(object sender, System.EventArgs e)
 		{
 			// Probes the collar and shows its three-digit version. The loop state lives in
 			// timeouts: 11 means success, and any lower value means no usable reply.
@@ -111,16 +111,16 @@ namespace LanriMex
 			SerialPort com;
 			int c;
 			int timeouts = 0;
-			// dialogdiagon is reset to false at the end, so the confirmation is asked on every
-			// click.
-			if (dialogdiagon == false)
+			// diagnosticsConfirmed is reset to false at the end, so the confirmation is asked on
+			// every click.
+			if (diagnosticsConfirmed == false)
 			{
 				DiagConfirmation confirm = new DiagConfirmation();
 				confirm.ShowDialog();
 				if (confirm.DialogResult == DialogResult.Yes)
-					dialogdiagon = true;
+					diagnosticsConfirmed = true;
 			}
-			if (dialogdiagon == true)
+			if (diagnosticsConfirmed == true)
 			{
 				if (SerPort.Text == "")
 				{
@@ -139,7 +139,7 @@ namespace LanriMex
 
 					if (!OpenPort(com))
 					{
-						dialogdiagon = false;
+						diagnosticsConfirmed = false;
 						return;
 					}
 
@@ -617,7 +617,7 @@ namespace LanriMex
 					Diagnostics.Enabled = true;
 					gps.Enabled = true;
 				}
-				dialogdiagon = false;
+				diagnosticsConfirmed = false;
 			}
 			
 		}

@@ -655,7 +655,7 @@ namespace LanriMex
                                                                                                 mainPort.Close();
                                                                                                 if (MessageBox.Show("Would you like to run a diagnostic?", "Diagnostics", MessageBoxButtons.YesNo) == DialogResult.Yes)
                                                                                                 {
-                                                                                                    dialogdiagon = true;
+                                                                                                    diagnosticsConfirmed = true;
                                                                                                     Diagnostics_Click(sender, e);
                                                                                                 }
                                                                                                 FrmTryAgain MyMessageForm = new FrmTryAgain();
@@ -678,7 +678,7 @@ namespace LanriMex
                                                                                             // with no port held open.
                                                                                             if (MessageBox.Show("Would you like to run a diagnostic?", "Diagnostics", MessageBoxButtons.YesNo) == DialogResult.Yes)
                                                                                             {
-                                                                                                dialogdiagon = true;
+                                                                                                diagnosticsConfirmed = true;
                                                                                                 Diagnostics_Click(sender, e);
                                                                                             }
                                                                                             FrmTryAgain MyMessageForm = new FrmTryAgain();
@@ -699,7 +699,7 @@ namespace LanriMex
                                                                                         mainPort.Close();
                                                                                         if (MessageBox.Show("Would you like to run a diagnostic?", "Diagnostics", MessageBoxButtons.YesNo) == DialogResult.Yes)
                                                                                         {
-                                                                                            dialogdiagon = true;
+                                                                                            diagnosticsConfirmed = true;
                                                                                             Diagnostics_Click(sender, e);
                                                                                         }
                                                                                         FrmTryAgain MyMessageForm = new FrmTryAgain();
@@ -719,7 +719,7 @@ namespace LanriMex
                                                                                     mainPort.Close();
                                                                                     if (MessageBox.Show("Would you like to run a diagnostic?", "Diagnostics", MessageBoxButtons.YesNo) == DialogResult.Yes)
                                                                                     {
-                                                                                        dialogdiagon = true;
+                                                                                        diagnosticsConfirmed = true;
                                                                                         Diagnostics_Click(sender, e);
                                                                                     }
                                                                                     FrmTryAgain MyMessageForm = new FrmTryAgain();
@@ -740,7 +740,7 @@ namespace LanriMex
                                                                                 mainPort.Close();
                                                                                 if (MessageBox.Show("Would you like to run a diagnostic?", "Diagnostics", MessageBoxButtons.YesNo) == DialogResult.Yes)
                                                                                 {
-                                                                                    dialogdiagon = true;
+                                                                                    diagnosticsConfirmed = true;
                                                                                     Diagnostics_Click(sender, e);
                                                                                 }
                                                                                 FrmTryAgain MyMessageForm = new FrmTryAgain();
@@ -760,7 +760,7 @@ namespace LanriMex
                                                                             mainPort.Close();
                                                                             if (MessageBox.Show("Would you like to run a diagnostic?", "Diagnostics", MessageBoxButtons.YesNo) == DialogResult.Yes)
                                                                             {
-                                                                                dialogdiagon = true;
+                                                                                diagnosticsConfirmed = true;
                                                                                 Diagnostics_Click(sender, e);
                                                                             }
                                                                             FrmTryAgain MyMessageForm = new FrmTryAgain();
@@ -781,7 +781,7 @@ namespace LanriMex
                                                                         mainPort.Close();
                                                                         if (MessageBox.Show("Would you like to run a diagnostic?", "Diagnostics", MessageBoxButtons.YesNo) == DialogResult.Yes)
                                                                         {
-                                                                            dialogdiagon = true;
+                                                                            diagnosticsConfirmed = true;
                                                                             Diagnostics_Click(sender, e);
                                                                         }
                                                                         FrmTryAgain MyMessageForm = new FrmTryAgain();
@@ -801,7 +801,7 @@ namespace LanriMex
                                                                     mainPort.Close();
                                                                     if (MessageBox.Show("Would you like to run a diagnostic?", "Diagnostics", MessageBoxButtons.YesNo) == DialogResult.Yes)
                                                                     {
-                                                                        dialogdiagon = true;
+                                                                        diagnosticsConfirmed = true;
                                                                         Diagnostics_Click(sender, e);
                                                                     }
                                                                     FrmTryAgain MyMessageForm = new FrmTryAgain();
@@ -822,7 +822,7 @@ namespace LanriMex
                                                                 mainPort.Close();
                                                                 if (MessageBox.Show("Would you like to run a diagnostic?", "Diagnostics", MessageBoxButtons.YesNo) == DialogResult.Yes)
                                                                 {
-                                                                    dialogdiagon = true;
+                                                                    diagnosticsConfirmed = true;
                                                                     Diagnostics_Click(sender, e);
                                                                 }
                                                                 FrmTryAgain MyMessageForm = new FrmTryAgain();
@@ -842,7 +842,7 @@ namespace LanriMex
                                                             mainPort.Close();
                                                             if (MessageBox.Show("Would you like to run a diagnostic?", "Diagnostics", MessageBoxButtons.YesNo) == DialogResult.Yes)
                                                             {
-                                                                dialogdiagon = true;
+                                                                diagnosticsConfirmed = true;
                                                                 Diagnostics_Click(sender, e);
                                                             }
                                                             FrmTryAgain MyMessageForm = new FrmTryAgain();
@@ -863,7 +863,7 @@ namespace LanriMex
                                                         mainPort.Close();
                                                         if (MessageBox.Show("Would you like to run a diagnostic?", "Diagnostics", MessageBoxButtons.YesNo) == DialogResult.Yes)
                                                         {
-                                                            dialogdiagon = true;
+                                                            diagnosticsConfirmed = true;
                                                             Diagnostics_Click(sender, e);
                                                         }
                                                         FrmTryAgain MyMessageForm = new FrmTryAgain();
@@ -883,7 +883,7 @@ namespace LanriMex
                                                     mainPort.Close();
                                                     if (MessageBox.Show("Would you like to run a diagnostic?", "Diagnostics", MessageBoxButtons.YesNo) == DialogResult.Yes)
                                                     {
-                                                        dialogdiagon = true;
+                                                        diagnosticsConfirmed = true;
                                                         Diagnostics_Click(sender, e);
                                                     }
                                                     FrmTryAgain MyMessageForm = new FrmTryAgain();
@@ -904,7 +904,7 @@ namespace LanriMex
                                                 mainPort.Close();
                                                 if (MessageBox.Show("Would you like to run a diagnostic?", "Diagnostics", MessageBoxButtons.YesNo) == DialogResult.Yes)
                                                 {
-                                                    dialogdiagon = true;
+                                                    diagnosticsConfirmed = true;
                                                     Diagnostics_Click(sender, e);
                                                 }
                                                 FrmTryAgain MyMessageForm = new FrmTryAgain();
@@ -924,7 +924,7 @@ namespace LanriMex
                                             mainPort.Close();
                                             if (MessageBox.Show("Would you like to run a diagnostic?", "Diagnostics", MessageBoxButtons.YesNo) == DialogResult.Yes)
                                             {
-                                                dialogdiagon = true;
+                                                diagnosticsConfirmed = true;
                                                 Diagnostics_Click(sender, e);
                                             }
                                             FrmTryAgain MyMessageForm = new FrmTryAgain();

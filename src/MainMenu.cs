@@ -27,7 +27,7 @@ namespace LanriMex
 		private XmlTextWriter xtw;
 		private bool opengpscom = false;
 		public string m_sAppText = "LanriMex";
-		private bool dialogdiagon = false;
+		private bool diagnosticsConfirmed = false;
 		private int m_intTicks = 0;
 		private int m_intPort = 0;
 		
@@ -38,7 +38,7 @@ namespace LanriMex
 
 		private System.Windows.Forms.Button convertData;
 		private System.Windows.Forms.Button RemoteDownload;
-		private Button addPort;
+		private Button testWildlink;
         private Label label3;
         private ComboBox ProductModel;
         private Button Diagnostics;

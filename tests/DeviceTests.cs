@@ -14,7 +14,7 @@ namespace LanriMex.Tests
 		{
 			using (Session s = new Session("W500", data => data.Replace("version=103", "version=217")))
 			{
-				s.Click("addPort");
+				s.Click("testWildlink");
 				string message = s.Expect("Success");
 				BackAtTheMainMenu(s);
 				Assert.Equal("Communication was successful with the wildlink (version 217)", message);
@@ -26,7 +26,7 @@ namespace LanriMex.Tests
 		{
 			using (Session s = new Session("W500", data => data.Replace("silent=0", "silent=1")))
 			{
-				s.Click("addPort");
+				s.Click("testWildlink");
 				string message = s.Expect("Communication Error");
 				BackAtTheMainMenu(s);
 				Assert.Equal("No Response from wildlink", message);
@@ -39,7 +39,7 @@ namespace LanriMex.Tests
 			using (Session s = new Session())
 			{
 				s.Do(() => s.Field<ComboBox>("SerPort").Text = "");
-				s.Click("addPort");
+				s.Click("testWildlink");
 				Assert.Equal("Choose a Serial Port to use!", s.Expect("Choose Port"));
 				BackAtTheMainMenu(s);
 			}
@@ -50,7 +50,7 @@ namespace LanriMex.Tests
 		/// program goes on with the port chosen again.
 		/// </summary>
 		[Theory]
-		[InlineData("W500", "addPort")]
+		[InlineData("W500", "testWildlink")]
 		[InlineData("W500", "EraseData")]
 		[InlineData("W501", "EraseData")]
 		[InlineData("W501", "Diagnostics")]
@@ -70,9 +70,9 @@ namespace LanriMex.Tests
 				Assert.StartsWith("Unable to open /dev/ttyUSB9", s.Expect("Port Error", DialogResult.OK, 20));
 				BackAtTheMainMenu(s);
 				Assert.Null(NextMessageIfAny(s));
-				Assert.False(s.Get(() => s.Field<StatusStrip>("status").Visible || s.Field<bool>("dialogdiagon")));
+				Assert.False(s.Get(() => s.Field<StatusStrip>("status").Visible || s.Field<bool>("diagnosticsConfirmed")));
 				s.Do(() => s.Field<ComboBox>("SerPort").Text = "/dev/ttyUSB0");
-				s.Click("addPort");
+				s.Click("testWildlink");
 				s.Expect("Success");
 			}
 		}
@@ -109,7 +109,7 @@ namespace LanriMex.Tests
 				confirm.Reply(DialogResult.No);
 				BackAtTheMainMenu(s);
 				// The stand-in answers the next wake only once the erase was not started.
-				s.Click("addPort");
+				s.Click("testWildlink");
 				s.Expect("Success");
 				BackAtTheMainMenu(s);
 				Assert.Equal(before, s.ReadData());

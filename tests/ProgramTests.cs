@@ -297,7 +297,7 @@ namespace LanriMex.Tests
 				Assert.False(s.Get(() => s.Field<StatusStrip>("status").Visible));
 				// The port was closed: the next job opens it again.
 				File.WriteAllText(s.DataFile, s.ReadData().Replace("reply=F", "reply="));
-				s.Click("addPort");
+				s.Click("testWildlink");
 				s.Expect("Success");
 			}
 		}
