@@ -35,12 +35,12 @@ namespace LanriMex
 			Int32 GMT = 0;
 			//used in conversions
 			Int32 fieldValue = 0;
-			Int32[] Z = new Int32[412];  
-			String FormatBytes = "";
+			Int32[] data = new Int32[412];  
+			String fixStatus = "";
 		
 			
 			Int32 blockDataLength;
-			Int32 YLINC;
+			Int32 recordLength;
 			Int32 Format;
 			
 			float mantLow;
@@ -333,7 +333,7 @@ namespace LanriMex
 												
 							// 30 bytes per record, and 60 bytes for the two records whose end
 							// marker is checked.
-							YLINC = 30;
+							recordLength = 30;
 							blockDataLength = 60;
 
 							// File names use the day of year, an unpadded hour and a two-digit
@@ -382,15 +382,15 @@ namespace LanriMex
 								//begin transfer of blocks
 								try
 								{
-									// Reads 64 bytes, Z[1] through Z[64]. Z[0] is never used. Any
+									// Reads 64 bytes, data[1] through data[64]. data[0] is never used. Any
 									// read failure closes the KML with its end tags, the text
 									// file and the port and leaves the method directly.
 									for(k=1;k<blockDataLength+5;k++)
 									{
-										Z[k] = 0;
+										data[k] = 0;
 										try
 										{
-											Z[k] = gpsCom.ReadByte();
+											data[k] = gpsCom.ReadByte();
 										} catch (Exception)
 										{
 											MessageBox.Show("Error Downloading from Gps Logger " + loggerId ,"Timeout Error");
@@ -410,11 +410,11 @@ namespace LanriMex
 									}
 									
 									//before going to the next block in transfer
-									gpsCom.Write(Convert.ToString(Z[blockDataLength+3]));
-									gpsCom.Write(Convert.ToString(Z[blockDataLength+4]));
+									gpsCom.Write(Convert.ToString(data[blockDataLength+3]));
+									gpsCom.Write(Convert.ToString(data[blockDataLength+4]));
 									//is this next block the last one
 									
-									if(Z[blockDataLength]==254 && Z[blockDataLength-1] == 254 && Z[blockDataLength-2]==254)
+									if(data[blockDataLength]==254 && data[blockDataLength-1] == 254 && data[blockDataLength-2]==254)
 									{
 										done = true;
 										MessageBox.Show("Gps Logger "+loggerId+", Download Complete.\r\n\r\nYou can find your file in the location:\r\n"+((FileStream)sw.BaseStream).Name, "Gps Download");
@@ -425,21 +425,21 @@ namespace LanriMex
 									}
 									
 									// now everything is OK, so lets convert the received block into text
-									// and continue using Z() as data block
+									// and continue using data as the data block
 									try{
 										finalData = "";
 										OutputLine = "";
-										// Each block holds two 30-byte records: r=0 uses Z[1..30]
-										// and r=1 uses Z[31..60]. OutputLine is cleared only once
+										// Each block holds two 30-byte records: r=0 uses data[1..30]
+										// and r=1 uses data[31..60]. OutputLine is cleared only once
 										// per block, so the line for r=0 is kept and written
 										// together with the line for r=1.
 										for(r=0;r<2;r++) {
-											for(j=1;j<=YLINC;j++)   //read Z to Z-1 placing time data in prifix
+											for(j=1;j<=recordLength;j++)   //read each byte of the record, placing time data in prefix
 											{
 												// A record whose first two bytes are 254 is empty.
 												// Its slots are skipped, finalData stays empty, and
 												// no line is produced for it.
-												if(Z[1+YLINC*(r)]!=254 && Z[2+YLINC*(r)]!=254) {
+												if(data[1+recordLength*(r)]!=254 && data[2+recordLength*(r)]!=254) {
 												try
 												{
 											
@@ -448,7 +448,7 @@ namespace LanriMex
 														// The year slot appends three characters:
 														// (byte/10)+25 and then byte%10. Example: byte 3
 														// gives "253".
-														fieldValue = Convert.ToByte(Z[1+YLINC*(r)]);
+														fieldValue = Convert.ToByte(data[1+recordLength*(r)]);
 														if((fieldValue/10)+25 < 10) finalData = "0";
 														finalData = finalData+Convert.ToString((fieldValue/10)+25);
 														if(fieldValue%10 == 10) finalData = finalData+"0"; else finalData = finalData+Convert.ToString(fieldValue%10);
@@ -458,24 +458,24 @@ namespace LanriMex
 													{
 														//place data into output string after making sure
 														//single digits have a leading 0
-														if(Z[2+YLINC*(r)] < 10) finalData = finalData+"0"  ;  // day one or two didgits
-														finalData = finalData+(Convert.ToString(Z[2+YLINC*(r)]))  ;  // day data
+														if(data[2+recordLength*(r)] < 10) finalData = finalData+"0"  ;  // day one or two didgits
+														finalData = finalData+(Convert.ToString(data[2+recordLength*(r)]))  ;  // day data
 													}
 													
 													if(j==3)	//timeslot 3 is GMT hour
 													{
 														//place data into output string after making sure
 														//single digits have a leading 0
-														if(Z[3+YLINC*(r)] < 10) finalData = finalData+"0"  ;  // hour one or two didgits
-														finalData = finalData+(Convert.ToString(Z[3+YLINC*(r)]))  ;  // hour data
+														if(data[3+recordLength*(r)] < 10) finalData = finalData+"0"  ;  // hour one or two didgits
+														finalData = finalData+(Convert.ToString(data[3+recordLength*(r)]))  ;  // hour data
 													}
 													
 													if(j==4)  //timeslot 4 is GMT minute
 													{
 														//place data into output string after making sure
 														//single digits have a leading 0
-														if(Z[4+YLINC*(r)] < 10) finalData = finalData+"0"  ;  // minute one or two didgits
-														finalData = finalData+(Convert.ToString(Z[4+YLINC*(r)]))  ;  // minute data
+														if(data[4+recordLength*(r)] < 10) finalData = finalData+"0"  ;  // minute one or two didgits
+														finalData = finalData+(Convert.ToString(data[4+recordLength*(r)]))  ;  // minute data
 													}
 												   
 													// The status byte maps to one digit in the line. Any
@@ -486,12 +486,12 @@ namespace LanriMex
 													{
 														byte statusByte;
 														
-														FormatBytes = "";
-														statusByte = (byte)Z[5+YLINC*(r)]; //variable for debugging
+														fixStatus = "";
+														statusByte = (byte)data[5+recordLength*(r)]; //variable for debugging
 														switch(statusByte)
 														{
 															case 192:
-																FormatBytes = "2";
+																fixStatus = "2";
 																// Status "2" starts a KML Placemark. It reads the
 																// date and time already in finalData, so slots 1 to
 																// 4 must run before this one. The Placemark is
@@ -505,23 +505,23 @@ namespace LanriMex
 																FullData = FullData + hourMin+"\r\n";
 															break;
 															case 208:
-																FormatBytes = "1";
+																fixStatus = "1";
 															break;
 															case 224:
-																FormatBytes = "0";
+																fixStatus = "0";
 															break;
 															case 240:
-																FormatBytes =  "4";
+																fixStatus =  "4";
 															break;
 															case 241:
-																FormatBytes =  "5";
+																fixStatus =  "5";
 															break;
 															case 255:
-																FormatBytes = "3";
+																fixStatus = "3";
 															break;
 														}
-														finalData = finalData+FormatBytes;
-														if(FormatBytes == "") {
+														finalData = finalData+fixStatus;
+														if(fixStatus == "") {
 															finalData = "";
 															OutputLine = "";
 															// Setting j to 35 and r to 13 exits both the slot
@@ -535,50 +535,50 @@ namespace LanriMex
 													if(j==6)  //timeslot 6 is activity
 													{
 														// A 255 in a record with no fix is written as 0.
-														if(Z[6+YLINC*(r)]==255 )
-															Z[6+YLINC*(r)] = 0;  //1110000 no sats case
-														if(Z[6+YLINC*(r)] < 10) finalData = finalData+"0"  ;  
-														finalData = finalData+(Convert.ToString(Z[6+YLINC*(r)]))  ;  
+														if(data[6+recordLength*(r)]==255 )
+															data[6+recordLength*(r)] = 0;  //1110000 no sats case
+														if(data[6+recordLength*(r)] < 10) finalData = finalData+"0"  ;  
+														finalData = finalData+(Convert.ToString(data[6+recordLength*(r)]))  ;  
 													}
 													
 													if(j==7)  //timeslot 7 is Temperature in Celsius becoming 80 when negative
 													{
-														if(Z[7+YLINC*(r)]==255 )
-															if ( FormatBytes == "0" || FormatBytes == "3")
-																Z[7+YLINC*(r)] = 0;  //1110000 no sats case
+														if(data[7+recordLength*(r)]==255 )
+															if ( fixStatus == "0" || fixStatus == "3")
+																data[7+recordLength*(r)] = 0;  //1110000 no sats case
 														// Temperatures above 80 are negative, stored as 80
 														// plus the magnitude. Example: 85 gives "-05" and 23
 														// gives "+23", always a sign and two digits.
-														if(Z[7+YLINC*(r)] <=80)
+														if(data[7+recordLength*(r)] <=80)
 														{  
-															if(Z[7+YLINC*(r)] < 0)
+															if(data[7+recordLength*(r)] < 0)
 																finalData = finalData+"+00"  ;   
 															else
 															{
 																finalData = finalData+"+";
-																if( Z[7+YLINC*(r)] < 10) finalData = finalData+"0";
-																finalData = finalData+(Convert.ToString(Z[7+YLINC*(r)]))  ;  
+																if( data[7+recordLength*(r)] < 10) finalData = finalData+"0";
+																finalData = finalData+(Convert.ToString(data[7+recordLength*(r)]))  ;  
 															}
 														}
 														else
 														{
 															finalData = finalData+"-";
-															if((Z[7+YLINC*(r)]-80) < 10)
+															if((data[7+recordLength*(r)]-80) < 10)
 																finalData = finalData + "0";
-															finalData = finalData + (Convert.ToString(Z[7+YLINC*(r)]-80));	
+															finalData = finalData + (Convert.ToString(data[7+recordLength*(r)]-80));	
 														}
 													}
 													
 													if(j==8)  //timeslot 8 is block number times 256
 													{
-														if(Z[8+YLINC*(r)]==255 )
-															if ( FormatBytes == "0" || FormatBytes == "3")
-																Z[8+YLINC*(r)] = 0;  //1110000 no sats case
+														if(data[8+recordLength*(r)]==255 )
+															if ( fixStatus == "0" || fixStatus == "3")
+																data[8+recordLength*(r)] = 0;  //1110000 no sats case
 														// The block number is a high byte times 256 plus the
 														// low byte from slot 9. fieldValue carries the high
 														// part between the two slots, so slot 8 must run
 														// before slot 9.
-														fieldValue = Z[8+YLINC*(r)] * 256 ;
+														fieldValue = data[8+recordLength*(r)] * 256 ;
 													}
 													
 													
@@ -586,10 +586,10 @@ namespace LanriMex
 													{
 														// I am still worried…is the byte going to roll when putting the
 														//result into an integer?
-														if(Z[9+YLINC*(r)]==255 )
-															if (FormatBytes == "0" || FormatBytes == "3")
-																Z[9+YLINC*(r)] = 0;  //1110000 no sats case
-														fieldValue = fieldValue + Z[9+YLINC*(r)];									   			
+														if(data[9+recordLength*(r)]==255 )
+															if (fixStatus == "0" || fixStatus == "3")
+																data[9+recordLength*(r)] = 0;  //1110000 no sats case
+														fieldValue = fieldValue + data[9+recordLength*(r)];									   			
 														// Pads to five digits. Example: high 1 and low 44
 														// give 300, which is written as "00300".
 														if(fieldValue < 10000) finalData = finalData+"0"  ;   
@@ -603,35 +603,35 @@ namespace LanriMex
 													{
 														// For every status except "2", a 255 becomes 0, so
 														// records without a fix decode to the all-zero case.
-														if(Z[10+YLINC*(r)]==255 && FormatBytes != "2")
-															Z[10+YLINC*(r)] = 0;  //1110000 no sats case
+														if(data[10+recordLength*(r)]==255 && fixStatus != "2")
+															data[10+recordLength*(r)] = 0;  //1110000 no sats case
 														
-														expHigh = Z[10+YLINC*(r)] & 127;  //takes 1111111 which is 127 max, giving first 7 bits as exponent.
-														Signbit = Convert.ToByte(Z[10+YLINC*(r)] & 128); //takes 10000000 and checks the first bit as sign (0 pos, 128 neg)
+														expHigh = data[10+recordLength*(r)] & 127;  //takes 1111111 which is 127 max, giving first 7 bits as exponent.
+														Signbit = Convert.ToByte(data[10+recordLength*(r)] & 128); //takes 10000000 and checks the first bit as sign (0 pos, 128 neg)
 													}
 													
 													if(j==11)  //timeslot 11 is most latitude significant bit
 													{
-														if(Z[11+YLINC*(r)]==255 && FormatBytes != "2")
-															Z[11+YLINC*(r)] = 0;  //1110000 no sats case
+														if(data[11+recordLength*(r)]==255 && fixStatus != "2")
+															data[11+recordLength*(r)] = 0;  //1110000 no sats case
 														
-														expLowBit = Z[11+YLINC*(r)] & 128;  //1 bit
-														mantHigh = Z[11+YLINC*(r)] & 127; //7bits
+														expLowBit = data[11+recordLength*(r)] & 128;  //1 bit
+														mantHigh = data[11+recordLength*(r)] & 127; //7bits
 													}
 													
 													if(j==12)  //timeslot 12 is middle lat significant bit
 													{
-														if(Z[12+YLINC*(r)]==255 && FormatBytes != "2")
-															Z[12+YLINC*(r)] = 0;  //1110000 no sats case
-														mantMid = Z[12+YLINC*(r)]; 
+														if(data[12+recordLength*(r)]==255 && fixStatus != "2")
+															data[12+recordLength*(r)] = 0;  //1110000 no sats case
+														mantMid = data[12+recordLength*(r)]; 
 													}
 													
 													if(j==13)  //timeslot 13 is least LAT significant bit
 													{
-														if(Z[13+YLINC*(r)]==255 && FormatBytes != "2")
-															Z[13+YLINC*(r)] = 0;  //1110000 no sats case
+														if(data[13+recordLength*(r)]==255 && fixStatus != "2")
+															data[13+recordLength*(r)] = 0;  //1110000 no sats case
 														
-														mantLow = Z[13+YLINC*(r)];
+														mantLow = data[13+recordLength*(r)];
 														// Decodes a 32-bit float packed across four bytes.
 														// The low 7 bits of the exponent byte, doubled, plus
 														// the top bit of the next byte form an 8-bit
@@ -745,33 +745,33 @@ namespace LanriMex
 													
 													if(j==14)  //timeslot 14 is longitude exponent
 													{
-														if(Z[14+YLINC*(r)]==255 && FormatBytes != "2")
-															Z[14+YLINC*(r)] = 0;  //1110000 no sats case
+														if(data[14+recordLength*(r)]==255 && fixStatus != "2")
+															data[14+recordLength*(r)] = 0;  //1110000 no sats case
 														
-														expHigh = Z[14+YLINC*(r)] & 127;  //takes 1111111 which is 127 max, giving first 7 bits as exponent.
-														Signbit = Convert.ToByte(Z[14+YLINC*(r)] & 128); //takes 10000000 and checks the first bit as sign (0 pos, 128 neg)
+														expHigh = data[14+recordLength*(r)] & 127;  //takes 1111111 which is 127 max, giving first 7 bits as exponent.
+														Signbit = Convert.ToByte(data[14+recordLength*(r)] & 128); //takes 10000000 and checks the first bit as sign (0 pos, 128 neg)
 													}
 													
 													if(j==15)  //timeslot 15 is most longitude significant bit
 													{
-														if(Z[15+YLINC*(r)]==255 && FormatBytes != "2" )
-															Z[15+YLINC*(r)] = 0;  //1110000 no sats case
-														expLowBit = Z[15+YLINC*(r)] & 128;  //1 bit
-														mantHigh = Z[15+YLINC*(r)] & 127; //7bits
+														if(data[15+recordLength*(r)]==255 && fixStatus != "2" )
+															data[15+recordLength*(r)] = 0;  //1110000 no sats case
+														expLowBit = data[15+recordLength*(r)] & 128;  //1 bit
+														mantHigh = data[15+recordLength*(r)] & 127; //7bits
 													}
 													
 													if(j==16)  //timeslot 16 is middle lon significant bit
 													{
-														if(Z[16+YLINC*(r)]==255 && FormatBytes != "2")
-															Z[16+YLINC*(r)] = 0;  //1110000 no sats case
-														mantMid = Z[16+YLINC*(r)]; 
+														if(data[16+recordLength*(r)]==255 && fixStatus != "2")
+															data[16+recordLength*(r)] = 0;  //1110000 no sats case
+														mantMid = data[16+recordLength*(r)]; 
 													}
 													
 													if(j==17)  //timeslot 17 is least LON significant bit
 													{
-														if(Z[17+YLINC*(r)]==255 && FormatBytes != "2")
-															Z[17+YLINC*(r)] = 0;  //1110000 no sats case
-														mantLow = Z[17+YLINC*(r)];
+														if(data[17+recordLength*(r)]==255 && fixStatus != "2")
+															data[17+recordLength*(r)] = 0;  //1110000 no sats case
+														mantLow = data[17+recordLength*(r)];
 														// Same packed-float decoding as the latitude, using
 														// the exponent and mantissa bytes of slots 14 to 17.
 														Lon = (float)((1f + (mantHigh + (mantMid + mantLow/256f)/256f)/128f) * Math.Pow(2, expHigh*2f + expLowBit/128f - 127f));
@@ -877,7 +877,7 @@ namespace LanriMex
 															// Ends the Placemark begun at the status slot. KML
 															// coordinates go longitude first, then latitude,
 															// with a fixed altitude of 0.
-															if(FormatBytes == "2")
+															if(fixStatus == "2")
 															{
 																//begin writing to kml file as well!!!
 																FullData = FullData+"lat: "+LatOutput+"\r\n";
@@ -898,52 +898,52 @@ namespace LanriMex
 													if(j==18)  
 													{
 														//InstHdop * 256 timeslot 18
-														if(Z[18+YLINC*(r)]==255 && FormatBytes != "2")
-															Z[18+YLINC*(r)] = 0;  //1110000 no sats case
-														if(Z[18+YLINC*(r)] < 100)
+														if(data[18+recordLength*(r)]==255 && fixStatus != "2")
+															data[18+recordLength*(r)] = 0;  //1110000 no sats case
+														if(data[18+recordLength*(r)] < 100)
 															finalData = finalData+"0"  ;  
-														if(Z[18+YLINC*(r)] < 10)
+														if(data[18+recordLength*(r)] < 10)
 															finalData = finalData+"0"  ;
-														finalData = finalData+(Convert.ToString(Z[18+YLINC*(r)]))  ;   
+														finalData = finalData+(Convert.ToString(data[18+recordLength*(r)]))  ;   
 													}
 													
 													if(j==19)  
 													{
 														//No. of SATS  in hundreds
-														if(Z[19+YLINC*(r)]==255 && FormatBytes != "2")
-															Z[19+YLINC*(r)] = 0;  //1110000 no sats case
-														if(Z[19+YLINC*(r)] < 10)
+														if(data[19+recordLength*(r)]==255 && fixStatus != "2")
+															data[19+recordLength*(r)] = 0;  //1110000 no sats case
+														if(data[19+recordLength*(r)] < 10)
 															finalData = finalData+"0"  ;
-														finalData = finalData+(Convert.ToString(Z[19+YLINC*(r)]))  ;   
+														finalData = finalData+(Convert.ToString(data[19+recordLength*(r)]))  ;   
 													}
 													
 													if(j==20)  
 													{
 														//TTF  (Time to first fix) in hundreds
-														if(Z[20+YLINC*(r)]==255 && FormatBytes != "2")
-															Z[20+YLINC*(r)] = 0;  //1110000 no sats case
-														if(Z[20+YLINC*(r)] < 100)
+														if(data[20+recordLength*(r)]==255 && fixStatus != "2")
+															data[20+recordLength*(r)] = 0;  //1110000 no sats case
+														if(data[20+recordLength*(r)] < 100)
 															finalData = finalData+"0"  ;  
-														if(Z[20+YLINC*(r)] < 10)
+														if(data[20+recordLength*(r)] < 10)
 															finalData = finalData+"0"  ;
-														finalData = finalData+(Convert.ToString(Z[20+YLINC*(r)]))  ;   
+														finalData = finalData+(Convert.ToString(data[20+recordLength*(r)]))  ;   
 													}
 													
 													if(j==21)  
 													{
 														//Act value for 3d-fix
-														if(Z[21+YLINC*(r)]==255 && FormatBytes != "2")
-															Z[21+YLINC*(r)] = 0;  //1110000 no sats case
-														finalData = finalData+(Convert.ToString(Z[21+YLINC*(r)]))  ;   
+														if(data[21+recordLength*(r)]==255 && fixStatus != "2")
+															data[21+recordLength*(r)] = 0;  //1110000 no sats case
+														finalData = finalData+(Convert.ToString(data[21+recordLength*(r)]))  ;   
 													}
 													
 													if(j==22)  //timeslot 22 is Correction Time
 													{
 														// The correction time is kept only for status "2".
 														// Any other status forces it to 0.
-														if(FormatBytes != "2")
-															Z[22+YLINC*(r)] = 0;  //1110000 no sats or W501 case
-														fieldValue = Z[22+YLINC*(r)] * 256 ;
+														if(fixStatus != "2")
+															data[22+recordLength*(r)] = 0;  //1110000 no sats or W501 case
+														fieldValue = data[22+recordLength*(r)] * 256 ;
 													}
 													
 													
@@ -951,9 +951,9 @@ namespace LanriMex
 													{
 														// I am still worried…is the byte going to roll when putting the
 														//result into an integer?
-														if(FormatBytes != "2")
-															Z[23+YLINC*(r)] = 0;  //1110000 no sats
-														fieldValue = fieldValue + Z[23+YLINC*(r)];									   			
+														if(fixStatus != "2")
+															data[23+recordLength*(r)] = 0;  //1110000 no sats
+														fieldValue = fieldValue + data[23+recordLength*(r)];									   			
 														// Pads the correction time to four digits.
 														if(fieldValue < 1000) finalData = finalData+"0"  ;  
 														if(fieldValue < 100) finalData = finalData+"0"  ;
@@ -964,11 +964,11 @@ namespace LanriMex
 													if(j==24)
 													{
 														//hDOP from W501
-														if(Z[24+YLINC*(r)]==255 && FormatBytes != "2")
-															Z[24+YLINC*(r)] = 0;  //1110000 no sats case
-														if(Z[24+YLINC*(r)] < 10)
+														if(data[24+recordLength*(r)]==255 && fixStatus != "2")
+															data[24+recordLength*(r)] = 0;  //1110000 no sats case
+														if(data[24+recordLength*(r)] < 10)
 															finalData = finalData+"0"  ;  
-														finalData = finalData+(Convert.ToString(Z[24+YLINC*(r)]))  ;   
+														finalData = finalData+(Convert.ToString(data[24+recordLength*(r)]))  ;   
 													}
 													
 												}catch (Exception)
@@ -1068,7 +1068,7 @@ namespace LanriMex
 													// first record only when its status is "3".
 													if(done){
 														if(r == 0){
-															if(FormatBytes == "3")
+															if(fixStatus == "3")
 																sw.Write(OutputLine);
 														}
 													}
@@ -1393,7 +1393,7 @@ namespace LanriMex
 							gpsCom.WriteTimeout = 5000;
 							
 												
-							YLINC = 30;
+							recordLength = 30;
 							blockDataLength = 60;
 
 							StreamWriter sw = new StreamWriter(@"C:\Northwind Labs\GPS\"+"D"+loggerId+"B"+Convert.ToString(startChoice)+"_"+Convert.ToString(DateTime.Now.DayOfYear)+"-"+Convert.ToString(DateTime.Now.Hour)+DateTime.Now.Minute.ToString("00")+".txt",false,System.Text.Encoding.ASCII);
@@ -1437,10 +1437,10 @@ namespace LanriMex
 								{
 									for(k=1;k<blockDataLength+5;k++)
 									{
-										Z[k] = 0;
+										data[k] = 0;
 										try
 										{
-											Z[k] = gpsCom.ReadByte();
+											data[k] = gpsCom.ReadByte();
 										} catch (Exception)
 										{
 											MessageBox.Show("Error Downloading from Gps Logger " + loggerId ,"Timeout Error");
@@ -1460,11 +1460,11 @@ namespace LanriMex
 									}
 									
 									//before going to the next block in transfer
-									gpsCom.Write(Convert.ToString(Z[blockDataLength+3]));
-									gpsCom.Write(Convert.ToString(Z[blockDataLength+4]));
+									gpsCom.Write(Convert.ToString(data[blockDataLength+3]));
+									gpsCom.Write(Convert.ToString(data[blockDataLength+4]));
 									//is this next block the last one
 									
-									if(Z[blockDataLength]==254 && Z[blockDataLength-1] == 254 && Z[blockDataLength-2]==254)
+									if(data[blockDataLength]==254 && data[blockDataLength-1] == 254 && data[blockDataLength-2]==254)
 									{
 										done = true;
 										MessageBox.Show("Gps Logger "+loggerId+", Download Complete.\r\n\r\nYou can find your file in the location:\r\n"+((FileStream)sw.BaseStream).Name, "Gps Download");
@@ -1475,20 +1475,20 @@ namespace LanriMex
 									}
 									
 									// now everything is OK, so lets convert the received block into text
-									// and continue using Z() as data block
+									// and continue using data as the data block
 									try{
 										finalData = "";
 										OutputLine = "";
 										for(r=0;r<2;r++) {
-											for(j=1;j<=YLINC;j++)   //read Z to Z-1 placing time data in prifix
+											for(j=1;j<=recordLength;j++)   //read each byte of the record, placing time data in prefix
 											{
-												if(Z[1+YLINC*(r)]!=254 && Z[2+YLINC*(r)]!=254) {
+												if(data[1+recordLength*(r)]!=254 && data[2+recordLength*(r)]!=254) {
 												try
 												{
 											
 													if(j==1)  //timeslot 1 is GMT year
 													{
-														fieldValue = Convert.ToByte(Z[1+YLINC*(r)]);
+														fieldValue = Convert.ToByte(data[1+recordLength*(r)]);
 														if((fieldValue/10)+25 < 10) finalData = "0";
 														finalData = finalData+Convert.ToString((fieldValue/10)+25);
 														if(fieldValue%10 == 10) finalData = finalData+"0"; else finalData = finalData+Convert.ToString(fieldValue%10);
@@ -1498,36 +1498,36 @@ namespace LanriMex
 													{
 														//place data into output string after making sure
 														//single digits have a leading 0
-														if(Z[2+YLINC*(r)] < 10) finalData = finalData+"0"  ;  // day one or two didgits
-														finalData = finalData+(Convert.ToString(Z[2+YLINC*(r)]))  ;  // day data
+														if(data[2+recordLength*(r)] < 10) finalData = finalData+"0"  ;  // day one or two didgits
+														finalData = finalData+(Convert.ToString(data[2+recordLength*(r)]))  ;  // day data
 													}
 													
 													if(j==3)	//timeslot 3 is GMT hour
 													{
 														//place data into output string after making sure
 														//single digits have a leading 0
-														if(Z[3+YLINC*(r)] < 10) finalData = finalData+"0"  ;  // hour one or two didgits
-														finalData = finalData+(Convert.ToString(Z[3+YLINC*(r)]))  ;  // hour data
+														if(data[3+recordLength*(r)] < 10) finalData = finalData+"0"  ;  // hour one or two didgits
+														finalData = finalData+(Convert.ToString(data[3+recordLength*(r)]))  ;  // hour data
 													}
 													
 													if(j==4)  //timeslot 4 is GMT minute
 													{
 														//place data into output string after making sure
 														//single digits have a leading 0
-														if(Z[4+YLINC*(r)] < 10) finalData = finalData+"0"  ;  // minute one or two didgits
-														finalData = finalData+(Convert.ToString(Z[4+YLINC*(r)]))  ;  // minute data
+														if(data[4+recordLength*(r)] < 10) finalData = finalData+"0"  ;  // minute one or two didgits
+														finalData = finalData+(Convert.ToString(data[4+recordLength*(r)]))  ;  // minute data
 													}
 												   
 													if(j==5)  // status byte
 													{
 														byte statusByte;
 														
-														FormatBytes = "";
-														statusByte = (byte)Z[5+YLINC*(r)]; //variable for debugging
+														fixStatus = "";
+														statusByte = (byte)data[5+recordLength*(r)]; //variable for debugging
 														switch(statusByte)
 														{
 															case 192:
-																FormatBytes = "2";
+																fixStatus = "2";
 																FullData = "<Placemark>\r\n";
 																FullData = FullData + "<description>";
 																String yrJD,hourMin;
@@ -1537,23 +1537,23 @@ namespace LanriMex
 																FullData = FullData + hourMin+"\r\n";
 															break;
 															case 208:
-																FormatBytes = "1";
+																fixStatus = "1";
 															break;
 															case 224:
-																FormatBytes = "0";
+																fixStatus = "0";
 															break;
 															case 240:
-																FormatBytes =  "4";
+																fixStatus =  "4";
 															break;
 															case 241:
-																FormatBytes =  "5";
+																fixStatus =  "5";
 															break;
 															case 255:
-																FormatBytes = "3";
+																fixStatus = "3";
 															break;
 														}
-														finalData = finalData+FormatBytes;
-														if(FormatBytes == "") {
+														finalData = finalData+fixStatus;
+														if(fixStatus == "") {
 															finalData = "";
 															OutputLine = "";
 															j = 35;
@@ -1564,43 +1564,43 @@ namespace LanriMex
 													
 													if(j==6)  //timeslot 6 is activity
 													{
-														if(Z[6+YLINC*(r)]==255 )
-															Z[6+YLINC*(r)] = 0;  //1110000 no sats case
-														if(Z[6+YLINC*(r)] < 10) finalData = finalData+"0"  ;  
-														finalData = finalData+(Convert.ToString(Z[6+YLINC*(r)]))  ;  
+														if(data[6+recordLength*(r)]==255 )
+															data[6+recordLength*(r)] = 0;  //1110000 no sats case
+														if(data[6+recordLength*(r)] < 10) finalData = finalData+"0"  ;  
+														finalData = finalData+(Convert.ToString(data[6+recordLength*(r)]))  ;  
 													}
 													
 													if(j==7)  //timeslot 7 is Temperature in Celsius becoming 80 when negative
 													{
-														if(Z[7+YLINC*(r)]==255 )
-															if ( FormatBytes == "0" || FormatBytes == "3")
-																Z[7+YLINC*(r)] = 0;  //1110000 no sats case
-														if(Z[7+YLINC*(r)] <=80)
+														if(data[7+recordLength*(r)]==255 )
+															if ( fixStatus == "0" || fixStatus == "3")
+																data[7+recordLength*(r)] = 0;  //1110000 no sats case
+														if(data[7+recordLength*(r)] <=80)
 														{  
-															if(Z[7+YLINC*(r)] < 0)
+															if(data[7+recordLength*(r)] < 0)
 																finalData = finalData+"+00"  ;   
 															else
 															{
 																finalData = finalData+"+";
-																if( Z[7+YLINC*(r)] < 10) finalData = finalData+"0";
-																finalData = finalData+(Convert.ToString(Z[7+YLINC*(r)]))  ;  
+																if( data[7+recordLength*(r)] < 10) finalData = finalData+"0";
+																finalData = finalData+(Convert.ToString(data[7+recordLength*(r)]))  ;  
 															}
 														}
 														else
 														{
 															finalData = finalData+"-";
-															if((Z[7+YLINC*(r)]-80) < 10)
+															if((data[7+recordLength*(r)]-80) < 10)
 																finalData = finalData + "0";
-															finalData = finalData + (Convert.ToString(Z[7+YLINC*(r)]-80));	
+															finalData = finalData + (Convert.ToString(data[7+recordLength*(r)]-80));	
 														}
 													}
 													
 													if(j==8)  //timeslot 8 is block number times 256
 													{
-														if(Z[8+YLINC*(r)]==255 )
-															if ( FormatBytes == "0" || FormatBytes == "3")
-																Z[8+YLINC*(r)] = 0;  //1110000 no sats case
-														fieldValue = Z[8+YLINC*(r)] * 256 ;
+														if(data[8+recordLength*(r)]==255 )
+															if ( fixStatus == "0" || fixStatus == "3")
+																data[8+recordLength*(r)] = 0;  //1110000 no sats case
+														fieldValue = data[8+recordLength*(r)] * 256 ;
 													}
 													
 													
@@ -1608,10 +1608,10 @@ namespace LanriMex
 													{
 														// I am still worried…is the byte going to roll when putting the
 														//result into an integer?
-														if(Z[9+YLINC*(r)]==255 )
-															if (FormatBytes == "0" || FormatBytes == "3")
-																Z[9+YLINC*(r)] = 0;  //1110000 no sats case
-														fieldValue = fieldValue + Z[9+YLINC*(r)];									   			
+														if(data[9+recordLength*(r)]==255 )
+															if (fixStatus == "0" || fixStatus == "3")
+																data[9+recordLength*(r)] = 0;  //1110000 no sats case
+														fieldValue = fieldValue + data[9+recordLength*(r)];									   			
 														if(fieldValue < 10000) finalData = finalData+"0"  ;   
 														if(fieldValue < 1000) finalData = finalData+"0"  ;
 														if(fieldValue < 100) finalData = finalData+"0"  ; 
@@ -1621,35 +1621,35 @@ namespace LanriMex
 													
 													if(j==10)  //timeslot 10 is latitude exponent
 													{
-														if(Z[10+YLINC*(r)]==255 && FormatBytes != "2")
-															Z[10+YLINC*(r)] = 0;  //1110000 no sats case
+														if(data[10+recordLength*(r)]==255 && fixStatus != "2")
+															data[10+recordLength*(r)] = 0;  //1110000 no sats case
 														
-														expHigh = Z[10+YLINC*(r)] & 127;  //takes 1111111 which is 127 max, giving first 7 bits as exponent.
-														Signbit = Convert.ToByte(Z[10+YLINC*(r)] & 128); //takes 10000000 and checks the first bit as sign (0 pos, 128 neg)
+														expHigh = data[10+recordLength*(r)] & 127;  //takes 1111111 which is 127 max, giving first 7 bits as exponent.
+														Signbit = Convert.ToByte(data[10+recordLength*(r)] & 128); //takes 10000000 and checks the first bit as sign (0 pos, 128 neg)
 													}
 													
 													if(j==11)  //timeslot 11 is most latitude significant bit
 													{
-														if(Z[11+YLINC*(r)]==255 && FormatBytes != "2")
-															Z[11+YLINC*(r)] = 0;  //1110000 no sats case
+														if(data[11+recordLength*(r)]==255 && fixStatus != "2")
+															data[11+recordLength*(r)] = 0;  //1110000 no sats case
 														
-														expLowBit = Z[11+YLINC*(r)] & 128;  //1 bit
-														mantHigh = Z[11+YLINC*(r)] & 127; //7bits
+														expLowBit = data[11+recordLength*(r)] & 128;  //1 bit
+														mantHigh = data[11+recordLength*(r)] & 127; //7bits
 													}
 													
 													if(j==12)  //timeslot 12 is middle lat significant bit
 													{
-														if(Z[12+YLINC*(r)]==255 && FormatBytes != "2")
-															Z[12+YLINC*(r)] = 0;  //1110000 no sats case
-														mantMid = Z[12+YLINC*(r)]; 
+														if(data[12+recordLength*(r)]==255 && fixStatus != "2")
+															data[12+recordLength*(r)] = 0;  //1110000 no sats case
+														mantMid = data[12+recordLength*(r)]; 
 													}
 													
 													if(j==13)  //timeslot 13 is least LAT significant bit
 													{
-														if(Z[13+YLINC*(r)]==255 && FormatBytes != "2")
-															Z[13+YLINC*(r)] = 0;  //1110000 no sats case
+														if(data[13+recordLength*(r)]==255 && fixStatus != "2")
+															data[13+recordLength*(r)] = 0;  //1110000 no sats case
 														
-														mantLow = Z[13+YLINC*(r)];
+														mantLow = data[13+recordLength*(r)];
 														Lat = (float)((1f + (mantHigh + (mantMid + mantLow/256f)/256f)/128f) * Math.Pow(2, expHigh*2f + expLowBit/128f - 127f));
 														Lat = Lat / 1000000f;
 														if(Format == 1)
@@ -1739,33 +1739,33 @@ namespace LanriMex
 													
 													if(j==14)  //timeslot 14 is longitude exponent
 													{
-														if(Z[14+YLINC*(r)]==255 && FormatBytes != "2")
-															Z[14+YLINC*(r)] = 0;  //1110000 no sats case
+														if(data[14+recordLength*(r)]==255 && fixStatus != "2")
+															data[14+recordLength*(r)] = 0;  //1110000 no sats case
 														
-														expHigh = Z[14+YLINC*(r)] & 127;  //takes 1111111 which is 127 max, giving first 7 bits as exponent.
-														Signbit = Convert.ToByte(Z[14+YLINC*(r)] & 128); //takes 10000000 and checks the first bit as sign (0 pos, 128 neg)
+														expHigh = data[14+recordLength*(r)] & 127;  //takes 1111111 which is 127 max, giving first 7 bits as exponent.
+														Signbit = Convert.ToByte(data[14+recordLength*(r)] & 128); //takes 10000000 and checks the first bit as sign (0 pos, 128 neg)
 													}
 													
 													if(j==15)  //timeslot 15 is most longitude significant bit
 													{
-														if(Z[15+YLINC*(r)]==255 && FormatBytes != "2" )
-															Z[15+YLINC*(r)] = 0;  //1110000 no sats case
-														expLowBit = Z[15+YLINC*(r)] & 128;  //1 bit
-														mantHigh = Z[15+YLINC*(r)] & 127; //7bits
+														if(data[15+recordLength*(r)]==255 && fixStatus != "2" )
+															data[15+recordLength*(r)] = 0;  //1110000 no sats case
+														expLowBit = data[15+recordLength*(r)] & 128;  //1 bit
+														mantHigh = data[15+recordLength*(r)] & 127; //7bits
 													}
 													
 													if(j==16)  //timeslot 16 is middle lon significant bit
 													{
-														if(Z[16+YLINC*(r)]==255 && FormatBytes != "2")
-															Z[16+YLINC*(r)] = 0;  //1110000 no sats case
-														mantMid = Z[16+YLINC*(r)]; 
+														if(data[16+recordLength*(r)]==255 && fixStatus != "2")
+															data[16+recordLength*(r)] = 0;  //1110000 no sats case
+														mantMid = data[16+recordLength*(r)]; 
 													}
 													
 													if(j==17)  //timeslot 17 is least LON significant bit
 													{
-														if(Z[17+YLINC*(r)]==255 && FormatBytes != "2")
-															Z[17+YLINC*(r)] = 0;  //1110000 no sats case
-														mantLow = Z[17+YLINC*(r)];
+														if(data[17+recordLength*(r)]==255 && fixStatus != "2")
+															data[17+recordLength*(r)] = 0;  //1110000 no sats case
+														mantLow = data[17+recordLength*(r)];
 														Lon = (float)((1f + (mantHigh + (mantMid + mantLow/256f)/256f)/128f) * Math.Pow(2, expHigh*2f + expLowBit/128f - 127f));
 														Lon = Lon / 1000000f;
 														if(Format == 1)
@@ -1859,7 +1859,7 @@ namespace LanriMex
 															LongOutput = LongOutput + Frac.ToString();
 															
 															
-															if(FormatBytes == "2")
+															if(fixStatus == "2")
 															{
 																//begin writing to kml file as well!!!
 																FullData = FullData+"lat: "+LatOutput+"\r\n";
@@ -1880,50 +1880,50 @@ namespace LanriMex
 													if(j==18)  
 													{
 														//InstHdop * 256 timeslot 18
-														if(Z[18+YLINC*(r)]==255 && FormatBytes != "2")
-															Z[18+YLINC*(r)] = 0;  //1110000 no sats case
-														if(Z[18+YLINC*(r)] < 100)
+														if(data[18+recordLength*(r)]==255 && fixStatus != "2")
+															data[18+recordLength*(r)] = 0;  //1110000 no sats case
+														if(data[18+recordLength*(r)] < 100)
 															finalData = finalData+"0"  ;  
-														if(Z[18+YLINC*(r)] < 10)
+														if(data[18+recordLength*(r)] < 10)
 															finalData = finalData+"0"  ;
-														finalData = finalData+(Convert.ToString(Z[18+YLINC*(r)]))  ;   
+														finalData = finalData+(Convert.ToString(data[18+recordLength*(r)]))  ;   
 													}
 													
 													if(j==19)  
 													{
 														//No. of SATS  in hundreds
-														if(Z[19+YLINC*(r)]==255 && FormatBytes != "2")
-															Z[19+YLINC*(r)] = 0;  //1110000 no sats case
-														if(Z[19+YLINC*(r)] < 10)
+														if(data[19+recordLength*(r)]==255 && fixStatus != "2")
+															data[19+recordLength*(r)] = 0;  //1110000 no sats case
+														if(data[19+recordLength*(r)] < 10)
 															finalData = finalData+"0"  ;
-														finalData = finalData+(Convert.ToString(Z[19+YLINC*(r)]))  ;   
+														finalData = finalData+(Convert.ToString(data[19+recordLength*(r)]))  ;   
 													}
 													
 													if(j==20)  
 													{
 														//TTF  (Time to first fix) in hundreds
-														if(Z[20+YLINC*(r)]==255 && FormatBytes != "2")
-															Z[20+YLINC*(r)] = 0;  //1110000 no sats case
-														if(Z[20+YLINC*(r)] < 100)
+														if(data[20+recordLength*(r)]==255 && fixStatus != "2")
+															data[20+recordLength*(r)] = 0;  //1110000 no sats case
+														if(data[20+recordLength*(r)] < 100)
 															finalData = finalData+"0"  ;  
-														if(Z[20+YLINC*(r)] < 10)
+														if(data[20+recordLength*(r)] < 10)
 															finalData = finalData+"0"  ;
-														finalData = finalData+(Convert.ToString(Z[20+YLINC*(r)]))  ;   
+														finalData = finalData+(Convert.ToString(data[20+recordLength*(r)]))  ;   
 													}
 													
 													if(j==21)  
 													{
 														//Act value for 3d-fix
-														if(Z[21+YLINC*(r)]==255 && FormatBytes != "2")
-															Z[21+YLINC*(r)] = 0;  //1110000 no sats case
-														finalData = finalData+(Convert.ToString(Z[21+YLINC*(r)]))  ;   
+														if(data[21+recordLength*(r)]==255 && fixStatus != "2")
+															data[21+recordLength*(r)] = 0;  //1110000 no sats case
+														finalData = finalData+(Convert.ToString(data[21+recordLength*(r)]))  ;   
 													}
 													
 													if(j==22)  //timeslot 22 is Correction Time
 													{
-														if(FormatBytes != "2")
-															Z[22+YLINC*(r)] = 0;  //1110000 no sats or W501 case
-														fieldValue = Z[22+YLINC*(r)] * 256 ;
+														if(fixStatus != "2")
+															data[22+recordLength*(r)] = 0;  //1110000 no sats or W501 case
+														fieldValue = data[22+recordLength*(r)] * 256 ;
 													}
 													
 													
@@ -1931,9 +1931,9 @@ namespace LanriMex
 													{
 														// I am still worried…is the byte going to roll when putting the
 														//result into an integer?
-														if(FormatBytes != "2")
-															Z[23+YLINC*(r)] = 0;  //1110000 no sats
-														fieldValue = fieldValue + Z[23+YLINC*(r)];									   			
+														if(fixStatus != "2")
+															data[23+recordLength*(r)] = 0;  //1110000 no sats
+														fieldValue = fieldValue + data[23+recordLength*(r)];									   			
 														if(fieldValue < 1000) finalData = finalData+"0"  ;  
 														if(fieldValue < 100) finalData = finalData+"0"  ;
 														if(fieldValue < 10) finalData = finalData+"0"  ; 
