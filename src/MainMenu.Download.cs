@@ -24,7 +24,7 @@ namespace LanriMex
             string KmlText;
             bool finished = false;
             string TempString;
-            string hdrString;
+            string recordLines;
             string dateString;
             string rawString;
             string loggerId = "";
@@ -42,7 +42,7 @@ namespace LanriMex
 
             // Parts of a coordinate carried between byte cases. A value spans four consecutive
             // bytes, so these must keep their values from one pass to the next.
-            float eMant = 0, eExp = 0, lMant = 0, lMant2 = 0, lMant3 = 0;
+            float expHigh = 0, expLowBit = 0, lMant = 0, lMant2 = 0, lMant3 = 0;
             float realLat, realLong;
             int degr;
             // lHemi holds bit 7 of the first coordinate byte, 0 or 128. It decides the sign, or
@@ -243,13 +243,13 @@ namespace LanriMex
                                                 // lands on byte 5 or byte 37, the status byte of the
                                                 // same half-block.
                                                 if (data[i] == 255 && data[i - 5] != 192) { data[i] = 0; }
-                                                eMant = data[i] & 127;
+                                                expHigh = data[i] & 127;
                                                 lHemi = System.Convert.ToByte(data[i] & 128);
                                             }
                                             if ((i == 11) || (i == 43))
                                             {
                                                 if (data[i] == 255 && data[i - 6] != 192) { data[i] = 0; }
-                                                eExp = data[i] & 128;
+                                                expLowBit = data[i] & 128;
                                                 lMant = data[i] & 127;
                                             }
                                             if ((i == 12) || (i == 44))
@@ -267,15 +267,15 @@ namespace LanriMex
                                                     // single-precision layout, high byte first. Bit 7 of
                                                     // byte 10 is the sign, kept in lHemi and not applied
                                                     // here. The 8-bit exponent is the low 7 bits of byte
-                                                    // 10 doubled plus bit 7 of byte 11; eExp is 0 or
-                                                    // 128, so eExp/128 adds 0 or 1. The bias is 127. The
+                                                    // 10 doubled plus bit 7 of byte 11; expLowBit is 0 or
+                                                    // 128, so expLowBit/128 adds 0 or 1. The bias is 127. The
                                                     // 23-bit fraction is the low 7 bits of byte 11
                                                     // followed by bytes 12 and 13. Example: bytes 76,
                                                     // 44, 206, 72 give exponent 152 - 127 = 25 and 2^25
                                                     // times about 1.350045, which is 45300000. There is
                                                     // no zero case, so four zero bytes give 2^-127,
                                                     // about 5.9e-39, not 0.
-                                                    realLat = (float)((1 + ((lMant + ((lMant2 + lMant3 / 256) / 256)) / 128)) * System.Math.Pow(2, eMant * 2 + eExp / 128 - 127));
+                                                    realLat = (float)((1 + ((lMant + ((lMant2 + lMant3 / 256) / 256)) / 128)) * System.Math.Pow(2, expHigh * 2 + expLowBit / 128 - 127));
                                                     // Dividing by one million gives DD.MMmmmm: whole
                                                     // degrees, then minutes as the first two fraction
                                                     // digits. 45300000 becomes 45.3, read as 45 degrees
@@ -327,13 +327,13 @@ namespace LanriMex
                                             if ((i == 14) || (i == 46))
                                             {
                                                 if (data[i] == 255 && data[i - 9] != 192) { data[i] = 0; }
-                                                eMant = data[i] & 127;
+                                                expHigh = data[i] & 127;
                                                 lHemi = System.Convert.ToByte(data[i] & 128);
                                             }
                                             if ((i == 15) || (i == 47))
                                             {
                                                 if (data[i] == 255 && data[i - 10] != 192) { data[i] = 0; }
-                                                eExp = data[i] & 128;
+                                                expLowBit = data[i] & 128;
                                                 lMant = data[i] & 127;
                                             }
                                             if ((i == 16) || (i == 48))
@@ -348,7 +348,7 @@ namespace LanriMex
                                                     if (data[i] == 255 && data[i - 12] != 192) { data[i] = 0; }
                                                     lMant3 = data[i];
 
-                                                    realLong = (float)((1 + ((lMant + ((lMant2 + lMant3 / 256) / 256)) / 128)) * System.Math.Pow(2, eMant * 2 + eExp / 128 - 127));
+                                                    realLong = (float)((1 + ((lMant + ((lMant2 + lMant3 / 256) / 256)) / 128)) * System.Math.Pow(2, expHigh * 2 + expLowBit / 128 - 127));
                                                     realLong = realLong / 1000000;
                                                     degr = System.Convert.ToInt16(System.Math.Floor(System.Math.Abs(realLong)));
                                                     realLong = ((System.Math.Abs(realLong) - degr) * 100) / 60;
@@ -789,7 +789,7 @@ namespace LanriMex
                                         try
                                         {
                                             TempString = "";
-                                            hdrString = "";
+                                            recordLines = "";
                                             // j picks the record (1 or 2) and i the byte within
                                             // it. recordStart is 0 or 30.
                                             j = 0;
@@ -886,7 +886,7 @@ namespace LanriMex
                                                                 if (fixStatus == "")
                                                                 {
                                                                     TempString = "";
-                                                                    hdrString = "";
+                                                                    recordLines = "";
                                                                     // i = 35 and j = 13 push both loop counters past
                                                                     // their limits. With TempString cleared, the
                                                                     // per-record write below is skipped too, so the rest
@@ -954,12 +954,12 @@ namespace LanriMex
                                                                 // From byte 10 on, 255 means unset and is zeroed for
                                                                 // every code except "2" (status byte 192).
                                                                 if (data[10 + recordStart] == 255 && fixStatus != "2") { data[10 + recordStart] = 0; }
-                                                                eMant = data[10 + recordStart] & 127;
+                                                                expHigh = data[10 + recordStart] & 127;
                                                                 lHemi = System.Convert.ToByte(data[10 + recordStart] & 128);
                                                             }
                                                             if (i == 11) {
                                                                 if (data[11 + recordStart] == 255 && fixStatus != "2") { data[11 + recordStart] = 0; }
-                                                                eExp = data[11 + recordStart] & 128;
+                                                                expLowBit = data[11 + recordStart] & 128;
                                                                 lMant = data[11 + recordStart] & 127;
                                                             }
                                                             if (i == 12) {
@@ -972,7 +972,7 @@ namespace LanriMex
                                                                 // Same four-byte decode as the dump. The sign bit of
                                                                 // byte 10 goes to lHemi, and the result over one
                                                                 // million is DD.MMmmmm.
-                                                                realLat = (float)((1 + ((lMant + ((lMant2 + lMant3 / 256) / 256)) / 128)) * System.Math.Pow(2, eMant * 2 + eExp / 128 - 127));
+                                                                realLat = (float)((1 + ((lMant + ((lMant2 + lMant3 / 256) / 256)) / 128)) * System.Math.Pow(2, expHigh * 2 + expLowBit / 128 - 127));
                                                                 realLat = realLat / 1000000;
 
                                                                 // Format 1 keeps the logger's degree-and-minute
@@ -1035,12 +1035,12 @@ namespace LanriMex
 
                                                             if (i == 14) {
                                                                 if (data[14 + recordStart] == 255 && fixStatus != "2") { data[14 + recordStart] = 0; }
-                                                                eMant = data[14 + recordStart] & 127;
+                                                                expHigh = data[14 + recordStart] & 127;
                                                                 lHemi = System.Convert.ToByte(data[14 + recordStart] & 128);
                                                             }
                                                             if (i == 15) {
                                                                 if (data[15 + recordStart] == 255 && fixStatus != "2") { data[15 + recordStart] = 0; }
-                                                                eExp = data[15 + recordStart] & 128;
+                                                                expLowBit = data[15 + recordStart] & 128;
                                                                 lMant = data[15 + recordStart] & 127;
                                                             }
                                                             if (i == 16) {
@@ -1050,7 +1050,7 @@ namespace LanriMex
                                                             if (i == 17) {
                                                                 if (data[17 + recordStart] == 255 && fixStatus != "2") { data[17 + recordStart] = 0; }
                                                                 lMant3 = data[17 + recordStart];
-                                                                realLong = (float)((1 + ((lMant + ((lMant2 + lMant3 / 256) / 256)) / 128)) * System.Math.Pow(2, eMant * 2 + eExp / 128 - 127));
+                                                                realLong = (float)((1 + ((lMant + ((lMant2 + lMant3 / 256) / 256)) / 128)) * System.Math.Pow(2, expHigh * 2 + expLowBit / 128 - 127));
                                                                 realLong = realLong / 1000000;
                                                                 // Longitude gets three degree digits. 75.071234
                                                                 // gives "075071234" and then "E" or "W": ten
@@ -1175,7 +1175,7 @@ namespace LanriMex
                                                             // whole part reaches 32768. i = 31 and j = 3 end
                                                             // both loops.
                                                             TempString = "";
-                                                            hdrString = "";
+                                                            recordLines = "";
                                                             i = 31;
                                                             j = 3;
                                                             DataDump.Write("Data Error\r\n");
@@ -1217,62 +1217,62 @@ namespace LanriMex
                                                                 // the file.
                                                                 if (dateString.Substring(0, 2) != "26")
                                                                 {
-                                                                    hdrString = hdrString + dateString.Substring(0, 2) + ",";
-                                                                    hdrString = hdrString + dateString.Substring(2, 3) + ",";
-                                                                    hdrString = hdrString + dateString.Substring(5, 2) + ",";
+                                                                    recordLines = recordLines + dateString.Substring(0, 2) + ",";
+                                                                    recordLines = recordLines + dateString.Substring(2, 3) + ",";
+                                                                    recordLines = recordLines + dateString.Substring(5, 2) + ",";
                                                                     // TempString positions: 7-8 minute, 9 status code,
                                                                     // 10-11 byte 6, 12-14 signed byte 7, 15-19 block
                                                                     // value, latitude from 20, longitude from 29, bytes
                                                                     // 18 to 21 at 39 to 47, and the bytes 22-23 value
                                                                     // from 48.
-                                                                    hdrString = hdrString + TempString.Substring(7, 2) + ",";
-                                                                    hdrString = hdrString + TempString.Substring(9, 1) + ",";
-                                                                    hdrString = hdrString + TempString.Substring(10, 2) + ",";
-                                                                    hdrString = hdrString + TempString.Substring(12, 3) + ",";
-                                                                    hdrString = hdrString + TempString.Substring(15, 5) + ",";
+                                                                    recordLines = recordLines + TempString.Substring(7, 2) + ",";
+                                                                    recordLines = recordLines + TempString.Substring(9, 1) + ",";
+                                                                    recordLines = recordLines + TempString.Substring(10, 2) + ",";
+                                                                    recordLines = recordLines + TempString.Substring(12, 3) + ",";
+                                                                    recordLines = recordLines + TempString.Substring(15, 5) + ",";
                                                                     if (format == 1) {
                                                                         // Format 1 split. "45301234N" becomes "4530.1234"
                                                                         // and "N" in separate columns. The longitude
                                                                         // "075071234E" becomes "07507.1234" and "E".
-                                                                        hdrString = hdrString + TempString.Substring(20, 4) + "." + TempString.Substring(24, 4) + ",";
-                                                                        hdrString = hdrString + TempString.Substring(28, 1) + ",";
-                                                                        hdrString = hdrString + TempString.Substring(29, 5) + "." + TempString.Substring(34, 4) + ",";
-                                                                        hdrString = hdrString + TempString.Substring(38, 1) + ",";
+                                                                        recordLines = recordLines + TempString.Substring(20, 4) + "." + TempString.Substring(24, 4) + ",";
+                                                                        recordLines = recordLines + TempString.Substring(28, 1) + ",";
+                                                                        recordLines = recordLines + TempString.Substring(29, 5) + "." + TempString.Substring(34, 4) + ",";
+                                                                        recordLines = recordLines + TempString.Substring(38, 1) + ",";
                                                                         // The three digits from byte 18 get a point after
                                                                         // two: "012" becomes "01.2".
-                                                                        hdrString = hdrString + TempString.Substring(39, 2) + "." + TempString.Substring(41, 1) + ",";
-                                                                        hdrString = hdrString + TempString.Substring(42, 2) + ",";
-                                                                        hdrString = hdrString + TempString.Substring(44, 3) + ",";
-                                                                        hdrString = hdrString + TempString.Substring(47, 1);
-                                                                        hdrString = hdrString + "\r\n";
+                                                                        recordLines = recordLines + TempString.Substring(39, 2) + "." + TempString.Substring(41, 1) + ",";
+                                                                        recordLines = recordLines + TempString.Substring(42, 2) + ",";
+                                                                        recordLines = recordLines + TempString.Substring(44, 3) + ",";
+                                                                        recordLines = recordLines + TempString.Substring(47, 1);
+                                                                        recordLines = recordLines + "\r\n";
                                                                     }
                                                                     if (format == 2) {
                                                                         // Format 2 split: "+45500000" becomes "+45.500000"
                                                                         // and "-075500000" becomes "-075.500000".
-                                                                        hdrString = hdrString + TempString.Substring(20, 3) + "." + TempString.Substring(23, 6) + ",";
-                                                                        hdrString = hdrString + TempString.Substring(29, 4) + "." + TempString.Substring(33, 6) + ",";
-                                                                        hdrString = hdrString + TempString.Substring(39, 2) + "." + TempString.Substring(41, 1) + ",";
-                                                                        hdrString = hdrString + TempString.Substring(42, 2) + ",";
-                                                                        hdrString = hdrString + TempString.Substring(44, 3) + ",";
-                                                                        hdrString = hdrString + TempString.Substring(47, 1);
-                                                                        hdrString = hdrString + "\r\n";
+                                                                        recordLines = recordLines + TempString.Substring(20, 3) + "." + TempString.Substring(23, 6) + ",";
+                                                                        recordLines = recordLines + TempString.Substring(29, 4) + "." + TempString.Substring(33, 6) + ",";
+                                                                        recordLines = recordLines + TempString.Substring(39, 2) + "." + TempString.Substring(41, 1) + ",";
+                                                                        recordLines = recordLines + TempString.Substring(42, 2) + ",";
+                                                                        recordLines = recordLines + TempString.Substring(44, 3) + ",";
+                                                                        recordLines = recordLines + TempString.Substring(47, 1);
+                                                                        recordLines = recordLines + "\r\n";
                                                                     }
                                                                 }
                                                             }else{
-                                                                hdrString = "Data Error\r\n";
+                                                                recordLines = "Data Error\r\n";
                                                             }
                                                         }
                                                         TempString = "";
-                                                        // hdrString gathers the lines of both records of a
+                                                        // recordLines gathers the lines of both records of a
                                                         // block and is written after the second one. On the
                                                         // final block (finished set) this write is skipped. Only
                                                         // the first record's line is written then, and only
                                                         // when its code is "3".
                                                         if (j == 2 && finished == false) {
-                                                            DataDump.Write(hdrString);
+                                                            DataDump.Write(recordLines);
                                                         }
                                                         if (finished && (j == 1 && fixStatus == "3")) {
-                                                            DataDump.Write(hdrString);
+                                                            DataDump.Write(recordLines);
                                                         }
                                                     }
                                                 }
@@ -1470,13 +1470,13 @@ namespace LanriMex
                                             if ((i == 10) || (i == 42))
                                             {
                                                 if (data[i] == 255 && data[i - 5] != 192) { data[i] = 0; }
-                                                eMant = data[i] & 127;
+                                                expHigh = data[i] & 127;
                                                 lHemi = System.Convert.ToByte(data[i] & 128);
                                             }
                                             if ((i == 11) || (i == 43))
                                             {
                                                 if (data[i] == 255 && data[i - 6] != 192) { data[i] = 0; }
-                                                eExp = data[i] & 128;
+                                                expLowBit = data[i] & 128;
                                                 lMant = data[i] & 127;
                                             }
                                             if ((i == 12) || (i == 44))
@@ -1491,7 +1491,7 @@ namespace LanriMex
                                                 // Same decode and conversion as the W501 dump.
                                                 // 45300000 gives "+45.500000," and minutes of 60 or
                                                 // more carry into the degrees.
-                                                realLat = (float)((1 + ((lMant + ((lMant2 + lMant3 / 256) / 256)) / 128)) * System.Math.Pow(2, eMant * 2 + eExp / 128 - 127));
+                                                realLat = (float)((1 + ((lMant + ((lMant2 + lMant3 / 256) / 256)) / 128)) * System.Math.Pow(2, expHigh * 2 + expLowBit / 128 - 127));
                                                 realLat = realLat / 1000000;
                                                 degr = System.Convert.ToInt16(System.Math.Floor(System.Math.Abs(realLat)));
                                                 realLat = ((System.Math.Abs(realLat) - degr) * 100) / 60;
@@ -1517,13 +1517,13 @@ namespace LanriMex
                                             if ((i == 14) || (i == 46))
                                             {
                                                 if (data[i] == 255 && data[i - 9] != 192) { data[i] = 0; }
-                                                eMant = data[i] & 127;
+                                                expHigh = data[i] & 127;
                                                 lHemi = System.Convert.ToByte(data[i] & 128);
                                             }
                                             if ((i == 15) || (i == 47))
                                             {
                                                 if (data[i] == 255 && data[i - 10] != 192) { data[i] = 0; }
-                                                eExp = data[i] & 128;
+                                                expLowBit = data[i] & 128;
                                                 lMant = data[i] & 127;
                                             }
                                             if ((i == 16) || (i == 48))
@@ -1535,7 +1535,7 @@ namespace LanriMex
                                             {
                                                 if (data[i] == 255 && data[i - 12] != 192) { data[i] = 0; }
                                                 lMant3 = data[i];
-                                                realLong = (float)((1 + ((lMant + ((lMant2 + lMant3 / 256) / 256)) / 128)) * System.Math.Pow(2, eMant * 2 + eExp / 128 - 127));
+                                                realLong = (float)((1 + ((lMant + ((lMant2 + lMant3 / 256) / 256)) / 128)) * System.Math.Pow(2, expHigh * 2 + expLowBit / 128 - 127));
                                                 realLong = realLong / 1000000;
                                                 degr = System.Convert.ToInt16(System.Math.Floor(System.Math.Abs(realLong)));
                                                 realLong = ((System.Math.Abs(realLong) - degr) * 100) / 60;
@@ -1902,7 +1902,7 @@ namespace LanriMex
                                         try
                                         {
                                             TempString = "";
-                                            hdrString = "";
+                                            recordLines = "";
                                             j = 0;
                                             while (j < 2)
                                             {
@@ -1984,7 +1984,7 @@ namespace LanriMex
                                                                 TempString += fixStatus;
                                                                 if (fixStatus == "") {
                                                                     TempString = "";
-                                                                    hdrString = "";
+                                                                    recordLines = "";
                                                                     i = 35;
                                                                     j = 13;
                                                                     DataDump.Write("Data Error\r\n");
@@ -2048,13 +2048,13 @@ namespace LanriMex
                                                             if (i == 10)
                                                             {
                                                                 if (data[10 + recordStart] == 255 && fixStatus != "2") { data[10 + recordStart] = 0; }
-                                                                eMant = data[10 + recordStart] & 127;
+                                                                expHigh = data[10 + recordStart] & 127;
                                                                 lHemi = System.Convert.ToByte(data[10 + recordStart] & 128);
                                                             }
                                                             if (i == 11)
                                                             {
                                                                 if (data[11 + recordStart] == 255 && fixStatus != "2") { data[11 + recordStart] = 0; }
-                                                                eExp = data[11 + recordStart] & 128;
+                                                                expLowBit = data[11 + recordStart] & 128;
                                                                 lMant = data[11 + recordStart] & 127;
                                                             }
                                                             if (i == 12)
@@ -2068,7 +2068,7 @@ namespace LanriMex
                                                                 lMant3 = data[13 + recordStart];
                                                                 // Same four-byte decode as the W501 branch, giving
                                                                 // DD.MMmmmm.
-                                                                realLat = (float)((1 + ((lMant + ((lMant2 + lMant3 / 256) / 256)) / 128)) * System.Math.Pow(2, eMant * 2 + eExp / 128 - 127));
+                                                                realLat = (float)((1 + ((lMant + ((lMant2 + lMant3 / 256) / 256)) / 128)) * System.Math.Pow(2, expHigh * 2 + expLowBit / 128 - 127));
                                                                 realLat = realLat / 1000000;
 
                                                                 // W500 format 1 writes the same digits as the W501,
@@ -2129,13 +2129,13 @@ namespace LanriMex
                                                             if (i == 14)
                                                             {
                                                                 if (data[14 + recordStart] == 255 && fixStatus != "2") { data[14 + recordStart] = 0; }
-                                                                eMant = data[14 + recordStart] & 127;
+                                                                expHigh = data[14 + recordStart] & 127;
                                                                 lHemi = System.Convert.ToByte(data[14 + recordStart] & 128);
                                                             }
                                                             if (i == 15)
                                                             {
                                                                 if (data[15 + recordStart] == 255 && fixStatus != "2") { data[15 + recordStart] = 0; }
-                                                                eExp = data[15 + recordStart] & 128;
+                                                                expLowBit = data[15 + recordStart] & 128;
                                                                 lMant = data[15 + recordStart] & 127;
                                                             }
                                                             if (i == 16)
@@ -2147,7 +2147,7 @@ namespace LanriMex
                                                             {
                                                                 if (data[17 + recordStart] == 255 && fixStatus != "2") { data[17 + recordStart] = 0; }
                                                                 lMant3 = data[17 + recordStart];
-                                                                realLong = (float)((1 + ((lMant + ((lMant2 + lMant3 / 256) / 256)) / 128)) * System.Math.Pow(2, eMant * 2 + eExp / 128 - 127));
+                                                                realLong = (float)((1 + ((lMant + ((lMant2 + lMant3 / 256) / 256)) / 128)) * System.Math.Pow(2, expHigh * 2 + expLowBit / 128 - 127));
                                                                 realLong = realLong / 1000000;
 
                                                                 if (format == 1)
@@ -2257,7 +2257,7 @@ namespace LanriMex
                                                         catch (Exception)
                                                         {
                                                             TempString = "";
-                                                            hdrString = "";
+                                                            recordLines = "";
                                                             i = 31;
                                                             // i = 31 and j = 2 end both loops, so one "Data
                                                             // Error" line stands for the rest of the block.
@@ -2284,30 +2284,30 @@ namespace LanriMex
                                                         // records are still left out.
                                                         if (fixStatus != "0") {
                                                             if (TempString.Length > 45) {
-                                                                hdrString = hdrString + dateString.Substring(0, 2) + ",";
-                                                                hdrString = hdrString + dateString.Substring(2, 3) + ",";
-                                                                hdrString = hdrString + dateString.Substring(5, 2) + ",";
-                                                                hdrString = hdrString + TempString.Substring(7, 2) + ",";
-                                                                hdrString = hdrString + TempString.Substring(9, 1) + ",";
-                                                                hdrString = hdrString + TempString.Substring(10, 2) + ",";
-                                                                hdrString = hdrString + TempString.Substring(12, 3) + ",";
-                                                                hdrString = hdrString + TempString.Substring(15, 5) + ",";
+                                                                recordLines = recordLines + dateString.Substring(0, 2) + ",";
+                                                                recordLines = recordLines + dateString.Substring(2, 3) + ",";
+                                                                recordLines = recordLines + dateString.Substring(5, 2) + ",";
+                                                                recordLines = recordLines + TempString.Substring(7, 2) + ",";
+                                                                recordLines = recordLines + TempString.Substring(9, 1) + ",";
+                                                                recordLines = recordLines + TempString.Substring(10, 2) + ",";
+                                                                recordLines = recordLines + TempString.Substring(12, 3) + ",";
+                                                                recordLines = recordLines + TempString.Substring(15, 5) + ",";
                                                                 if (format == 1)
                                                                 {
                                                                     // W500 format 1 columns: latitude "45.301234", its
                                                                     // letter, longitude "075.071234", its letter, then
                                                                     // the four digits at 48 to 51, placed before the
                                                                     // byte 18 value.
-                                                                    hdrString = hdrString + TempString.Substring(20, 2) + "." + TempString.Substring(22, 6) + ",";
-                                                                    hdrString = hdrString + TempString.Substring(28, 1) + ",";
-                                                                    hdrString = hdrString + TempString.Substring(29, 3) + "." + TempString.Substring(32, 6) + ",";
-                                                                    hdrString = hdrString + TempString.Substring(38, 1) + ",";
-                                                                    hdrString = hdrString + TempString.Substring(48, 4) + ",";
-                                                                    hdrString = hdrString + TempString.Substring(39, 2) + "." + TempString.Substring(41, 1) + ",";
-                                                                    hdrString = hdrString + TempString.Substring(42, 2) + ",";
-                                                                    hdrString = hdrString + TempString.Substring(44, 3) + ",";
-                                                                    hdrString = hdrString + TempString.Substring(47, 1);
-                                                                    hdrString = hdrString + "\r\n";
+                                                                    recordLines = recordLines + TempString.Substring(20, 2) + "." + TempString.Substring(22, 6) + ",";
+                                                                    recordLines = recordLines + TempString.Substring(28, 1) + ",";
+                                                                    recordLines = recordLines + TempString.Substring(29, 3) + "." + TempString.Substring(32, 6) + ",";
+                                                                    recordLines = recordLines + TempString.Substring(38, 1) + ",";
+                                                                    recordLines = recordLines + TempString.Substring(48, 4) + ",";
+                                                                    recordLines = recordLines + TempString.Substring(39, 2) + "." + TempString.Substring(41, 1) + ",";
+                                                                    recordLines = recordLines + TempString.Substring(42, 2) + ",";
+                                                                    recordLines = recordLines + TempString.Substring(44, 3) + ",";
+                                                                    recordLines = recordLines + TempString.Substring(47, 1);
+                                                                    recordLines = recordLines + "\r\n";
                                                                 }
 
                                                                 if (format == 2)
@@ -2315,26 +2315,26 @@ namespace LanriMex
                                                                     // W500 format 2 columns: "+45.500000",
                                                                     // "-075.500000", the four digits at 48 to 51, then
                                                                     // bytes 18 to 21 as in format 1.
-                                                                    hdrString = hdrString + TempString.Substring(20, 3) + "." + TempString.Substring(23, 6) + ",";
-                                                                    hdrString = hdrString + TempString.Substring(29, 4) + "." + TempString.Substring(33, 6) + ",";
-                                                                    hdrString = hdrString + TempString.Substring(48, 4) + ",";
-                                                                    hdrString = hdrString + TempString.Substring(39, 2) + "." + TempString.Substring(41, 1) + ",";
-                                                                    hdrString = hdrString + TempString.Substring(42, 2) + ",";
-                                                                    hdrString = hdrString + TempString.Substring(44, 3) + ",";
-                                                                    hdrString = hdrString + TempString.Substring(47, 1);
-                                                                    hdrString = hdrString + "\r\n";
+                                                                    recordLines = recordLines + TempString.Substring(20, 3) + "." + TempString.Substring(23, 6) + ",";
+                                                                    recordLines = recordLines + TempString.Substring(29, 4) + "." + TempString.Substring(33, 6) + ",";
+                                                                    recordLines = recordLines + TempString.Substring(48, 4) + ",";
+                                                                    recordLines = recordLines + TempString.Substring(39, 2) + "." + TempString.Substring(41, 1) + ",";
+                                                                    recordLines = recordLines + TempString.Substring(42, 2) + ",";
+                                                                    recordLines = recordLines + TempString.Substring(44, 3) + ",";
+                                                                    recordLines = recordLines + TempString.Substring(47, 1);
+                                                                    recordLines = recordLines + "\r\n";
                                                                 }
                                                             }else{
-                                                                hdrString = "Data Error\r\n";
+                                                                recordLines = "Data Error\r\n";
                                                             }
                                                         }
 
                                                         TempString = "";
                                                         if (j == 2 && finished == false) {
-                                                            DataDump.Write(hdrString);
+                                                            DataDump.Write(recordLines);
                                                         }
                                                         if (finished && (j == 1 && fixStatus == "3")) {
-                                                            DataDump.Write(hdrString);
+                                                            DataDump.Write(recordLines);
                                                         }
                                                     }
                                                 }
