@@ -30,9 +30,9 @@ namespace LanriMex
                 bool passed = false;
                 string line;
                 string timeZone;
-                string vhfhour = "";
-                string vhfmin = "";
-                int hr = 0, min = 0;
+                string vhfOnText = "";
+                string vhfOffText = "";
+                int onHour = 0, offHour = 0;
                 int vhfOnHour = 0, vhfOffHour = 0;
                 string vhfMessage = "";
                 string terrainCode = "";
@@ -190,8 +190,8 @@ namespace LanriMex
                                         // TimeZone text must give a sign and two digits at
                                         // characters 4-6.
                                         timeZone = doc.DocumentElement.ChildNodes[0].ChildNodes[1].ChildNodes[0].Value.Substring(4, 3);
-                                        hr = Convert.ToInt16(doc.DocumentElement.ChildNodes[0].ChildNodes[2].ChildNodes[0].Value.Substring(0, 2));
-                                        min = Convert.ToInt16(doc.DocumentElement.ChildNodes[0].ChildNodes[3].ChildNodes[0].Value.Substring(0, 2));
+                                        onHour = Convert.ToInt16(doc.DocumentElement.ChildNodes[0].ChildNodes[2].ChildNodes[0].Value.Substring(0, 2));
+                                        offHour = Convert.ToInt16(doc.DocumentElement.ChildNodes[0].ChildNodes[3].ChildNodes[0].Value.Substring(0, 2));
                                         mortality = doc.DocumentElement.ChildNodes[0].ChildNodes[4].ChildNodes[0].Value;
                                         activity = doc.DocumentElement.ChildNodes[0].ChildNodes[6].ChildNodes[0].Value;
                                         remoteDownload = doc.DocumentElement.ChildNodes[0].ChildNodes[7].ChildNodes[0].Value;
@@ -212,8 +212,8 @@ namespace LanriMex
                                         thirdLastFix = doc.DocumentElement.ChildNodes[0].ChildNodes[24].ChildNodes[0].Value;
                                         // The VHF hours are kept in local time for the final
                                         // message, before they are shifted to device time below.
-                                        vhfOnHour = hr;
-                                        vhfOffHour = min;
+                                        vhfOnHour = onHour;
+                                        vhfOffHour = offHour;
 
                                         // The terrain maps to the same three codes as for W500.
                                         // Terrain text outside the list keeps "78".
@@ -267,24 +267,24 @@ namespace LanriMex
                                         // 2.
                                         if (zoneCode > 50)
                                         {
-                                            hr -= zoneCode - 50;
-                                            min -= zoneCode - 50;
+                                            onHour -= zoneCode - 50;
+                                            offHour -= zoneCode - 50;
                                         }
                                         else
                                         {
-                                            hr += zoneCode;
-                                            min += zoneCode;
+                                            onHour += zoneCode;
+                                            offHour += zoneCode;
                                         }
-                                        if (hr > 23) hr -= 24;
-                                        if (min > 23) min -= 24;
-                                        if (hr < 0) hr += 24;
-                                        if (min < 0) min += 24;
-                                        vhfmin = "";
-                                        vhfhour = "";
-                                        if (hr < 10) vhfhour = "0";
-                                        if (min < 10) vhfmin = "0";
-                                        vhfmin += Convert.ToString(min);
-                                        vhfhour += Convert.ToString(hr);
+                                        if (onHour > 23) onHour -= 24;
+                                        if (offHour > 23) offHour -= 24;
+                                        if (onHour < 0) onHour += 24;
+                                        if (offHour < 0) offHour += 24;
+                                        vhfOffText = "";
+                                        vhfOnText = "";
+                                        if (onHour < 10) vhfOnText = "0";
+                                        if (offHour < 10) vhfOffText = "0";
+                                        vhfOffText += Convert.ToString(offHour);
+                                        vhfOnText += Convert.ToString(onHour);
 
                                         try
                                         {
@@ -450,8 +450,8 @@ namespace LanriMex
                                             // three schedules, each as a zero-padded day start,
                                             // first fix, interval and last fix.
                                             mainPort.Write("A");
-                                            mainPort.Write(vhfhour);
-                                            mainPort.Write(vhfmin);
+                                            mainPort.Write(vhfOnText);
+                                            mainPort.Write(vhfOffText);
                                             mainPort.Write(terrainCode);
                                             if (zoneCode < 10) mainPort.Write("0");
                                             mainPort.Write(Convert.ToString(zoneCode));
@@ -509,8 +509,8 @@ namespace LanriMex
                                             // reply is itself taken as the first echo byte.
                                             if (n == 77)
                                             {
-                                                mainPort.Write(vhfhour);
-                                                mainPort.Write(vhfmin);
+                                                mainPort.Write(vhfOnText);
+                                                mainPort.Write(vhfOffText);
                                                 mainPort.Write(terrainCode);
                                                 if (zoneCode < 10) mainPort.Write("0");
                                                 mainPort.Write(Convert.ToString(zoneCode));
@@ -566,7 +566,7 @@ namespace LanriMex
                                             line += Convert.ToString(n - 48);
                                             n = mainPort.ReadByte();
                                             line += Convert.ToString(n - 48);
-                                            if (line == vhfhour)
+                                            if (line == vhfOnText)
                                             {
                                                 try
                                                 {
@@ -575,7 +575,7 @@ namespace LanriMex
                                                     line += Convert.ToString(n - 48);
                                                     n = mainPort.ReadByte();
                                                     line += Convert.ToString(n - 48);
-                                                    if (line == vhfmin)
+                                                    if (line == vhfOffText)
                                                     {
                                                         try
                                                         {
@@ -1186,11 +1186,11 @@ namespace LanriMex
                 string loggerID = "";
                 string frequency = "";
                 bool listed = false, passed = false, uploaded = true;
-                int hr = 0, min = 0;
+                int onHour = 0, offHour = 0;
                 int vhfOnHour = 0, vhfOffHour = 0;
                 string vhfMessage = "";
-                string vhfmin = "";
-                string vhfhour = "";
+                string vhfOffText = "";
+                string vhfOnText = "";
                 string terrainCode = "";
                 string timeZone;
                 int zoneCode = 0;
@@ -1468,18 +1468,18 @@ namespace LanriMex
                                     // Only the first two characters of VhfTimeOn and VhfTimeOff
                                     // are used, so the minutes are ignored. The two values become
                                     // the VHF start hour and stop hour.
-                                    hr = Convert.ToInt16(doc.DocumentElement.ChildNodes[0].ChildNodes[2].ChildNodes[0].Value.Substring(0, 2));
-                                    min = Convert.ToInt16(doc.DocumentElement.ChildNodes[0].ChildNodes[3].ChildNodes[0].Value.Substring(0, 2));
+                                    onHour = Convert.ToInt16(doc.DocumentElement.ChildNodes[0].ChildNodes[2].ChildNodes[0].Value.Substring(0, 2));
+                                    offHour = Convert.ToInt16(doc.DocumentElement.ChildNodes[0].ChildNodes[3].ChildNodes[0].Value.Substring(0, 2));
                                     mort = doc.DocumentElement.ChildNodes[0].ChildNodes[4].ChildNodes[0].Value;
                                     activ = doc.DocumentElement.ChildNodes[0].ChildNodes[6].ChildNodes[0].Value;
                                     remoteDownload = doc.DocumentElement.ChildNodes[0].ChildNodes[7].ChildNodes[0].Value;
                                     mortalityTime = doc.DocumentElement.ChildNodes[0].ChildNodes[9].ChildNodes[0].Value;
                                     lightDetector = doc.DocumentElement.ChildNodes[0].ChildNodes[10].ChildNodes[0].Value;
                                     // The VHF hours are kept in local time for the message shown
-                                    // after programming. Below, hr and min are shifted to device
+                                    // after programming. Below, onHour and offHour are shifted to device
                                     // time for the upload.
-                                    vhfOnHour = hr;
-                                    vhfOffHour = min;
+                                    vhfOnHour = onHour;
+                                    vhfOffHour = offHour;
                                     // The terrain setting picks a two-character code that is sent
                                     // as is. Terrain text outside the three listed values keeps
                                     // "78".
@@ -1640,26 +1640,26 @@ namespace LanriMex
                                     // 3. Off-hour 2 with "+04" gives -2, which becomes 22.
                                     if (zoneCode > 50)
                                     {
-                                        hr -= zoneCode - 50;
-                                        min -= zoneCode - 50;
+                                        onHour -= zoneCode - 50;
+                                        offHour -= zoneCode - 50;
                                     }
                                     else
                                     {
-                                        hr += zoneCode;
-                                        min += zoneCode;
+                                        onHour += zoneCode;
+                                        offHour += zoneCode;
                                     }
-                                    if (hr > 23) hr -= 24;
-                                    if (min > 23) min -= 24;
-                                    if (hr < 0) hr += 24;
-                                    if (min < 0) min += 24;
-                                    vhfmin = "";
-                                    vhfhour = "";
+                                    if (onHour > 23) onHour -= 24;
+                                    if (offHour > 23) offHour -= 24;
+                                    if (onHour < 0) onHour += 24;
+                                    if (offHour < 0) offHour += 24;
+                                    vhfOffText = "";
+                                    vhfOnText = "";
                                     // Both hours are padded to two digits because the device
                                     // echoes exactly two characters for each.
-                                    if (hr < 10) vhfhour = "0";
-                                    if (min < 10) vhfmin = "0";
-                                    vhfmin += Convert.ToString(min);
-                                    vhfhour += Convert.ToString(hr);
+                                    if (onHour < 10) vhfOnText = "0";
+                                    if (offHour < 10) vhfOffText = "0";
+                                    vhfOffText += Convert.ToString(offHour);
+                                    vhfOnText += Convert.ToString(onHour);
 
                                     try
                                     {
@@ -2044,13 +2044,13 @@ namespace LanriMex
                                     try
                                     {
                                         line = "";
-                                        // The options go out with no header: two VHF hour digits,
-                                        // two minute digits, the two terrain characters, the
+                                        // The options go out with no header: two VHF on-hour digits,
+                                        // two off-hour digits, the two terrain characters, the
                                         // two-digit zone code, then one character each for
                                         // activity, mortality, light detector and remote download,
                                         // and last the mortality time character.
-                                        gpsCom.Write(vhfhour);
-                                        gpsCom.Write(vhfmin);
+                                        gpsCom.Write(vhfOnText);
+                                        gpsCom.Write(vhfOffText);
                                         gpsCom.Write(terrainCode);
                                         if (zoneCode < 10) gpsCom.Write("0");
                                         gpsCom.Write(Convert.ToString(zoneCode));
@@ -2091,7 +2091,7 @@ namespace LanriMex
                                         line += Convert.ToString(n - 48);
                                         n = gpsCom.ReadByte();
                                         line += Convert.ToString(n - 48);
-                                        if (line == vhfhour)
+                                        if (line == vhfOnText)
                                         {
                                             try
                                             {
@@ -2100,7 +2100,7 @@ namespace LanriMex
                                                 line += Convert.ToString(n - 48);
                                                 n = gpsCom.ReadByte();
                                                 line += Convert.ToString(n - 48);
-                                                if (line == vhfmin)
+                                                if (line == vhfOffText)
                                                 {
                                                     try
                                                     {
